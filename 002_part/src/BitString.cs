@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class BitString
+{
+	public BitString() {}
+
+	public int len;
+
+	public int val;
+}

@@ -1,0 +1,75 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Fondu_Alpha_1 : MonoBehaviour
+{
+	public bool Clignote;
+
+	public float Clignote_Duration;
+
+	public float Vitesse;
+
+	public bool Lancer;
+
+	private float alpha;
+
+	private float lerp;
+
+	private float start_time;
+
+	private bool premier_passage;
+
+	private Fondu_Alpha_2 script_Fondu_Alpha_2;
+
+	public Fondu_Alpha_1()
+	{
+		this.Clignote_Duration = 1f;
+		this.Vitesse = 1f;
+		this.premier_passage = true;
+	}
+
+	public virtual void Awake()
+	{
+		renderer.material.color = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0f);
+		this.Lancer = true;
+	}
+
+	public virtual void Update()
+	{
+		if (this.Lancer)
+		{
+			if (this.premier_passage)
+			{
+				this.start_time = Time.time;
+				this.premier_passage = false;
+			}
+			this.lerpAlpha();
+		}
+	}
+
+	public virtual void lerpAlpha()
+	{
+		if (this.Clignote)
+		{
+			this.lerp = Mathf.PingPong(Time.time, this.Clignote_Duration) / this.Clignote_Duration;
+		}
+		else
+		{
+			this.lerp = (Time.time - this.start_time) * this.Vitesse;
+			if (this.lerp >= 1f)
+			{
+				this.Lancer = false;
+				this.premier_passage = true;
+			}
+		}
+		this.alpha = Mathf.Lerp(0f, 1f, this.lerp);
+		renderer.material.color = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, this.alpha);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class GestVisu_Zone_1 : MonoBehaviour
+{
+	public string[] TagsInvisibles;
+
+	public virtual void Main()
+	{
+	}
+}

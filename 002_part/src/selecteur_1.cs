@@ -1,0 +1,93 @@
+using UnityEngine;
+
+[System.Serializable]
+public class selecteur_1 : MonoBehaviour
+{
+	public string Curseur_Objet_Nom = "_o_Curseur_Gestion_0";
+	
+	
+	
+	public GameObject rst_Pers_Objet;
+	public GameObject rst_Pers_Cam_Objet;
+	
+	public Camera Camera_GrosPlan;
+	
+	GameObject curseur_objet;
+	Curseur_Gestion_1  script_Curseur_Gestion_1;
+	
+	Camera Camera_FirstPerson;
+	
+	MouseLook_Dorberex script_FirstPerso_MouseLook_Dorberex;
+	MouseLook_Dorberex script_camera_frstpers_MouseLook_Dorberex;
+	
+	float FirstPerso_sensitivityX;
+	float FirstPerso_sensitivityY;
+	float CamFrstperso_sensitivityX;
+	float CamFrstperso_sensitivityY;
+	
+	
+	public virtual void Awake() 
+	{
+		curseur_objet = GameObject.Find(Curseur_Objet_Nom);
+		script_Curseur_Gestion_1 = (Curseur_Gestion_1)curseur_objet.GetComponent(typeof(Curseur_Gestion_1));
+		
+		Camera_FirstPerson =  (Camera)rst_Pers_Cam_Objet.GetComponent(typeof(Camera));
+		
+		script_FirstPerso_MouseLook_Dorberex = (MouseLook_Dorberex)rst_Pers_Objet.GetComponent(typeof(MouseLook_Dorberex));
+		script_camera_frstpers_MouseLook_Dorberex = (MouseLook_Dorberex)rst_Pers_Cam_Objet.GetComponent(typeof(MouseLook_Dorberex));
+	}
+	
+	public virtual void Start()
+	{
+		FirstPerso_sensitivityX = script_FirstPerso_MouseLook_Dorberex.sensitivityX;
+		FirstPerso_sensitivityY = script_FirstPerso_MouseLook_Dorberex.sensitivityY;
+		CamFrstperso_sensitivityX = script_camera_frstpers_MouseLook_Dorberex.sensitivityX;
+		CamFrstperso_sensitivityY = script_camera_frstpers_MouseLook_Dorberex.sensitivityY;
+	}
+	
+	public virtual void OnMouseEnter()
+	{
+		script_Curseur_Gestion_1.fnc_curseur_normal();
+	}
+	
+	public virtual void OnMouseExit()
+	{
+		script_Curseur_Gestion_1.fnc_curseur_main_ouverte();
+	}
+	
+	public virtual void OnMouseDown()
+		{
+		script_Curseur_Gestion_1.fnc_curseur_main_fermee();
+		
+			if(Camera_GrosPlan.depth == 100)
+			{
+				Camera_GrosPlan.depth = 0;
+				Camera_FirstPerson.depth = 100;
+				
+				Valide_Sensibilite_FrstPerso_FrstCam();
+			}
+			else
+			{
+				Camera_GrosPlan.depth = 100;
+				Camera_FirstPerson.depth = 0;
+				
+				Devalide_Sensibilite_FrstPerso_FrsCam();
+			}
+		}
+		
+		public virtual void Valide_Sensibilite_FrstPerso_FrstCam()
+		{
+			script_FirstPerso_MouseLook_Dorberex.sensitivityX = FirstPerso_sensitivityX;
+			script_FirstPerso_MouseLook_Dorberex.sensitivityY = FirstPerso_sensitivityY;
+			script_camera_frstpers_MouseLook_Dorberex.sensitivityX = CamFrstperso_sensitivityX;
+			script_camera_frstpers_MouseLook_Dorberex.sensitivityY = CamFrstperso_sensitivityY;
+		}
+		
+		public virtual void Devalide_Sensibilite_FrstPerso_FrsCam()
+		{
+			script_FirstPerso_MouseLook_Dorberex.sensitivityX = 0;
+			script_FirstPerso_MouseLook_Dorberex.sensitivityY = 0;
+			script_camera_frstpers_MouseLook_Dorberex.sensitivityX = 0;
+			script_camera_frstpers_MouseLook_Dorberex.sensitivityY = 0;
+		}
+}
