@@ -116,7 +116,7 @@ public class Animation_Parcours_3 : MonoBehaviour
 	public virtual void Update()
 	{
 		if(test_lumiere==true && start_parcours==false && Saut_Point_Depart==false)		
-			if(lumiere_sur_Geck != script_diaphragme_rot_1.Spot_Geck_OK)
+			if(lumiere_sur_Geck != script_diaphragme_rot_1.Spot_Brivanex_OK)
 			{
 				Num_Position_Depart = num_position_arrivee;
 				currentpath_point = 1;
@@ -152,7 +152,7 @@ public class Animation_Parcours_3 : MonoBehaviour
 			{
 				if(parcours_determine==false)
 				{
-					lumiere_sur_Geck = script_diaphragme_rot_1.Spot_Geck_OK;
+					lumiere_sur_Geck = script_diaphragme_rot_1.Spot_Brivanex_OK;
 					lumiere_sur_Logo = script_diaphragme_rot_1.Spot_Logo_OK;
 					switch(Num_Position_Depart)
 					{

@@ -1,0 +1,41 @@
+// Test helpers: each test starts on an empty scene with a fresh PlayerPrefs file, and builds its
+// objects as a scene would hold them.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class SceneTest : IDisposable
+{
+    protected readonly string PrefsFile = Path.Combine(Path.GetTempPath(), $"prefs-{Guid.NewGuid():N}.json");
+
+    protected SceneTest() => Host.Reset(PrefsFile);
+
+    public void Dispose() => File.Delete(PrefsFile);
+
+    // Starts the program again: an empty scene over the same PlayerPrefs file.
+    protected void Restart() => Host.Reset(PrefsFile);
+
+    protected static GameObject Make(string name, params Type[] components)
+    {
+        var g = new GameObject(name);
+        foreach (var t in components) g.AddComponent(t);
+        return g;
+    }
+
+    protected static T Add<T>(string name) where T : Component => Make(name, typeof(T)).GetComponent<T>();
+
+    protected static AudioSource Music(string name, float seconds)
+    {
+        var source = Add<AudioSource>(name);
+        source.clip = Host.Clip(name, seconds);
+        source.Play();
+        return source;
+    }
+
+    protected static ZDatabase Store => ZDatabase.instance;
+
+    protected static bool Drew(string text) => Host.Drawn.Any(d => d.text == text);
+}
