@@ -45,14 +45,16 @@ namespace UnityEngine
             Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>()
                 .Where(b => b && (!enabledOnly || b.enabled)).ToList();
 
-        // Calls a message by name at any access level; one that returns IEnumerator runs as a coroutine.
+        // Calls a message by name at any access level, with its argument or, declared without one,
+        // without it; one that returns IEnumerator runs as a coroutine.
         static void Call(MonoBehaviour b, string message, object[] args)
         {
             for (Type t = b.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 var m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(x => x.Name == message && x.GetParameters().Length == args.Length);
+                    .Where(x => x.Name == message && x.GetParameters().Length <= args.Length).OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
                 if (m == null) continue;
+                if (m.GetParameters().Length == 0) args = new object[0];
                 object result;
                 try { result = m.Invoke(b, args); }
                 catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }

@@ -37,5 +37,8 @@ public abstract class SceneTest : IDisposable
 
     protected static ZDatabase Store => ZDatabase.instance;
 
+    protected static void Near(Vector3 expected, Vector3 actual, float tolerance = 1E-3f) =>
+        Xunit.Assert.True(Vector3.Distance(expected, actual) <= tolerance, $"expected {expected}, got {actual}");
+
     protected static bool Drew(string text) => Host.Drawn.Any(d => d.text == text);
 }

@@ -49,7 +49,6 @@ public class CrossFade_1 : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
-			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}
