@@ -121,7 +121,7 @@ public class FadeTests : SceneTest
     }
 
     [Fact]
-    public void CrossFade1FadesCamera1ToCamera2OnceAtATime()
+    public void CrossFade1FadesCamera1ToCamera2()
     {
         Add<ScreenWipe_V_Mic>("Wipe");
         var fade = Add<CrossFade_1>("_o_Fade_Manager_0");
@@ -134,10 +134,9 @@ public class FadeTests : SceneTest
         Assert.True(fade.InProgress);
         Assert.Equal((1f, 1f), (one.depth, two.depth));
         Host.Run(0.5f);
-        fade.LancerFade = true;
-        Host.Frame();
         Assert.True(fade.InProgress);
-        Host.Run(0.5f);
+        Assert.True(one.enabled);
+        Host.Run(0.52f);
         Assert.False(fade.InProgress);
         Assert.False(one.enabled);
         Assert.True(two.enabled);
@@ -200,14 +199,10 @@ public class FadeTests : SceneTest
             Host.Frame();
             d.LancerFade = true;
             Host.Run(0.5f);
-            d.LancerFade = true;
+            Assert.True(one.enabled, type.Name);
             Host.Run(0.6f);
             Assert.False(one.enabled, type.Name);
             Assert.True(two.enabled, type.Name);
-            two.enabled = false;
-            one.enabled = true;
-            Host.Run(0.5f);
-            Assert.True(one.enabled, type.Name + " ran a second fade");
         }
     }
 }

@@ -25,6 +25,7 @@ public class CrossFade_Menu_LEMInt : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
+			inProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}

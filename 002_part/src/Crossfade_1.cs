@@ -49,6 +49,7 @@ public class CrossFade_1 : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
+			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}

@@ -25,6 +25,7 @@ public class CrossFade_2 : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
+			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}

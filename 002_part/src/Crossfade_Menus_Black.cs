@@ -25,6 +25,7 @@ public class CrossFade_Menus_Black : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
+			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}

@@ -12,6 +12,11 @@ public class Menu_Quit : MonoBehaviour
 		private Curseur_Gestion_1 script_Curseur_Gestion_1;
 		public GameObject collider_quit_quit;
 		public GameObject bouton_quit_quit;
+	public virtual void Awake (){
+		script_Menu_1 = (Menu_1) Menu_Objet.GetComponent(typeof(Menu_1));
+		curseur_gestion_objet = GameObject.Find(Curseur_Gestion_Objet_Nom);
+		script_Curseur_Gestion_1 = (Curseur_Gestion_1) curseur_gestion_objet.GetComponent(typeof(Curseur_Gestion_1));
+	}
 	
 	public virtual void  OnMouseEnter (){
 		script_Curseur_Gestion_1.fnc_curseur_normal();
