@@ -48,7 +48,7 @@ public class MenuScene
         Dust.Play();
         var music = Make(MusicName, typeof(AudioSource), typeof(Musique_Menus));
         Music = music.audio;
-        (Music.clip, Music.loop) = (Host.Clip("menu", 60f), true);
+        Music.clip = Host.Clip("menu", 60f);
         Music.Play();
         var musique = music.GetComponent<Musique_Menus>();
         (musique.Musique_Intro, musique.Musique_Fond_Boucle) = (Host.Clip("intro", 3f), Host.Clip("boucle", 20f));
@@ -67,6 +67,7 @@ public class MenuScene
         Make("_a_Soleil_0", typeof(Light));
         Make("dome_exterieur");
         Loader = Make("_o_Charger_Niveaux_0", typeof(Charger_Niveau_1)).GetComponent<Charger_Niveau_1>();
+        Make("_o_Gestion_Niveau_0", typeof(Gestion_Niveau_0));
 
         Menu = Make("Menu", typeof(Menu_1));
         Menu1 = Menu.GetComponent<Menu_1>();
