@@ -203,7 +203,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
         string typeVar = "xxx";
         int index = 0;
         index = 0;
-        while (index < this.num_max_var)
+        while (index <= this.num_max_var)
         {
             typeVar = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCoursType_0_" + index);
             string type = typeVar;
@@ -258,7 +258,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
         string typeVar = "xxx";
         int index = 0;
         index = 0;
-        while (index < this.num_max_var)
+        while (index <= this.num_max_var)
         {
             typeVar = MonoSingleton<ZDatabase>.instance.ReadString("ZDSaveType_" + num_save + "_" + index);
             string type = typeVar;

@@ -137,7 +137,7 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 		string _Type = "xxx";
 		
 		int _xxx = 0;
-		for (_xxx = 0; _xxx < num_max_var; _xxx++)
+		for (_xxx = 0; _xxx <= num_max_var; _xxx++)
 		{
 			_Type = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCoursType_1_" + _xxx);
 			switch(_Type)
@@ -189,7 +189,7 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 		string _Type = "xxx";
 		
 		int _xxx = 0;
-		for (_xxx = 0; _xxx < num_max_var; _xxx++)
+		for (_xxx = 0; _xxx <= num_max_var; _xxx++)
 		{
 			_Type = MonoSingleton<ZDatabase>.instance.ReadString("ZDSaveType_" + num_save + "_" + _xxx);
        		switch(_Type)
