@@ -7,15 +7,14 @@ public class MouseLook : MonoBehaviour
 {
     public float sensitivityX = 15f, sensitivityY = 15f;
     public float minimumX = -360f, maximumX = 360f, minimumY = -60f, maximumY = 60f;
-    float rotationX, rotationY;
-    Quaternion startRotation;
-
-    protected virtual void Start() => startRotation = transform.localRotation;
 
     protected virtual void Update()
     {
-        rotationX = Mathf.Clamp(rotationX + Input.GetAxis("Mouse X") * sensitivityX, minimumX, maximumX);
-        rotationY = Mathf.Clamp(rotationY + Input.GetAxis("Mouse Y") * sensitivityY, minimumY, maximumY);
-        transform.localRotation = startRotation * Quaternion.Euler(-rotationY, rotationX, 0f);
+        Vector3 angles = transform.localEulerAngles;
+        float turn = Mathf.Clamp(Signed(angles.y) + Input.GetAxis("Mouse X") * sensitivityX, minimumX, maximumX);
+        float pitch = Mathf.Clamp(-Signed(angles.x) + Input.GetAxis("Mouse Y") * sensitivityY, minimumY, maximumY);
+        transform.localEulerAngles = new Vector3(-pitch, turn, angles.z);
     }
+
+    static float Signed(float angle) => angle > 180f ? angle - 360f : angle;
 }
