@@ -38,7 +38,7 @@ public class MenuScene
     }
     static Transform Spot(string name, float z) { var t = new GameObject(name).transform; t.localPosition = new Vector3(0, 0, z); return t; }
 
-    public MenuScene()
+    public MenuScene(bool menuMusic = true)
     {
         var cursor = Make("_o_Curseur_Gestion_0", typeof(Curseur_Gestion_1)).GetComponent<Curseur_Gestion_1>();
         (cursor.curseur_normal, cursor.curseur_main_ouverte) = (Normal, OpenHand);
@@ -46,13 +46,16 @@ public class MenuScene
         Dust = Make("Dust Storm Sound", typeof(AudioSource)).audio;
         (Dust.clip, Dust.loop, Dust.volume) = (Host.Clip("tempete", 30f), true, 0.7f);
         Dust.Play();
-        var music = Make(MusicName, typeof(AudioSource), typeof(Musique_Menus));
-        Music = music.audio;
-        Music.clip = Host.Clip("menu", 60f);
-        Music.Play();
-        var musique = music.GetComponent<Musique_Menus>();
-        (musique.Musique_Intro, musique.Musique_Fond_Boucle) = (Host.Clip("intro", 3f), Host.Clip("boucle", 20f));
-        var menuCamera = Make("Camera Menu", typeof(Camera), typeof(AudioListener));
+        if (menuMusic)
+        {
+            var music = Make(MusicName, typeof(AudioSource), typeof(Musique_Menus));
+            Music = music.audio;
+            Music.clip = Host.Clip("menu", 60f);
+            Music.Play();
+            var musique = music.GetComponent<Musique_Menus>();
+            (musique.Musique_Intro, musique.Musique_Fond_Boucle) = (Host.Clip("intro", 3f), Host.Clip("boucle", 20f));
+        }
+        var menuCamera = Make("Camera Menu", typeof(Camera), typeof(AudioListener), typeof(MouseLook_Mic_0), typeof(MouseLook_Mic_1));
         menuCamera.tag = "MainCamera";
         MenuCamera = menuCamera.camera;
         CameraZero = Make("camera_zero", typeof(Camera), typeof(AudioListener)).camera;
