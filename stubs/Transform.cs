@@ -72,7 +72,10 @@ namespace UnityEngine
         public void LookAt(Transform target) => LookAt(target, Vector3.up);
         public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
         public void LookAt(Vector3 point) => LookAt(point, Vector3.up);
-        public void LookAt(Vector3 point, Vector3 worldUp) => rotation = Quaternion.LookRotation(point - position, worldUp);
+        public void LookAt(Vector3 point, Vector3 worldUp)
+        {
+            if ((point - position).sqrMagnitude > 1E-10f) rotation = Quaternion.LookRotation(point - position, worldUp);
+        }
 
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
