@@ -8,7 +8,7 @@ public class ZDatabaseTests : SceneTest
     [Fact]
     public void EachTypeRoundTripsThroughBothReadsEncryptedAndAcrossARestart()
     {
-        Store.WriteEnc("i", 42);
+        Store.WriteEnc("i", 7654321);
         Store.WriteEnc("f", 0.125f);
         Store.WriteEnc("b", true);
         Store.WriteEnc("s", "Niveau_secret");
@@ -20,10 +20,10 @@ public class ZDatabaseTests : SceneTest
 
         string file = File.ReadAllText(PrefsFile);
         Assert.DoesNotContain("Niveau_secret", file);
-        Assert.DoesNotContain("42", file);
+        Assert.DoesNotContain("7654321", file);
 
         Restart();
-        Assert.Equal((42, 42), (Store.ReadEncInt("i", 0), Store.ReadInt("i", 0)));
+        Assert.Equal((7654321, 7654321), (Store.ReadEncInt("i", 0), Store.ReadInt("i", 0)));
         Assert.Equal((0.125f, 0.125f), (Store.ReadEncFloat("f", 0), Store.ReadFloat("f", 0)));
         Assert.Equal((true, true), (Store.ReadEncBool("b", false), Store.ReadBool("b", false)));
         Assert.Equal(("Niveau_secret", "Niveau_secret"), (Store.ReadEncString("s"), Store.ReadString("s")));
