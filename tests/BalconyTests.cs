@@ -24,7 +24,7 @@ public class BalconyTests : SceneTest
         Host.Frame();
     }
 
-    GameObject Trigger(string name) => GameObject.Find(name) ?? Make(name, typeof(BoxCollider));
+    static GameObject Trigger(string name) => Make(name, typeof(BoxCollider));
     void Enter(string name) => Host.Send(outside.Player, "OnTriggerEnter", Trigger(name).collider);
     void Exit(string name) => Host.Send(outside.Player, "OnTriggerExit", Trigger(name).collider);
 

@@ -31,7 +31,8 @@ public class OutsideScene
         Menu.Sound.name = "collider_son";
         Make("Surface_visible", typeof(Renderer));
         Make("Sous_l_eau", typeof(Renderer));
-        foreach (var n in new[] { "01", "02", "03", "04", "05", "06", "06a", "06b", "07", "08" }) Make("Porte_Shield_" + n, typeof(AudioSource));
+        foreach (var n in new[] { "01", "02", "03", "04", "05", "06", "06a", "06b", "07", "08" })
+            Make("Porte_Shield_" + n, typeof(AudioSource)).audio.clip = Host.Clip("shield", 5f);
         Make("shield_collider_06b", typeof(BoxCollider));
         new GameObject("Telep_1_1").transform.position = new Vector3(0, 120, 0);
         Make("Gecko", typeof(Animation_Parcours_3));
