@@ -195,3 +195,52 @@ public class OutsideTests : SceneTest
         Assert.False(threshold.Porte_Sur_Le_Seuil);
     }
 }
+
+public class LeverTests : SceneTest
+{
+    [Fact]
+    public void TheLeverThenTheStageTurnTheRackSlidesTheLightsChangeAndTheLastClickEnds()
+    {
+        Add<Curseur_Gestion_1>("_o_Curseur_Gestion_0");
+        var lever = Make("Levier", typeof(BoxCollider), typeof(AudioSource), typeof(Rot_objet_avec_levier1)).GetComponent<Rot_objet_avec_levier1>();
+        GameObject right = Make("Voyant_droit", typeof(Renderer)), left = Make("Voyant_gauche", typeof(Renderer));
+        Transform stage = new GameObject("Etage").transform, rack = new GameObject("Cremaillere").transform;
+        Material neutral = new Material { name = "neutre" }, red = new Material { name = "rouge" }, green = new Material { name = "vert" };
+        (lever.Objet_Parent, lever.Objet_Cremailllere, lever.voyant_droit, lever.voyant_gauche, lever.voyant_neutre, lever.voyant_rouge, lever.voyant_vert) =
+            (stage, rack, right, left, neutral, red, green);
+        (lever.axe_rotation_parent, lever.axe_translation_cremaillere, lever.sensibilite_angulaire, lever.son_max_levier) = ("Y", "Z", -0.1f, Host.Clip("max", 0.5f));
+        Host.Frame();
+
+        void DragFor(string axis, float value, float seconds)
+        {
+            Host.PointAt(lever.gameObject);
+            Host.Press(0);
+            Host.SetAxis(axis, value);
+            Host.Run(seconds);
+            Host.SetAxis(axis, 0f);
+            Host.Release(0);
+            Host.Frame();
+        }
+        DragFor("Mouse Y", 0.5f, 0.2f);
+        Assert.Equal(45f, lever.transform.localEulerAngles.x, 1);
+        Assert.Same(neutral, right.renderer.material);
+        DragFor("Mouse Y", 1f, 1f);
+        Assert.Equal(90f, lever.transform.localEulerAngles.x, 0);
+        Assert.Equal((green, red), (right.renderer.material, left.renderer.material));
+        Assert.Contains(lever.son_max_levier, Host.Played);
+
+        DragFor("Mouse X", -0.5f, 0.2f);
+        Assert.Equal(45f, stage.localEulerAngles.y, 1);
+        Assert.Equal(-4.5f, rack.localPosition.z, 2);
+        DragFor("Mouse X", -2f, 0.2f);
+        Assert.Equal(90f, stage.localEulerAngles.y, 1);
+        Assert.Equal(-9f, rack.localPosition.z, 2);
+        Assert.Equal((red, green), (right.renderer.material, left.renderer.material));
+
+        Host.Click(lever.gameObject);
+        Assert.Equal(0f, lever.transform.localEulerAngles.x, 1);
+        Assert.Equal((red, red), (right.renderer.material, left.renderer.material));
+        DragFor("Mouse Y", 1f, 0.5f);
+        Assert.Equal(0f, lever.transform.localEulerAngles.x, 1);
+    }
+}
