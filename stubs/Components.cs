@@ -60,7 +60,6 @@ namespace UnityEngine
     public class GUITexture : Behaviour
     {
         public Color color = Color.grey;
-        public Texture texture;
     }
     public class Halo : Behaviour { }
     public enum LightShadows { None, Hard, Soft }
@@ -68,7 +67,6 @@ namespace UnityEngine
     {
         public float intensity = 1f;
         public LightShadows shadows = LightShadows.None;
-        public Color color = Color.white;
     }
     public class Terrain : Behaviour { public float detailObjectDistance = 80f; }
     public class ParticleEmitter : Component { public bool emit = true; }
@@ -85,7 +83,6 @@ namespace UnityEngine
         public bool isPlaying => states.Values.Any(s => s.playing);
         public bool Play(string name) { Stop(); this[name].playing = true; return true; }
         public void Stop() { foreach (var s in states.Values) s.playing = false; }
-        public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.playing;
     }
 
     public sealed class AudioClip : Object
@@ -97,7 +94,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f;
-        public bool loop, playOnAwake = true;
+        public bool loop;
         bool playing;
         float startTime;
         public bool isPlaying => playing && clip != null && (loop || Time.time - startTime < clip.length);
@@ -112,7 +109,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float depth, fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
+        public float depth, fieldOfView = 60f;
         public Rect rect = new Rect(0, 0, 1, 1);
         public static Camera main => Host.Objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
             .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
@@ -232,16 +229,11 @@ namespace UnityEngine
     {
         public Collider collider;
         public GameObject gameObject => collider?.gameObject;
-        public Transform transform => collider?.transform;
-        public Vector3 relativeVelocity;
     }
     public class ControllerColliderHit
     {
         public Collider collider;
-        public CharacterController controller;
         public GameObject gameObject => collider?.gameObject;
-        public Transform transform => collider?.transform;
         public Rigidbody rigidbody => collider?.attachedRigidbody;
-        public Vector3 point, normal, moveDirection;
     }
 }

@@ -25,8 +25,7 @@ namespace UnityEngine
         internal static bool reset;
         public static Vector3 mousePosition { get; internal set; }
         public static float GetAxis(string name) => !reset && axes.TryGetValue(name, out float v) ? v : 0f;
-        public static bool GetKey(KeyCode key) => !reset && keysDown.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => GetKey(key);
+        public static bool GetKeyDown(KeyCode key) => !reset && keysDown.Contains(key);
         public static bool GetMouseButton(int button) => !reset && buttons[button];
         // Axes and keys read as released until the end of the frame.
         public static void ResetInputAxes() => reset = true;
@@ -68,7 +67,6 @@ namespace UnityEngine
     public static class Application
     {
         public static int loadedLevel { get; internal set; }
-        public static string loadedLevelName => loadedLevel < Host.Levels.Count ? Host.Levels[loadedLevel] : "";
         public static void LoadLevel(int index) => Host.PendingLevel = (index, index >= 0 && index < Host.Levels.Count ? Host.Levels[index] : null);
         public static void LoadLevel(string name) => Host.PendingLevel = (Host.Levels.IndexOf(name), name);
         public static void Quit() => Host.QuitRequested = true;
@@ -110,8 +108,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) =>
             values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { if (values.Remove(key) && file != null) File.WriteAllText(file, JsonSerializer.Serialize(values)); }
-        public static void Save() { }
     }
 
     public class GUIStyle
@@ -137,14 +133,11 @@ namespace UnityEngine
         public static GUISkin skin;
         static void Draw(string kind, Rect rect, string text, Texture texture) =>
             Host.Drawn.Add(new GUIDrawing { kind = kind, rect = rect, text = text, texture = texture, color = color });
-        public static void Box(Rect rect, string text) => Draw("Box", rect, text, null);
         public static void Box(Rect rect, string text, GUIStyle style) => Draw("Box", rect, text, null);
         public static void Box(Rect rect, Texture image) => Draw("Box", rect, null, image);
-        public static void Label(Rect rect, string text) => Draw("Label", rect, text, null);
         public static void Label(Rect rect, string text, GUIStyle style) => Draw("Label", rect, text, null);
         public static void DrawTexture(Rect rect, Texture image) => Draw("DrawTexture", rect, null, image);
         // GUI rects run down from the top of the screen; the pointer's y runs up from the bottom.
-        public static float HorizontalSlider(Rect rect, float value, float left, float right) => HorizontalSlider(rect, value, left, right, "", "");
         public static float HorizontalSlider(Rect rect, float value, float left, float right, GUIStyle slider, GUIStyle thumb)
         {
             Draw("HorizontalSlider", rect, null, null);

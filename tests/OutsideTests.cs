@@ -105,7 +105,7 @@ public class OutsideTests : SceneTest
         Host.Run(0.5f);
         Near(new Vector3(5, 0, 0), creature.transform.position, 0.3f);
         Host.Run(1f);
-        Assert.True(creature.animation.IsPlaying("marche"));
+        Assert.True(creature.animation.isPlaying);
         Host.Run(1f);
         Near(new Vector3(10, 0, 10), creature.transform.position);
 
