@@ -1,6 +1,7 @@
 // The LEM interior as the level holds it: the first-person controller and camera with their look
 // scripts, the fade manager, the cameras and screens of the telescope, and the level state.
 using UnityEngine;
+using static Build;
 
 public class LemScene
 {
@@ -11,12 +12,6 @@ public class LemScene
     public readonly Gestion_Niveau_1 Level;
     public readonly CrossFade_1 Fade;
 
-    static GameObject Make(string name, params System.Type[] types)
-    {
-        var g = new GameObject(name);
-        foreach (var t in types) g.AddComponent(t);
-        return g;
-    }
 
     public LemScene()
     {

@@ -2,6 +2,7 @@
 // options sections, the cameras, the music, the fade manager and the level loader.
 using System.Linq;
 using UnityEngine;
+using static Build;
 
 public class MenuScene
 {
@@ -17,12 +18,6 @@ public class MenuScene
     public readonly CrossFade_1 Fade;
     public readonly Charger_Niveau_1 Loader;
 
-    static GameObject Make(string name, params System.Type[] types)
-    {
-        var g = new GameObject(name);
-        foreach (var t in types) g.AddComponent(t);
-        return g;
-    }
     static GameObject Child(GameObject parent, string name, params System.Type[] types)
     {
         var g = Make(name, types.Prepend(typeof(Renderer)).ToArray());

@@ -2,6 +2,7 @@
 // of the zone scripts, the chain exit and the manhole, the zones, the water and the shield sounds.
 using System;
 using UnityEngine;
+using static Build;
 
 public class OutsideScene
 {
@@ -14,12 +15,6 @@ public class OutsideScene
     public readonly Rope2 Rope;
     public readonly MonoBehaviour Zones;
 
-    static GameObject Make(string name, params Type[] types)
-    {
-        var g = new GameObject(name);
-        foreach (var t in types) g.AddComponent(t);
-        return g;
-    }
     static Transform At(string name, Vector3 position) { var t = new GameObject(name).transform; t.localPosition = position; return t; }
 
     // Sets an inspector field when the script has it.

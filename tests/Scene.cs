@@ -7,6 +7,17 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
+public static class Build
+{
+    // An object with its components, as the scene holds it.
+    public static GameObject Make(string name, params Type[] components)
+    {
+        var g = new GameObject(name);
+        foreach (var t in components) g.AddComponent(t);
+        return g;
+    }
+}
+
 public abstract class SceneTest : IDisposable
 {
     protected readonly string PrefsFile = Path.Combine(Path.GetTempPath(), $"prefs-{Guid.NewGuid():N}.json");
@@ -18,12 +29,7 @@ public abstract class SceneTest : IDisposable
     // Starts the program again: an empty scene over the same PlayerPrefs file.
     protected void Restart() => Host.Reset(PrefsFile);
 
-    protected static GameObject Make(string name, params Type[] components)
-    {
-        var g = new GameObject(name);
-        foreach (var t in components) g.AddComponent(t);
-        return g;
-    }
+    protected static GameObject Make(string name, params Type[] components) => Build.Make(name, components);
 
     protected static T Add<T>(string name) where T : Component => Make(name, typeof(T)).GetComponent<T>();
 
