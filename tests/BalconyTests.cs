@@ -125,6 +125,14 @@ public class BalconyTests : SceneTest
         Assert.True(outside.Barrier.collider.isTrigger);
         Near(new Vector3(3, 60, 4), outside.Player.transform.localPosition);
         Assert.Equal(90f, outside.Player.transform.eulerAngles.y, 1);
+        outside.Player.transform.localRotation = Quaternion.identity;
+        Enter("detection_regard_1a");
+        Assert.False(zones.Validation_Var);
+        Host.PointAt(outside.Manhole);
+        Host.Press(0);
+        Host.SetAxis("Mouse Y", 1f);
+        Host.Run(0.2f);
+        Assert.Equal(0f, outside.Manhole.transform.localEulerAngles.x);
     }
 
     [Fact]

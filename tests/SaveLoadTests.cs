@@ -6,12 +6,13 @@ public class SaveLoadTests : SceneTest
 {
     MenuScene scene;
     Gestion_Niveau_1 loadedLevel;
+    int levelLoads;
 
     void Build()
     {
         Store.WriteEnc("ZD_SET_NomSetting", "Settings");
         scene = new MenuScene();
-        Host.LevelLoader = (index, name) => { if (index == 15) loadedLevel = LevelOne(); };
+        Host.LevelLoader = (index, name) => { levelLoads++; if (index == 15) loadedLevel = LevelOne(); };
         Host.Frame();
         scene.Menu1.Affichage_Menu();
         Host.Run(2f);
@@ -123,6 +124,7 @@ public class SaveLoadTests : SceneTest
         Near(new Vector3(0, 45, 0), loadedLevel.ZD_ENC_LocalRotation);
         Assert.Equal(new[] { false, true, false, false }, loadedLevel.ZD_ENC_Enigme);
         Assert.True(loadedLevel.Niveau_Charge);
+        Assert.Equal(1, levelLoads);
     }
 
     [Fact]
