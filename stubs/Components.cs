@@ -169,14 +169,12 @@ namespace UnityEngine
     public static class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) => Raycast(origin, direction, out hit, Mathf.Infinity);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) => Raycast(new Ray(origin, direction), out hit, maxDistance);
-        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, Mathf.Infinity);
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) => Raycast(new Ray(origin, direction), out hit);
+        public static bool Raycast(Ray ray, out RaycastHit hit)
         {
             hit = new RaycastHit { distance = float.MaxValue };
             foreach (var c in Host.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()))
-                if (c.enabled && c.Raycast(ray, out float d) && d <= maxDistance && d < hit.distance)
+                if (c.enabled && c.Raycast(ray, out float d) && d < hit.distance)
                     hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
             return hit.collider != null;
         }

@@ -11,7 +11,7 @@ public class MenuScene
         Empty = new Texture2D(1, 1) { name = "vide" }, Logo = new Texture2D(2, 2) { name = "logo" };
     public readonly GameObject Menu, Plane, Load, NewGame, Save, Options, Credits, Return, Quit, QuitQuit, Sound, CreditsPage;
     public readonly GameObject[] Slots = new GameObject[9], Icons = new GameObject[9], Dates = new GameObject[9];
-    public readonly GameObject ZoneAudio, ZoneQuality, ZoneResolution, ZoneWindowed, ZoneVertSync, ZoneDefault;
+    public readonly GameObject ZoneAudio, ZoneQuality, ZoneResolution, ZoneWindowed;
     public readonly Menu_1 Menu1;
     public readonly AudioSource Music, Dust;
     public readonly Camera MenuCamera, CameraZero, FirstPerson;
@@ -116,7 +116,7 @@ public class MenuScene
         (options.Zone_Audio, options.Zone_Graphique, options.Zone_GraphiqueQ, options.Zone_Screen, options.Zone_ScreenR) =
             (ZoneAudio = Zone("Audio"), Zone("Graphique"), ZoneQuality = Zone("GraphiqueQ"), Zone("Screen"), ZoneResolution = Zone("ScreenR"));
         (options.Zone_VertSync, options.Zone_VertSyncNB, options.Zone_DefaultSettings, options.Zone_Touches) =
-            (Zone("VertSync"), ZoneVertSync = Zone("VertSyncNB"), ZoneDefault = Zone("DefaultSettings"), Zone("Touches"));
+            (Zone("VertSync"), Zone("VertSyncNB"), Zone("DefaultSettings"), Zone("Touches"));
         ZoneWindowed = Make("Screen_Win", typeof(BoxCollider), typeof(Menu_Options_Windowed));
         ZoneWindowed.GetComponent<Menu_Options_Windowed>().Menu_Options_Objet = Options;
         options.Zone_Screen_Win = ZoneWindowed;

@@ -7,10 +7,9 @@ using static Build;
 public class OutsideScene
 {
     public readonly MenuScene Menu;
-    public readonly GameObject Player, PlayerCamera, ManholeCamera, Chain, Manhole, Lever, Barrier, Light1, Light2, Links, Respiration;
+    public readonly GameObject Player, PlayerCamera, ManholeCamera, Chain, Manhole, Barrier, Light1, Light2, Links, Respiration;
     public readonly MouseLook BodyLook, HeadLook;
     public readonly Gestion_Niveau_1 Level;
-    public readonly Transform Pointed, DescentStart, DescentEnd;
     public readonly Material Red = new Material { name = "rouge" }, Off = new Material { name = "eteint" };
     public readonly Rope2 Rope;
     public readonly MonoBehaviour Zones;
@@ -51,13 +50,11 @@ public class OutsideScene
         (BodyLook.sensitivityX, BodyLook.sensitivityY, HeadLook.sensitivityX, HeadLook.sensitivityY) = (5f, 0f, 0f, 4f);
         Respiration = Make("Respiration", typeof(AudioSource));
         ManholeCamera = Make("Camera Regard", typeof(Camera));
-        Pointed = At("Regard_vise", new Vector3(0, 0, 10));
-        (DescentStart, DescentEnd) = (At("Descente_depart", new Vector3(0, 50, 0)), At("Descente_arrivee", new Vector3(0, 20, 0)));
 
         Light1 = Make("Voyant_1", typeof(Renderer));
         Light2 = Make("Voyant_2", typeof(Renderer));
         Light1.renderer.material = Light2.renderer.material = Red;
-        Lever = Make("Levier", typeof(AudioSource));
+        var lever = Make("Levier", typeof(AudioSource));
         Barrier = Make("Barriere", typeof(BoxCollider));
         var hidden = Make("Chaine_cachee", typeof(Rope2));
         Rope = hidden.GetComponent<Rope2>();
@@ -67,7 +64,7 @@ public class OutsideScene
         Chain = Make("Molette", typeof(BoxCollider), typeof(bouton_chaine));
         (manhole.Validation_Var_Objet, manhole.Molette_Objet, manhole.angle_max, manhole.angle_min, manhole.son_chute) = (Player, Chain, 90f, 0f, Host.Clip("chute regard", 1f));
         var button = Chain.GetComponent<bouton_chaine>();
-        (button.voyant_1, button.voyant_2, button.material_rouge, button.material_eteind, button.levier, button.angle_depart_levier) = (Light1, Light2, Red, Off, Lever.transform, 0f);
+        (button.voyant_1, button.voyant_2, button.material_rouge, button.material_eteind, button.levier, button.angle_depart_levier) = (Light1, Light2, Red, Off, lever.transform, 0f);
         (button.Molette_Butee_Objet, button.Molette_Deplacement_Temps_S, button.molette_son) = (At("Molette_butee", new Vector3(1, 0, 0)), 0.5f, Host.Clip("molette", 0.5f));
         (button.Blocage_Chaine_Objet, button.Blocage_Chaine_Butee_Objet, button.Blocage_Chaine_Deplacement_Temps_S) = (new GameObject("Blocage").transform, At("Blocage_butee", new Vector3(0, 1, 0)), 0.5f);
         (button.Maillons_Objet, button.Maillons_Butee_Objet, button.Maillons_Deplacement_Temps_S, button.chaine_son) = (Links.transform, At("Maillons_butee", new Vector3(0, 0, 2)), 0.5f, Host.Clip("chaine", 1f));
@@ -77,8 +74,9 @@ public class OutsideScene
         Zones = (MonoBehaviour)Player.AddComponent(zoneScript);
         foreach (var (field, value) in new (string, object)[] {
             ("FirstPerson_Controller_1_Objet", Player), ("Camera_FrstPers_Objet", PlayerCamera), ("Camera_Regard_Fonte_Objet", ManholeCamera),
-            ("FrstPerson_DescenteChaine_Depart_Objet", DescentStart), ("FrstPerson_DescenteChaine_Arrivee_Objet", DescentEnd),
-            ("Respiration_AudioSource_Objet", Respiration), ("A_Pointer_Objet", Pointed), ("Chaine_Sortie_Objet", Chain),
+            ("FrstPerson_DescenteChaine_Depart_Objet", At("Descente_depart", new Vector3(0, 50, 0))),
+            ("FrstPerson_DescenteChaine_Arrivee_Objet", At("Descente_arrivee", new Vector3(0, 20, 0))),
+            ("Respiration_AudioSource_Objet", Respiration), ("A_Pointer_Objet", At("Regard_vise", new Vector3(0, 0, 10))), ("Chaine_Sortie_Objet", Chain),
             ("Gestion_Niveau_Objet", Level.gameObject), ("Gestion_Niveau_2_Objet", Level.gameObject), ("GestVisu_Objet", visu),
             ("Menu_Objet_Nom", "Menu"), ("Roseaux_Fond_Objet", GameObject.Find("Roseaux")), ("Gecko_Objet", GameObject.Find("Gecko")),
             ("Marche_Sur_Sable_Son", Host.Clip("marche", 2f)), ("Course_Sur_Sable_Son", Host.Clip("course", 2f)),
