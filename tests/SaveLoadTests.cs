@@ -202,27 +202,21 @@ public class SaveLoadTests : SceneTest
     [Fact]
     public void GestionZDataBase1And2CopyTheirVariablesTheSameWay()
     {
-        var one = Add<Gestion_ZDataBase_1>("ZD1");
-        (one.EnCours_1_1, one.EnCours_1_4) = (new Vector3(0, 1, 0), true);
-        one.fcn_EnCours_ZDEnCours();
-        one.fcn_ZDEnCours_ZDSave(6);
-        Assert.Equal(new Vector3(0, 1, 0), Store.ReadEncVector3("ZDSave_6_1"));
-        one.fcn_EnCoursDefaut_ZDLoad();
-        Assert.Equal(Vector3.zero, one.EnCours_1_1);
-        one.fcn_ZDSave_ZDLoad(6);
-        one.fcn_ZDLoad_EnCours();
-        Assert.Equal((new Vector3(0, 1, 0), true), (one.EnCours_1_1, one.EnCours_1_4));
-
+        void RoundTrip(dynamic db, int slot, Vector3 position)
+        {
+            (db.EnCours_1_1, db.EnCours_1_4) = (position, true);
+            db.fcn_EnCours_ZDEnCours();
+            db.fcn_ZDEnCours_ZDSave(slot);
+            Assert.Equal(position, Store.ReadEncVector3("ZDSave_" + slot + "_1"));
+            db.fcn_EnCoursDefaut_ZDLoad();
+            Assert.Equal(Vector3.zero, (Vector3)db.EnCours_1_1);
+            db.fcn_ZDSave_ZDLoad(slot);
+            db.fcn_ZDLoad_EnCours();
+            Assert.Equal((position, true), ((Vector3)db.EnCours_1_1, (bool)db.EnCours_1_4));
+        }
+        RoundTrip(Add<Gestion_ZDataBase_1>("ZD1"), 6, new Vector3(0, 1, 0));
         var two = Add<Gestion_ZDataBase_2>("ZD2");
-        (two.EnCours_1_1, two.EnCours_1_4) = (new Vector3(2, 0, 0), true);
-        two.fcn_EnCours_ZDEnCours();
-        two.fcn_ZDEnCours_ZDSave(7);
-        Assert.Equal(new Vector3(2, 0, 0), Store.ReadEncVector3("ZDSave_7_1"));
-        two.fcn_EnCoursDefaut_ZDLoad();
-        Assert.Equal(Vector3.zero, two.EnCours_1_1);
-        two.fcn_ZDSave_ZDLoad(7);
-        two.fcn_ZDLoad_EnCours();
-        Assert.Equal(new Vector3(2, 0, 0), two.EnCours_1_1);
+        RoundTrip(two, 7, new Vector3(2, 0, 0));
         GameObject level = new GameObject("c") { tag = "Niveau_1" };
         two.fcn_Detroy_Niveaux_Sup();
         Host.Frame();
