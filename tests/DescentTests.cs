@@ -133,10 +133,18 @@ public class DescentTests : SceneTest
         Assert.True(menu.MenuCamera.enabled);
         Assert.True(menu.Plane.renderer.enabled);
         Assert.False(alarm.Alarme_Active);
+        var beacon = GameObject.Find("reflektor");
+        float angle = beacon.transform.localEulerAngles.y;
+        Host.Frame();
+        Assert.Equal((false, angle), (beacon.GetComponent<Light>().enabled, beacon.transform.localEulerAngles.y));
 
         Host.Click(menu.Return);
         Host.Run(3.5f);
         Assert.True(alarm.Alarme_Active);
+        angle = beacon.transform.localEulerAngles.y;
+        Host.Frame();
+        Assert.True(beacon.GetComponent<Light>().enabled);
+        Assert.NotEqual(angle, beacon.transform.localEulerAngles.y);
         Assert.Equal(5f, player.GetComponent<MouseLook_Dorberex>().sensitivityX);
         Assert.Equal((0f, 0.1f), (appoint.intensity, sun.intensity));
     }

@@ -56,6 +56,13 @@ public class MainMenuTests : SceneTest
         Assert.False(MenuScene.Enter(scene.Load).renderer.enabled);
         Assert.True(scene.ZoneAudio.renderer.enabled);
         Assert.Equal("Settings", Store.ReadEncString("ZD_SET_NomSetting"));
+        Host.Click(scene.Options);
+        Host.Run(1.2f);
+        scene.Menu1.MenuCache();
+        scene.Menu1.Affichage_Menu();
+        Host.Run(3f);
+        Assert.False(scene.ZoneAudio.renderer.enabled);
+        Assert.True(MenuScene.Enter(scene.Load).renderer.enabled);
     }
 
     [Fact]

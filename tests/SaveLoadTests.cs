@@ -125,6 +125,12 @@ public class SaveLoadTests : SceneTest
         Assert.Equal(new[] { false, true, false, false }, loadedLevel.ZD_ENC_Enigme);
         Assert.True(loadedLevel.Niveau_Charge);
         Assert.Equal(1, levelLoads);
+
+        scene.Menu1.Affichage_Menu();
+        Host.Run(2f);
+        Host.Click(scene.Load);
+        Host.Run(1.6f);
+        Assert.True(scene.Icons[2].renderer.enabled);
     }
 
     [Fact]

@@ -142,8 +142,10 @@ virtual public void Update (){
 				if (GetComponent < Transform > ().rotation == menu_rotation_arrivee)
 					menu_a_afficher = false ;
 			
-				if ((menu_a_afficher == false) && (lancer_Menu_Options == affiche_TRUE))
+				if ((menu_a_afficher == false) && (lancer_Menu_Options == affiche_TRUE)){
+					lancer_Menu_Options = false ;
 					StartCoroutine(((Menu_Options)script_Menu_Options).OnMouseDown());
+				}
 			}
 		}
 

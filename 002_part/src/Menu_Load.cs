@@ -327,6 +327,7 @@ public class Menu_Load : UnityEngine.MonoBehaviour
         {
             yield return null;
         }
+        mode_return_NOT_load = false;
         Met_Menu_Accueil();
         script_Menu_1.MenuCache();
         script_Charger_Niveau_1.Init_Screen();

@@ -330,7 +330,7 @@ public class descent_colliders_Menus : MonoBehaviour {
 				retour_menu_encours = true;
 				if (Gyro != null) {
 					etat_gyro_lancer = script_BeaconLight_1.Lancer_Gyro; // sauvegarde
-					script_BeaconLight_1.Allumer_NOT_Eteindre_Gyro = false;
+					script_BeaconLight_1.Lancer_Gyro = false;
 					etat_gyro_enteindre = script_BeaconLight_1.Allumer_NOT_Eteindre_Gyro; // sauvegarde
 					script_BeaconLight_1.Allumer_NOT_Eteindre_Gyro = false;
 				}
@@ -576,7 +576,7 @@ public class descent_colliders_Menus : MonoBehaviour {
 		Pas_Musique_Fond_Boucle = valeur_Pas_Musique_Fond_Boucle;
 		this.gameObject.audio.Stop ();
 		if (Gyro != null) {
-			script_BeaconLight_1.Allumer_NOT_Eteindre_Gyro = etat_gyro_lancer; // Restitution
+			script_BeaconLight_1.Lancer_Gyro = etat_gyro_lancer; // Restitution
 			script_BeaconLight_1.Allumer_NOT_Eteindre_Gyro = etat_gyro_enteindre; // Restitution
 		}
 		new_game_LEMInt = true;
