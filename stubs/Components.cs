@@ -92,7 +92,9 @@ namespace UnityEngine
     }
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
+        AudioClip current;
+        // Another clip stops the source, as in the engine.
+        public AudioClip clip { get => current; set { if (value != current) playing = false; current = value; } }
         public float volume = 1f, pitch = 1f;
         public bool loop;
         bool playing;

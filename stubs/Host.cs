@@ -22,7 +22,7 @@ namespace UnityEngine
         internal static (int index, string name)? PendingLevel;
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static GameObject pointed, hovered, pressedOn;
-        static readonly bool[] wasHeld = new bool[3];
+        internal static readonly bool[] wasHeld = new bool[3];
 
         public static void Reset(string prefsFile)
         {
@@ -82,8 +82,9 @@ namespace UnityEngine
             Awaken();
             foreach (var r in Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()).ToList()) r.Step(Time.deltaTime);
             MouseEvents();
+            var resumable = coroutines.ToList();
             SendAll(Behaviours(true), "Update");
-            RunCoroutines();
+            RunCoroutines(resumable);
             SendAll(Behaviours(true), "LateUpdate");
             Drawn.Clear();
             SendAll(Behaviours(true), "OnGUI");
@@ -103,7 +104,7 @@ namespace UnityEngine
                 var toWake = Behaviours(false).Where(b => !b.awoken).ToList();
                 var toStart = Behaviours(true).Where(b => !b.started).ToList();
                 if (toWake.Count == 0 && toStart.Count == 0) return;
-                foreach (var b in toWake) { b.awoken = true; Call(b, "Awake", new object[0]); }
+                foreach (var b in toWake) { b.awoken = true; Call(b, "Awake", new object[0]); Call(b, "Main", new object[0]); }
                 foreach (var b in toStart) { b.started = true; Call(b, "Start", new object[0]); }
             }
         }
@@ -161,7 +162,8 @@ namespace UnityEngine
                 SendAll(target.components.OfType<MonoBehaviour>().ToList(), message, argument == null ? new object[0] : new[] { argument });
         }
 
-        // Coroutines: started at once up to their first yield, then resumed after Update each frame.
+        // Coroutines: started at once up to their first yield, then resumed after Update each frame
+        // (one started during Update from the next frame on).
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             var co = new Coroutine(owner, routine);
@@ -169,9 +171,9 @@ namespace UnityEngine
             if (!co.done) coroutines.Add(co);
             return co;
         }
-        static void RunCoroutines()
+        static void RunCoroutines(List<Coroutine> resumable)
         {
-            foreach (var co in coroutines.ToList())
+            foreach (var co in resumable)
             {
                 if (co.done || !co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
                 if (co.waitingFor != null && !co.waitingFor.done) continue;

@@ -137,12 +137,16 @@ namespace UnityEngine
         public static void Box(Rect rect, Texture image) => Draw("Box", rect, null, image);
         public static void Label(Rect rect, string text, GUIStyle style) => Draw("Label", rect, text, null);
         public static void DrawTexture(Rect rect, Texture image) => Draw("DrawTexture", rect, null, image);
+        static Rect? sliding;
         // GUI rects run down from the top of the screen; the pointer's y runs up from the bottom.
+        // A slider pressed on follows the pointer, within its ends, while the button is held.
         public static float HorizontalSlider(Rect rect, float value, float left, float right, GUIStyle slider, GUIStyle thumb)
         {
             Draw("HorizontalSlider", rect, null, null);
             var pointer = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-            if (!Input.buttons[0] || !rect.Contains(pointer)) return value;
+            if (!Input.buttons[0]) { sliding = null; return value; }
+            if (!Host.wasHeld[0] && rect.Contains(pointer)) sliding = rect;
+            if (!rect.Equals(sliding)) return value;
             return Mathf.Lerp(left, right, (pointer.x - rect.x) / rect.width);
         }
     }

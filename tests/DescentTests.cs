@@ -129,8 +129,10 @@ public class DescentTests : SceneTest
         Host.Frame();
         Assert.Equal(1, Store.ReadEncInt("ZD_SAV_Niveau", 0));
         Assert.Equal("Camera 1rstPers", Store.ReadEncString("ZD_SAV_Camera_Retour_Nom"));
-        Host.Run(3.2f);
-        Assert.True(menu.MenuCamera.enabled);
+        for (int i = 0; i < 300 && !menu.MenuCamera.enabled; i++) Host.Frame();
+        Host.Frame();
+        Assert.Equal((0f, false), (sun.intensity, menu.Plane.renderer.enabled));
+        Host.Run(1.1f);
         Assert.True(menu.Plane.renderer.enabled);
         Assert.False(alarm.Alarme_Active);
         var beacon = GameObject.Find("reflektor");

@@ -142,10 +142,14 @@ public class MenuJobsTests : SceneTest
         Assert.Equal("SOR", Store.ReadEncString("ZD_MODE"));
     }
 
+    // Presses on the middle of the slider, drags to the fraction of its width, then lets go.
     static void Drag(GUIDrawing slider, float fraction)
     {
-        Host.MouseTo(slider.rect.x + fraction * slider.rect.width, Screen.height - (slider.rect.y + slider.rect.height / 2));
+        float y = Screen.height - (slider.rect.y + slider.rect.height / 2);
+        Host.MouseTo(slider.rect.x + slider.rect.width / 2, y);
         Host.Press(0);
+        Host.Frame();
+        Host.MouseTo(slider.rect.x + fraction * slider.rect.width, y);
         Host.Frame();
         Host.Release(0);
         Host.Frame();
@@ -172,9 +176,9 @@ public class MenuJobsTests : SceneTest
         Drag(sliders[0], 0.5f);
         Assert.Equal(0.5f, AudioListener.volume, 2);
         Assert.Equal(0.5f, Store.ReadEncFloat("ZD_SET_ListenerVolume", 0), 2);
-        Drag(sliders[1], 0.99f);
-        Assert.Equal((4, 4), (QualitySettings.GetQualityLevel(), Store.ReadEncInt("ZD_SET_GraphicIndex", 0)));
-        Assert.Equal("  Beautiful", scene.ZoneQuality.GetComponent<TextMesh>().text);
+        Drag(sliders[1], 1.2f);
+        Assert.Equal((5, 5), (QualitySettings.GetQualityLevel(), Store.ReadEncInt("ZD_SET_GraphicIndex", 0)));
+        Assert.Equal("  Fantastic", scene.ZoneQuality.GetComponent<TextMesh>().text);
         Drag(sliders[3], 0.99f);
         Assert.Equal((1, 1), (QualitySettings.vSyncCount, Store.ReadEncInt("ZD_SET_VertSync", 0)));
         Drag(sliders[2], 0.55f);

@@ -109,10 +109,11 @@ public class PlayerZonesTests : SceneTest
         Host.Run(0.1f);
         Assert.Equal("marche", Playing);
         controller.velocity = new Vector3(20, 0, 0);
-        Host.Run(2.1f);
+        Host.Frame();
         Assert.Equal("course", Playing);
+        Assert.Equal("course", Host.Played[^1].name);
         Enter("Surface_visible");
-        Host.Run(2.1f);
+        Host.Frame();
         Assert.Equal("eau", Playing);
         Exit("Surface_visible");
 

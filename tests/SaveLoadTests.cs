@@ -162,7 +162,7 @@ public class SaveLoadTests : SceneTest
         var db = Add<Gestion_ZDataBase>("ZD");
         (db.ZD_ENT_1_Position_Objet, db.ZD_SOR_1_Position_Objet) = (new GameObject("E").transform, new GameObject("S").transform);
         db.ZD_SOR_1_Position_Objet.position = new Vector3(3, 0, 0);
-        db.Main();
+        Host.Frame();
         Store.WriteEnc("ZD_MODE", "SOR");
         db.Application_Mode_ZD();
         Assert.Equal((new Vector3(3, 0, 0), true), (db.ZD_ENC_1_Position, db.ZD_ENC_1_ChaineSortie));
