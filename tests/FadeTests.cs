@@ -136,10 +136,15 @@ public class FadeTests : SceneTest
         Host.Run(0.5f);
         Assert.True(fade.InProgress);
         Assert.True(one.enabled);
+        fade.LancerFade = true;
         Host.Run(0.52f);
         Assert.False(fade.InProgress);
         Assert.False(one.enabled);
         Assert.True(two.enabled);
+        // The second LancerFade came during the fade and started none.
+        (one.enabled, two.enabled) = (true, false);
+        Host.Run(0.6f);
+        Assert.True(one.enabled);
     }
 
     [Fact]
@@ -200,9 +205,13 @@ public class FadeTests : SceneTest
             d.LancerFade = true;
             Host.Run(0.5f);
             Assert.True(one.enabled, type.Name);
+            d.LancerFade = true;
             Host.Run(0.6f);
             Assert.False(one.enabled, type.Name);
             Assert.True(two.enabled, type.Name);
+            (one.enabled, two.enabled) = (true, false);
+            Host.Run(0.6f);
+            Assert.True(one.enabled, type.Name);
         }
     }
 }

@@ -25,7 +25,6 @@ public class CrossFade_Menu_LEMInt : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
-			inProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}

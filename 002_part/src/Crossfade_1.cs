@@ -17,6 +17,8 @@ public class CrossFade_1 : MonoBehaviour
 	public bool LancerFade = false ;
 	
 	public bool InProgress ;
+	// Callers set InProgress before LancerFade and wait for it to fall, so the fade in progress has its own flag.
+	private bool fade_en_cours ;
 	
 	//--------------------
 	private AudioListener [] ecouteurs ;
@@ -49,7 +51,6 @@ public class CrossFade_1 : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
-			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}
@@ -61,24 +62,27 @@ public class CrossFade_1 : MonoBehaviour
 		LancerFade = false ;
 		
 		// Ne pas relancer le fade s'il y a deja un fade d'en cours.
-		if( InProgress ) 
+		if( fade_en_cours ) 
 			yield break ;
 		
 		Camera_A_Utiliser (camera2.name) ;
 		camera1.depth = 1.0f ;
 		
 		InProgress = true ;
+		fade_en_cours = true ;
 		
 		yield return StartCoroutine(ScreenWipe_V_Mic.use.CrossFade(camera1, camera2, fadeTime));
 		
 		InProgress = false ;
+		fade_en_cours = false ;
 	}
 	
 	public void  Ecouteur_Actif (string ecouteur_actif_objet_nom )
 	{
 		ecouteurs =( AudioListener []) (GameObject.FindObjectsOfType( typeof(AudioListener)));
 		
-		ecouteur_actif = (AudioListener) GameObject.Find(ecouteur_actif_objet_nom).GetComponent(typeof(AudioListener));
+		GameObject ecouteur_actif_objet = GameObject.Find(ecouteur_actif_objet_nom);
+		ecouteur_actif = ecouteur_actif_objet == null ? null : (AudioListener) ecouteur_actif_objet.GetComponent(typeof(AudioListener));
 		
 		if (ecouteur_actif==null){
 			Debug.Log("CrossFade_1 - Ecouteur_Actif - PAS TROUVE") ;

@@ -25,7 +25,6 @@ public class CrossFade_2 : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
-			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}

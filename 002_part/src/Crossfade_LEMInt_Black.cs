@@ -25,7 +25,6 @@ public class CrossFade_LEMInt_Black : MonoBehaviour
 	public void  Update (){
 		if (LancerFade==true)
 		{
-			InProgress = false ;
 			StartCoroutine( DoFade() );
 		}
 	}
