@@ -68,6 +68,7 @@ namespace UnityEngine
             if ((point - position).sqrMagnitude > 1E-10f) rotation = Quaternion.LookRotation(point - position, worldUp);
         }
 
+        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string name) => Find(name);
         public Transform Find(string path)

@@ -78,15 +78,23 @@ public class BalconyTests : SceneTest
         Assert.Equal(0f, manhole.transform.localEulerAngles.x, 1);
         Assert.Contains(Host.Played, c => c.name == "chute regard");
 
-        Host.Press(0);
-        Host.SetAxis("Mouse Y", 20f);
-        Host.Run(0.2f);
-        Host.SetAxis("Mouse Y", 0f);
-        Host.Release(0);
-        Host.Frame();
+        void Turn(float mouseY, bool release = true)
+        {
+            Host.Press(0);
+            Host.SetAxis("Mouse Y", mouseY);
+            Host.Run(0.2f);
+            Host.SetAxis("Mouse Y", 0f);
+            if (release) Host.Release(0);
+            Host.Frame();
+        }
+        Turn(0.5f, release: false);
+        Assert.Equal(50f, manhole.transform.localEulerAngles.x, 1);
+        Turn(20f);
         Assert.Equal(90f, manhole.transform.localEulerAngles.x, 1);
         manhole.GetComponent<Rot_simple1>().Ferme_Regard();
         Assert.Equal(0f, manhole.transform.localEulerAngles.x, 1);
+        Turn(0.5f, release: false);
+        Assert.Equal(50f, manhole.transform.localEulerAngles.x, 1);
     }
 
     [Fact]
@@ -158,9 +166,14 @@ public class BalconyTests : SceneTest
         Assert.Contains(opener.Porte_Son, Host.Played);
         Host.Run(0.5f);
         Assert.InRange(door.transform.localEulerAngles.y, 40f, 60f);
-        Host.Run(1.6f);
-        Assert.Equal(100f, door.transform.localEulerAngles.y, 1);
-        Assert.Equal(45f, handle.transform.localEulerAngles.y, 1);
+        Host.Run(0.46f);
+        Assert.InRange(door.transform.localEulerAngles.y, 95f, 100f);
+        Assert.InRange(handle.transform.localEulerAngles.y, 42f, 45f);
+        Host.Run(0.5f);
+        Assert.InRange(door.transform.localEulerAngles.y, 40f, 60f);
+        Host.Run(0.6f);
+        Assert.Equal(0f, door.transform.localEulerAngles.y, 1);
+        Assert.Equal(0f, handle.transform.localEulerAngles.y, 1);
         Exit("p_grande_tour_porte_seuil_collider");
         Assert.False(zones.Sur_Seuil_Porte);
     }

@@ -39,10 +39,10 @@ public class DragTests : SceneTest
     public void TheMicDragMovesOnlyTheFreeAxesAndStepsBackOnACollision()
     {
         var box = Scene(typeof(BoxCollider), typeof(Rigidbody), typeof(DragAndDrop_ss_r_Mic));
-        box.GetComponent<DragAndDrop_ss_r_Mic>().freeze_pos_Y = true;
+        (box.GetComponent<DragAndDrop_ss_r_Mic>().freeze_pos_Y, box.GetComponent<DragAndDrop_ss_r_Mic>().freeze_rot_Z) = (true, true);
         DragTo(box, 612, 484);
         Assert.Equal(0f, box.transform.position.y);
-        Assert.Equal(RigidbodyConstraints.FreezePositionY, box.rigidbody.constraints);
+        Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotationZ, box.rigidbody.constraints);
         Vector3 reached = box.transform.position;
         Assert.True(reached.x > 1f);
         Host.MouseTo(712, 484);

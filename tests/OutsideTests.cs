@@ -66,6 +66,8 @@ public class OutsideTests : SceneTest
         Host.Frame();
         Assert.Equal(0f, lever.transform.localPosition.y);
         Assert.Equal(300f, spot.transform.localEulerAngles.y, 1);
+        Drag(wheel.gameObject, "Mouse X", -1f, 2.4f);
+        Assert.True(wheel.Spot_Brivanex_OK);
     }
 
     static Transform Point(string name, Vector3 position)
@@ -98,7 +100,10 @@ public class OutsideTests : SceneTest
         var glass = new GameObject("Verre_8_Casse");
         (creature.Positions_Depart, creature.Protection_Verre_8_Casse, creature.Saut_Point_Depart) = (new[] { Point("depart", Vector3.zero) }, glass, true);
         (creature.Point_Depart_0_Chemins, creature.Point_Depart_1_Chemins) = (new[] { toOne.gameObject, toTwo.gameObject }, new[] { oneToTwo.gameObject });
+        var bare = Path("chemin_nu", Vector3.zero, new Vector3(0, 0, 4));
+        bare.PathPoint[0] = new GameObject("point_nu").transform;
         Host.Frame();
+        Assert.Equal(4f, bare.Distance_Points[1]);
         Assert.False(toOne.PathPoint[1].GetChild(0).gameObject.active);
         Assert.Equal(10f, toOne.Distance_Points[2]);
         Assert.False(glass.active);
@@ -123,17 +128,25 @@ public class OutsideTests : SceneTest
         (walker.Objet_RigidBody, walker.Objet_Depart, walker.ARG, walker.ARD, walker.AVG, walker.AVD) = (walker.rigidbody, Point("depart", new Vector3(0, 0, 0)), feet[0], feet[1], feet[2], feet[3]);
         (walker.PathPoint, walker.Nom_Sol, walker.Vitesse_Au_Point) = (new[] { Point("p0", Vector3.zero), Point("p1", new Vector3(0, 0, 10)) }, new[] { "sol", "sol" }, new[] { 0f, 5f });
         (walker.Animation_Nom_Au_Point, walker.Animation_Vitesse_Au_Point, walker.Saut_Point_Depart) = (new[] { "a", "b" }, new[] { 1f, 2f }, true);
+        walker.PathPoint[1].rotation = Quaternion.Euler(0, 0, 30);
 
         var glider = Make("Planeur", typeof(Animation), typeof(Animation_Parcours_2)).GetComponent<Animation_Parcours_2>();
         (glider.Protection_Verre_8_Casse, glider.PathPoint, glider.Vitesse_Au_Point, glider.Loop) =
             (new GameObject("verre"), new[] { Point("q0", new Vector3(0, 5, 0)), Point("q1", new Vector3(10, 5, 0)) }, new[] { 0f, 10f }, true);
         (glider.Animation_Nom_Au_Point, glider.Animation_Vitesse_Au_Point, glider.Saut_Point_Depart) = (new[] { "x", "vol" }, new[] { 1f, 1f }, true);
+        var started = Make("Planeur_lance", typeof(Animation), typeof(Animation_Parcours_2)).GetComponent<Animation_Parcours_2>();
+        (started.PathPoint, started.Vitesse_Au_Point, started.Start_Parcours) = (new[] { Point("r0", Vector3.zero), Point("r1", new Vector3(0, 0, 10)) }, new[] { 0f, 10f }, true);
+        (started.Animation_Nom_Au_Point, started.Animation_Vitesse_Au_Point) = (new[] { "x", "vol" }, new[] { 1f, 1f });
         Host.Frame();
         Host.Frame();
         Assert.True(walker.Start_Parcours);
         Assert.Equal(2f, walker.animation["b"].speed);
-        Host.Run(1f);
+        Host.Run(0.5f);
+        Assert.InRange(glider.transform.position.x, 4.5f, 5.5f);
+        Assert.InRange(started.transform.position.z, 4.5f, 5.5f);
+        Host.Run(0.5f);
         Assert.InRange(walker.transform.position.z, 4f, 6f);
+        Near(walker.PathPoint[1].up, walker.transform.up, 0.05f);
         Host.Run(1.5f);
         Assert.True(walker.Fin_Parcours);
         Assert.InRange(walker.transform.position.z, 9f, 10.5f);
@@ -147,6 +160,9 @@ public class OutsideTests : SceneTest
         }
         Assert.True(loopedBack);
         Assert.False(glider.Fin_Parcours);
+        for (int i = 0; i < 100 && glider.transform.position.x > 1f; i++) Host.Frame();
+        Host.Run(0.5f);
+        Assert.InRange(glider.transform.position.x, 4.5f, 5.5f);
     }
 
     [Fact]
@@ -163,7 +179,7 @@ public class OutsideTests : SceneTest
         knob.sens_X_Y_Z = "Z";
         knob.sens_horaire = false;
         Host.Click(knob.gameObject);
-        Assert.Equal(330f, knob.transform.localEulerAngles.x, 2);
+        Assert.Equal(330f, knob.transform.localEulerAngles.z, 2);
 
         Drag(handle.gameObject, "Mouse X", 0.1f, 0.2f);
         Host.Frame();

@@ -36,7 +36,7 @@ public class Animation_Chemin_1 : MonoBehaviour
 		while(int_i<nbPoints)
 		{
 			int_j = int_i - 1;
-			if(PathPoint[int_i].GetChild(0) != null) PathPoint[int_i].GetChild(0).active = false;
+			if(PathPoint[int_i].childCount > 0) PathPoint[int_i].GetChild(0).active = false;
 			Distance_Points[int_i] = 0;
 			if(int_i>=1) Distance_Points[int_i] = Vector3.Distance(PathPoint[int_j].position, PathPoint[int_i].position);
 			int_i++;

@@ -169,7 +169,8 @@ public class Animation_Parcours : MonoBehaviour
 						Vector3.Cross(lf.point - Vector3.up, rf.point - Vector3.up) +
 						Vector3.Cross(rf.point - Vector3.up, rr.point - Vector3.up)).normalized;
 			}
-			transform.rotation.SetLookRotation(movingTo.normalized, upDir);
+			rotation.SetLookRotation(movingTo.normalized, upDir);
+			transform.rotation = rotation;
 			Objet_RigidBody.velocity = vitesse;
 		}
 	}

@@ -81,6 +81,7 @@ public class Animation_Parcours_2 : MonoBehaviour
 			int_i++;
 		}
 		currentPathPoint = 0;
+		arrivee = PathPoint[0];
 	}
 
 	public virtual void Start()
@@ -95,7 +96,7 @@ public class Animation_Parcours_2 : MonoBehaviour
 			transform.position = PathPoint[0].transform.position;
 			transform.rotation = PathPoint[0].transform.rotation;
 			currentPathPoint = 1;
-			depart = transform;
+			depart = PathPoint[0];
 			arrivee = PathPoint[currentPathPoint];
 			distance_a_parcourir = distance_points[currentPathPoint];
 			vitesse_point = Vitesse_Au_Point[currentPathPoint];
@@ -139,7 +140,7 @@ public class Animation_Parcours_2 : MonoBehaviour
 					{
 						currentPathPoint = 1;
 						transform.position = PathPoint[0].position;
-						depart = transform;
+						depart = PathPoint[0];
 						arrivee = PathPoint[currentPathPoint];
 						distance_a_parcourir = distance_points[currentPathPoint];
 						vitesse_point = Vitesse_Au_Point[currentPathPoint];

@@ -68,13 +68,13 @@ public class DragAndDrop_ss_r_Mic : MonoBehaviour
 		offset = transform.position - Camera.main.ScreenToWorldPoint(new Vector3(X_pos, Y_pos, Z_pos));
 		if (keep_freeze == false)	myRigidbody.constraints = RigidbodyConstraints.None;
 		
-		if (keep_freeze == false && freeze_pos_X == true_bool) myRigidbody.constraints = RigidbodyConstraints.FreezePositionX;	
-		if (keep_freeze == false && freeze_pos_Y == true_bool) myRigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-		if (keep_freeze == false && freeze_pos_Z == true_bool) myRigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
+		if (keep_freeze == false && freeze_pos_X == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionX;	
+		if (keep_freeze == false && freeze_pos_Y == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionY;
+		if (keep_freeze == false && freeze_pos_Z == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
 		
-		if (keep_freeze == false && freeze_rot_X == true_bool) myRigidbody.constraints = RigidbodyConstraints.FreezeRotationX;	
-		if (keep_freeze == false && freeze_rot_Y == true_bool) myRigidbody.constraints = RigidbodyConstraints.FreezeRotationY;	
-		if (keep_freeze == false && freeze_rot_Z == true_bool) myRigidbody.constraints = RigidbodyConstraints.FreezeRotationZ;	
+		if (keep_freeze == false && freeze_rot_X == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationX;	
+		if (keep_freeze == false && freeze_rot_Y == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationY;	
+		if (keep_freeze == false && freeze_rot_Z == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationZ;	
 		
 	
 		MouseDrag = true;

@@ -73,6 +73,7 @@ public class Rot_simple1 : MonoBehaviour
     private Vector3 euler;
     private Vector3 euler_start;
     private float angle_en_cours;
+    private float angle_start;
 
     private bool dragging;
 
@@ -160,6 +161,10 @@ public class Rot_simple1 : MonoBehaviour
                 rot_Z = false;
                 break;
         }
+
+        // The angle starts from the start rotation on the chosen axis.
+        angle_start = rot_X ? euler_start.x : (rot_Y ? euler_start.y : euler_start.z);
+        angle_en_cours = angle_start;
 
         // Each sound is enabled only when its clip is assigned.
         son_deplacement_ok = true;
@@ -263,12 +268,13 @@ public class Rot_simple1 : MonoBehaviour
             script_Curseur_Gestion_1.fnc_curseur_normal();
 
             dragging = false;
-            // Released below the upper limit with tombe_pas_max set: the rotation and euler return
-            // to their start values and the fall sound plays.
+            // Released below the upper limit with tombe_pas_max set: the rotation, euler and angle
+            // return to their start values and the fall sound plays.
             if (!position_max && tombe_pas_max == b)
             {
                 transform.localEulerAngles = euler_start;
                 euler = euler_start;
+                angle_en_cours = angle_start;
                 if (son_chute_ok == b)
                 {
                     audio.PlayOneShot(son_chute);
@@ -360,8 +366,12 @@ public class Rot_simple1 : MonoBehaviour
     public virtual void Ferme_Regard()
     {
         const bool b = true;
-        // Restores the rotation read in Awake and plays the fall sound when a clip exists.
+        // Restores the rotation read in Awake, with its angle, and plays the fall sound when a clip
+        // exists.
         transform.localEulerAngles = euler_start;
+        euler = euler_start;
+        angle_en_cours = angle_start;
+        position_max = false;
         if (son_chute_ok == b)
         {
             audio.PlayOneShot(son_chute);

@@ -25,7 +25,7 @@ public class RotateObject_Mic : MonoBehaviour
 
         if (sens_X_Y_Z == "X" || sens_X_Y_Z == "x")
         {
-            transform.Rotate(0, 0, pas);
+            transform.Rotate(pas, 0, 0);
         }
 
         if (sens_X_Y_Z == "Y" || sens_X_Y_Z == "y")
@@ -35,7 +35,7 @@ public class RotateObject_Mic : MonoBehaviour
 
         if (sens_X_Y_Z == "Z" || sens_X_Y_Z == "z")
         {
-            transform.Rotate(pas, 0, 0);
+            transform.Rotate(0, 0, pas);
         }
     }
 }

@@ -96,8 +96,8 @@ public class diaphragme_rot_1 : MonoBehaviour
 			  Spot_Brivanex_OK = false;
 			  Spot_Logo_OK = false;
 			  // The window runs from target minus Limite_Angle_Inf to target plus
-			  // Limite_Angle_Sup, so 327.8 with 2 and 2 gives 325.8 to 329.8. The angle is never
-			  // wrapped, so a full extra turn (687.8) matches neither target. Brivanex is tested
+			  // Limite_Angle_Sup, so 327.8 with 2 and 2 gives 325.8 to 329.8. The angle is kept
+			  // within 0 to 360, so a full extra turn lands on the same target. Brivanex is tested
 			  // first, so with the equal default angles it always wins.
 			  if ((Axe_Angle_Y_En_Cours <= Axe_Angle_Y_Brivanex + Limite_Angle_Sup) && (Axe_Angle_Y_En_Cours >= Axe_Angle_Y_Brivanex - Limite_Angle_Inf))
 			  {
@@ -113,7 +113,7 @@ public class diaphragme_rot_1 : MonoBehaviour
 		}else{
 			angle_X_souris = Input.GetAxis ("Mouse X") * Sensibilite; //angle en degre par rapport a la souris
 			// Dragging the mouse right gives a positive delta and lowers the angle.
-			Axe_Angle_Y_En_Cours -= angle_X_souris;        //angle en degre en cours
+			Axe_Angle_Y_En_Cours = Mathf.Repeat(Axe_Angle_Y_En_Cours - angle_X_souris, 360f);        //angle en degre en cours
 			// Pitch is the delta over Angle_X_Max, then clamped: 3 degrees gives 0.43, raised to
 			// 0.8, and 14 degrees gives 2, cut to 1.8.
 			pitch = Mathf.Clamp(angle_X_souris / Angle_X_Max, Pitch_Min, Pitch_Max);  //variation du bruit grace a la variable angle

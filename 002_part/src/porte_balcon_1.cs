@@ -136,8 +136,8 @@ switch_collider_balcon_1 script_switch_collider_balcon_1;
 				premier_passage= false;
 			}
 			
-			rotation_encours = Vector3.Lerp(startPoint_Angle, endPoint_Angle, (Time.time-startTime)/Duree_s);
-			rotation_poignee_encours = Vector3.Lerp(startPoint_poignee_Angle, endPoint_poignee_Angle, (Time.time-startTime)/Duree_s);
+			rotation_encours = Vector3.Lerp(endPoint_Angle, startPoint_Angle, (Time.time-startTime)/Duree_s);
+			rotation_poignee_encours = Vector3.Lerp(endPoint_poignee_Angle, startPoint_poignee_Angle, (Time.time-startTime)/Duree_s);
 			
 			
 			float angle_porte_2 = rotation_encours.y;
@@ -150,8 +150,8 @@ switch_collider_balcon_1 script_switch_collider_balcon_1;
 			angles_poignee_2.y = angle_poignee_2;
 			poignee_objet.transform.localEulerAngles = angles_poignee_2;
 			
-			if(porte_objet.transform.localEulerAngles.y >= endPoint_Angle.y)
-				if(poignee_objet.transform.localEulerAngles.y >= endPoint_poignee_Angle.y) 
+			if(porte_objet.transform.localEulerAngles.y <= startPoint_Angle.y)
+				if(poignee_objet.transform.localEulerAngles.y <= startPoint_poignee_Angle.y) 
 			{
 				en_place_2 = true;
 				activer_en_cours = false;
