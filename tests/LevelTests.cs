@@ -32,7 +32,9 @@ public class LevelTests : SceneTest
     [Fact]
     public void GoingUpLoadsEachNeededLevelInTurnWithTheBarDrawn()
     {
+        Store.WriteEnc("ZD_SET_ScreenIndex", 9);
         var loader = BuildLoader("Niveau_0");
+        Assert.Equal(1920, Screen.width);
         Launch(loader, "Niveau_3");
         Host.Frame();
         Assert.True(Drew("3 Djemter 3"));
@@ -142,9 +144,9 @@ public class LevelTests : SceneTest
         var exit = new GameObject("Sortie").transform;
         exit.position = new Vector3(5, 0, 0);
         var zero = Add<Gestion_Niveau_0>("_o_Gestion_Niveau_0");
-        (zero.ZD_SOR_0_Position_Objet, zero.Num_Niveau_0) = (exit, 3);
+        (zero.ZD_SOR_0_Position_Objet, zero.Num_Niveau_0, zero.ZD_ENC_0_LogoScene) = (exit, 3, new Texture2D(2, 1));
         var two = Add<Gestion_Niveau_2>("_o_Gestion_Niveau_2");
-        (two.ZD_SOR_2_Position_Objet, two.ZD_ENC_2_Niveau) = (exit, 2);
+        (two.ZD_SOR_2_Position_Objet, two.ZD_ENC_2_Niveau, two.ZD_ENC_2_LogoScene) = (exit, 2, new Texture2D(3, 1));
         Host.Frame();
         Near(new Vector3(5, 0, 0), zero.ZD_ENC_0_Position);
         Near(new Vector3(5, 0, 0), two.ZD_ENC_2_Position);
@@ -161,6 +163,7 @@ public class LevelTests : SceneTest
         Host.Frame();
         Near(new Vector3(5, 0, 0), zero.ZD_ENC_0_Position);
         Assert.True(two.ZD_ENC_2_Enigme_1);
+        Assert.Equal((2, 3), (zero.ZD_ENC_0_LogoScene.width, two.ZD_ENC_2_LogoScene.width));
         Application.LoadLevel(0);
         Host.Frame();
         Assert.True(zero.Niveau_0_Charge);

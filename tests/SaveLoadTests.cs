@@ -160,7 +160,7 @@ public class SaveLoadTests : SceneTest
     public void GestionZDataBaseTakesTheModeValuesAndSavesThem()
     {
         var db = Add<Gestion_ZDataBase>("ZD");
-        (db.ZD_ENT_1_Position_Objet, db.ZD_SOR_1_Position_Objet) = (new GameObject("E").transform, new GameObject("S").transform);
+        (db.ZD_ENT_1_Position_Objet, db.ZD_SOR_1_Position_Objet, db.ZD_ENC_1_LogoScene) = (new GameObject("E").transform, new GameObject("S").transform, new Texture2D(4, 1));
         db.ZD_SOR_1_Position_Objet.position = new Vector3(3, 0, 0);
         Host.Frame();
         Store.WriteEnc("ZD_MODE", "SOR");
@@ -173,22 +173,23 @@ public class SaveLoadTests : SceneTest
         Assert.Equal((Vector3.zero, false), (db.ZD_ENC_1_Position, db.ZD_ENC_1_ChaineSortie));
         Store.WriteEnc("ZD_MODE", "SAV");
         db.Application_Mode_ZD();
-        Assert.Equal((new Vector3(3, 0, 0), true, "photo"), (db.ZD_ENC_1_Position, db.ZD_ENC_1_ChaineSortie, db.ZD_ENC_1_PhotoSav));
+        Assert.Equal((new Vector3(3, 0, 0), true, "photo", 4), (db.ZD_ENC_1_Position, db.ZD_ENC_1_ChaineSortie, db.ZD_ENC_1_PhotoSav, db.ZD_ENC_1_LogoScene.width));
     }
 
     [Fact]
     public void GestionZDataBase0CopiesTypedVariablesBetweenCurrentSaveAndLoadKeys()
     {
         var db = Add<Gestion_ZDataBase_0>("ZD0");
-        (db.EnCours_0_1, db.EnCours_0_4, db.EnCours_0_5) = (new Vector3(1, 2, 3), 7, true);
+        (db.EnCours_0_1, db.EnCours_0_3, db.EnCours_0_4, db.EnCours_0_5) = (new Vector3(1, 2, 3), new Texture2D(2, 2), 7, true);
         db.fcn_EnCours_ZDEnCours();
         db.fcn_ZDEnCours_ZDSave(4);
         Assert.Equal(("int", 7), (Store.ReadEncString("ZDSaveType_4_4"), Store.ReadEncInt("ZDSave_4_4", 0)));
         Assert.Equal(new Vector3(1, 2, 3), Store.ReadEncVector3("ZDSave_4_1"));
         Assert.True(Store.ReadEncBool("ZDSave_4_5", false));
-        Assert.False(Store.ReadEncBool("ZDSave_4_3", true));
+        Assert.Equal(2, Store.ReadTexture2D("ZDSave_4_3").width);
         db.fcn_ZDSave_ZDLoad(4);
         Assert.Equal(7, Store.ReadEncInt("ZDLoad_1_4", 0));
+        Assert.Equal(2, Store.ReadTexture2D("ZDLoad_1_3").width);
 
         db.fcn_EnCours_ZDLoad();
         db.fcn_EnCoursDefaut_ZDLoad();
@@ -196,6 +197,7 @@ public class SaveLoadTests : SceneTest
         Store.WriteEnc("ZDLoad_0_4", 9);
         db.fcn_ZDLoad_EnCours();
         Assert.Equal(9, db.EnCours_0_4);
+        Assert.Equal(2, db.EnCours_0_3.width);
 
         GameObject one = new GameObject("a") { tag = "Niveau_1" }, two = new GameObject("b") { tag = "Niveau_2" };
         (db.num_min_niveau, db.num_max_niveau) = (1, 1);
@@ -210,7 +212,7 @@ public class SaveLoadTests : SceneTest
     {
         void RoundTrip(dynamic db, int slot, Vector3 position)
         {
-            (db.EnCours_1_1, db.EnCours_1_4) = (position, true);
+            (db.EnCours_1_1, db.EnCours_1_3, db.EnCours_1_4) = (position, new Texture2D(3, 1), true);
             db.fcn_EnCours_ZDEnCours();
             db.fcn_ZDEnCours_ZDSave(slot);
             Assert.Equal(position, Store.ReadEncVector3("ZDSave_" + slot + "_1"));
@@ -218,7 +220,7 @@ public class SaveLoadTests : SceneTest
             Assert.Equal(Vector3.zero, (Vector3)db.EnCours_1_1);
             db.fcn_ZDSave_ZDLoad(slot);
             db.fcn_ZDLoad_EnCours();
-            Assert.Equal((position, true), ((Vector3)db.EnCours_1_1, (bool)db.EnCours_1_4));
+            Assert.Equal((position, true, 3), ((Vector3)db.EnCours_1_1, (bool)db.EnCours_1_4, (int)db.EnCours_1_3.width));
         }
         RoundTrip(Add<Gestion_ZDataBase_1>("ZD1"), 6, new Vector3(0, 1, 0));
         var two = Add<Gestion_ZDataBase_2>("ZD2");

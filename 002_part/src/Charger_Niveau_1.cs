@@ -90,7 +90,7 @@ public virtual void Awake () {
 			Fond_LargeurCoeff = 1.0f;
 		}
 		base_aspect_ratio = ((float)TailleRef_X + 0) / TailleRef_Y;
-		index_screen = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_SET_ScreenIndex", 0);
+		index_screen = Mathf.Min(MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_SET_ScreenIndex", 0), Screen.resolutions.Length - 1);
 		windowed = MonoSingleton<ZDatabase>.instance.ReadEncBool("ZD_SET_ScreenWindowed", true);
 		
 		Screen.SetResolution(Screen.resolutions[index_screen].width, Screen.resolutions[index_screen].height, !windowed);
@@ -185,7 +185,7 @@ public virtual IEnumerator  Charge_Niveaux () {
 				}
 				int_nb_barres_encours++;
 				/* Stretch de la barre */
-				barre_coeff_size_x = (int_nb_barres / int_nb_barres_encours) * Fond_LargeurCoeff + 0.02f;
+				barre_coeff_size_x = ((float)int_nb_barres / int_nb_barres_encours) * Fond_LargeurCoeff + 0.02f;
 				Init_Barre(barre_coeff_size_x);
 			}
 		}
@@ -213,7 +213,8 @@ public virtual IEnumerator  Charge_Niveaux () {
 			int_nb_barres_encours++;
 			
 			/* Stretch de la barre */
-			barre_coeff_size_x = (int_nb_barres / int_nb_barres_encours) * Fond_LargeurCoeff + 0.015f;
+			barre_coeff_size_x = ((float)int_nb_barres / int_nb_barres_encours) * Fond_LargeurCoeff + 0.015f;
+			Init_Barre(barre_coeff_size_x);
 		}
 		lancer_afficher_barre	= false;
 		ChargerNiveau_PAS_Fin	= false;

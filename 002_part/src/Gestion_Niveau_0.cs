@@ -107,7 +107,7 @@ public class Gestion_Niveau_0 : MonoBehaviour
 		ZDatabase.instance.WriteEnc("ZD_SAV_0_Niveau", this.ZD_ENC_0_Niveau);
 		ZDatabase.instance.WriteEnc("ZD_SAV_0_Position", this.ZD_ENC_0_Position);
 		ZDatabase.instance.WriteEnc("ZD_SAV_0_PhotoSav", this.ZD_ENC_0_PhotoSav);
-		ZDatabase.instance.WriteEnc("ZD_SAV_0_LogoScene", this.ZD_ENC_0_LogoScene != null);
+		ZDatabase.instance.Write("ZD_SAV_0_LogoScene", this.ZD_ENC_0_LogoScene as Texture2D);
 	}
 
 	public virtual void OnLevelWasLoaded(int level)

@@ -93,6 +93,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 			}
 		}
 		ZD_ENC_LocalPosition = ZD_ENT_LocalPosition;
+		ZD_ENC_LocalRotation = ZD_ENT_LocalRotation;
 		for (int_i = 0; int_i <= ZD_ENC_Nb_Enigmes - 1; int_i++)
 		{
 			ZD_ENC_Enigme[int_i] = false;

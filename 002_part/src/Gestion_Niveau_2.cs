@@ -114,7 +114,7 @@ public class Gestion_Niveau_2 : MonoBehaviour
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_2_Niveau", ZD_ENC_2_Niveau);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_2_Position", ZD_ENC_2_Position);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_2_PhotoSav", ZD_ENC_2_PhotoSav);
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_2_LogoScene", (bool)ZD_ENC_2_LogoScene);
+		MonoSingleton<ZDatabase>.instance.Write("ZD_SAV_2_LogoScene", ZD_ENC_2_LogoScene as Texture2D);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_2_Enigme_1", ZD_ENC_2_Enigme_1);
 	}
 

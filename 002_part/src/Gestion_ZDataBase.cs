@@ -109,7 +109,7 @@ public class Gestion_ZDataBase : MonoBehaviour
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_1_Niveau", ZD_ENC_1_Niveau);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_1_Position", ZD_ENC_1_Position);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_1_PhotoSav", ZD_ENC_1_PhotoSav);
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_1_LogoScene", (bool)ZD_ENC_1_LogoScene);
+		MonoSingleton<ZDatabase>.instance.Write("ZD_SAV_1_LogoScene", ZD_ENC_1_LogoScene as Texture2D);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_1_ChaineSortie", ZD_ENC_1_ChaineSortie);
 	}
 
@@ -117,5 +117,7 @@ public class Gestion_ZDataBase : MonoBehaviour
 	{
 		ZD_ENT_1_Position = ZD_ENT_1_Position_Objet.transform.position;
 		ZD_SOR_1_Position = ZD_SOR_1_Position_Objet.transform.position;
+		ZD_ENT_1_LogoScene = ZD_ENC_1_LogoScene;
+		ZD_SOR_1_LogoScene = ZD_ENC_1_LogoScene;
 	}
 }

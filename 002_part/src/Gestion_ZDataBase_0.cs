@@ -110,13 +110,13 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
     {
         this.EnCours_0_0 = 0;
         this.EnCours_0_1 = new Vector3((float)0, (float)0, (float)0);
-        this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");
+        this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
         this.EnCours_0_4 = 3;
         this.EnCours_0_5 = false;
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_0", this.EnCours_0_0);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_1", this.EnCours_0_1);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_2", this.EnCours_0_2);
-        MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_3", (bool)this.EnCours_0_3);
+        MonoSingleton<ZDatabase>.instance.Write("ZDLoad_0_3", this.EnCours_0_3 as Texture2D);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_4", this.EnCours_0_4);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_5", this.EnCours_0_5);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_0_0", this.EnCoursType_0_0);
@@ -145,11 +145,11 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
 
     public virtual void fcn_EnCours_ZDEnCours()
     {
-        this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");
+        this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_0_0", this.EnCours_0_0);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_0_1", this.EnCours_0_1);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_0_2", this.EnCours_0_2);
-        MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_0_3", (bool)this.EnCours_0_3);
+        MonoSingleton<ZDatabase>.instance.Write("ZDEnCours_0_3", this.EnCours_0_3 as Texture2D);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_0_4", this.EnCours_0_4);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_0_5", this.EnCours_0_5);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCoursType_0_0", this.EnCoursType_0_0);
@@ -162,11 +162,11 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
 
     public virtual void fcn_EnCours_ZDLoad()
     {
-        this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");
+        this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_0", this.EnCours_0_0);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_1", this.EnCours_0_1);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_2", this.EnCours_0_2);
-        MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_3", (bool)this.EnCours_0_3);
+        MonoSingleton<ZDatabase>.instance.Write("ZDLoad_0_3", this.EnCours_0_3 as Texture2D);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_4", this.EnCours_0_4);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_0_5", this.EnCours_0_5);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_0_0", this.EnCoursType_0_0);
@@ -179,11 +179,11 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
 
     public virtual void fcn_EnCoursSuivant_ZDLoad()
     {
-        this.EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");
+        this.EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_0", this.EnCours_1_0);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_1", this.EnCours_1_1);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_2", this.EnCours_1_2);
-        MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_3", (bool)this.EnCours_1_3);
+        MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_3", this.EnCours_1_3 as Texture2D);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_4", this.EnCours_1_4);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_0", this.EnCoursType_1_0);
         MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_1", this.EnCoursType_1_1);
@@ -240,7 +240,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
             else if (type == "tex")
             {
                 valeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDEnCours_0_" + index);
-                MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, (bool)valeurTex);
+                MonoSingleton<ZDatabase>.instance.Write("ZDSave_" + num_save + "_" + index, valeurTex as Texture2D);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
             index++;
@@ -295,7 +295,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
             else if (type == "tex")
             {
                 valeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDSave_" + num_save + "_" + index);
-                MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, (bool)valeurTex);
+                MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_" + index, valeurTex as Texture2D);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }
             index++;

@@ -49,13 +49,13 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 	{
 		EnCours_1_0 = 0;
 		EnCours_1_1 = new Vector3(0f, 0f, 0f);
-		EnCours_1_2 = DateTime.Now.ToString("yyyyMMdd_hhmmss");
+		EnCours_1_2 = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 		EnCours_1_4 = false;
 	
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_0", EnCours_1_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_1", EnCours_1_1);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_2", EnCours_1_2);
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_3", EnCours_1_3 != null);
+		MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_3", EnCours_1_3 as Texture2D);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_4", EnCours_1_4);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_0", EnCoursType_1_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_1", EnCoursType_1_1);
@@ -80,12 +80,12 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 	
 	public virtual void fcn_EnCours_ZDEnCours()
 	{
-		EnCours_1_2 = DateTime.Now.ToString("yyyyMMdd_hhmmss");
+		EnCours_1_2 = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 		
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_1_0", EnCours_1_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_1_1", EnCours_1_1);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_1_2", EnCours_1_2);
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_1_3", EnCours_1_3 != null);
+		MonoSingleton<ZDatabase>.instance.Write("ZDEnCours_1_3", EnCours_1_3 as Texture2D);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCours_1_4", EnCours_1_4);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCoursType_1_0", EnCoursType_1_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDEnCoursType_1_1", EnCoursType_1_1);
@@ -96,12 +96,12 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 
 	public virtual void fcn_EnCours_ZDLoad()
 	{
-		EnCours_1_2 = DateTime.Now.ToString("yyyyMMdd_hhmmss");
+		EnCours_1_2 = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 		
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_0", EnCours_1_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_1", EnCours_1_1);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_2", EnCours_1_2);
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_3", EnCours_1_3 != null);
+		MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_3", EnCours_1_3 as Texture2D);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_4", EnCours_1_4);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_0", EnCoursType_1_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_1", EnCoursType_1_1);
@@ -112,12 +112,12 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 
 	public virtual void fcn_EnCoursSuivant_ZDLoad()
 	{		
-		EnCours_2_2 = DateTime.Now.ToString("yyyyMMdd_hhmmss");
+		EnCours_2_2 = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 		
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_2_0", EnCours_2_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_2_1", EnCours_2_1);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_2_2", EnCours_2_2);
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_2_3", EnCours_2_3 != null);
+		MonoSingleton<ZDatabase>.instance.Write("ZDLoad_2_3", EnCours_2_3 as Texture2D);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_2_4", EnCours_2_4);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_2_0", EnCoursSuivantType_2_0);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_2_1", EnCoursSuivantType_2_1);
@@ -169,7 +169,7 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 					break;
 				case "tex" :
 					_ValeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDEnCours_1_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + _xxx, _ValeurTex != null);
+					MonoSingleton<ZDatabase>.instance.Write("ZDSave_" + num_save + "_" + _xxx, _ValeurTex as Texture2D);
 					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
 					break;
 				default :
@@ -221,7 +221,7 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 					break;
 				case "tex" :
 					_ValeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDSave_" + num_save + "_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + _xxx, _ValeurTex != null);
+					MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_" + _xxx, _ValeurTex as Texture2D);
 					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
 					break;
 				default :

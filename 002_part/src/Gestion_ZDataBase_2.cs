@@ -74,13 +74,13 @@ public class Gestion_ZDataBase_2 : MonoBehaviour {
 	
 	EnCours_1_0 = 0;
 	EnCours_1_1 = new Vector3(0,0,0);
-	EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");  
+	EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");  
 	EnCours_1_4 = false;
 
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_0", EnCours_1_0);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_1", EnCours_1_1);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_2", EnCours_1_2);
-	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_3", (EnCours_1_3 != null));
+	MonoSingleton<ZDatabase>.instance.Write ("ZDLoad_1_3", EnCours_1_3 as Texture2D);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_4", EnCours_1_4);
 	
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoadType_1_0", EnCoursType_1_0);
@@ -114,12 +114,12 @@ public class Gestion_ZDataBase_2 : MonoBehaviour {
 	// fcn_EnCours_ZDEnCours :	
 	public virtual void fcn_EnCours_ZDEnCours () {
 
-	EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");  
+	EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");  
 
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDEnCours_1_0", EnCours_1_0);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDEnCours_1_1", EnCours_1_1);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDEnCours_1_2", EnCours_1_2);
-	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDEnCours_1_3", (EnCours_1_3 != null));
+	MonoSingleton<ZDatabase>.instance.Write ("ZDEnCours_1_3", EnCours_1_3 as Texture2D);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDEnCours_1_4", EnCours_1_4);
 	
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDEnCoursType_1_0", EnCoursType_1_0);
@@ -132,12 +132,12 @@ public class Gestion_ZDataBase_2 : MonoBehaviour {
 	
 	// fcn_EnCours_ZDLoad :
 	public virtual void fcn_EnCours_ZDLoad() {
-	EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");  
+	EnCours_1_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");  
 	
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_0", EnCours_1_0);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_1", EnCours_1_1);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_2", EnCours_1_2);
-	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_3", (EnCours_1_3 != null));
+	MonoSingleton<ZDatabase>.instance.Write ("ZDLoad_1_3", EnCours_1_3 as Texture2D);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_4", EnCours_1_4);
 	
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoadType_1_0", EnCoursType_1_0);
@@ -151,12 +151,12 @@ public class Gestion_ZDataBase_2 : MonoBehaviour {
 	
 	// fcn_EnCoursSuivant_ZDLoad :
 	public virtual void fcn_EnCoursSuivant_ZDLoad() {
-	EnCours_2_2 = System.DateTime.Now.ToString("yyyyMMdd_hhmmss");  
+	EnCours_2_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");  
 	
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_2_0", EnCours_2_0);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_2_1", EnCours_2_1);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_2_2", EnCours_2_2);
-	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_2_3", (EnCours_2_3 != null));
+	MonoSingleton<ZDatabase>.instance.Write ("ZDLoad_2_3", EnCours_2_3 as Texture2D);
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_2_4", EnCours_2_4);
 	
 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoadType_2_0", EnCoursType_2_0);
@@ -224,7 +224,7 @@ public class Gestion_ZDataBase_2 : MonoBehaviour {
 		
 			 case "tex":
 			 	 valeur_tex = MonoSingleton<ZDatabase>.instance.ReadTexture2D ("ZDEnCours_1_" + var_num);
-			 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDSave_" + num_save + "_" + var_num, (valeur_tex != null));
+			 	MonoSingleton<ZDatabase>.instance.Write ("ZDSave_" + num_save + "_" + var_num, valeur_tex as Texture2D);
 			 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDSaveType_" + num_save + "_" + var_num, t_string);
 			 	break;
 			 
@@ -287,7 +287,7 @@ public class Gestion_ZDataBase_2 : MonoBehaviour {
 			 	
 			 case "tex":
 			 	 valeur_tex = MonoSingleton<ZDatabase>.instance.ReadTexture2D ("ZDSave_" + num_save + "_" + var_num);
-			 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoad_1_" + var_num, (valeur_tex != null));
+			 	MonoSingleton<ZDatabase>.instance.Write ("ZDLoad_1_" + var_num, valeur_tex as Texture2D);
 			 	MonoSingleton<ZDatabase>.instance.WriteEnc ("ZDLoadType_1_" + var_num, t_string);
 			 	break;	 	
 		 
