@@ -162,11 +162,13 @@ public class MenuJobsTests : SceneTest
         Store.WriteEnc("ZD_DEF_ScreenIndex", 1);
         Store.WriteEnc("ZD_DEF_VertSync", 0);
         Store.WriteEnc("ZD_DEF_ScreenWindowed", true);
+        Store.WriteEnc("ZD_SET_ScreenIndex", 9);
         Build();
         Host.Click(scene.Options);
         Assert.False(scene.Load.collider.enabled);
         Host.Run(0.6f);
         Assert.True(scene.ZoneAudio.renderer.enabled);
+        Assert.StartsWith("  1920x1080", scene.ZoneResolution.GetComponent<TextMesh>().text);
         Assert.True(MenuScene.Alpha(scene.ZoneAudio) < 1f);
         Host.Run(1.2f);
         Assert.Equal(1f, MenuScene.Alpha(scene.ZoneAudio));
@@ -201,6 +203,15 @@ public class MenuJobsTests : SceneTest
         Assert.False(scene.ZoneAudio.renderer.enabled);
         Assert.True(scene.Load.collider.enabled);
         Assert.True(MenuScene.Enter(scene.Load).renderer.enabled);
+
+        // A second click while the options still move toward their place takes them back.
+        Host.Click(scene.Options);
+        Host.Run(0.3f);
+        Host.Click(scene.Options);
+        Host.Run(2f);
+        Assert.DoesNotContain(Host.Drawn, d => d.kind == "HorizontalSlider");
+        Assert.False(scene.ZoneAudio.renderer.enabled);
+        Assert.True(scene.Load.collider.enabled);
     }
 
     [Fact]

@@ -96,6 +96,14 @@ public class Fondu_Accueil_1 : MonoBehaviour
 			MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_DEF_ScreenWindowed", ZD_DEF_ScreenWindowed);
 			MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_DEF_VertSync", ZD_DEF_VertSync);
 		}
+		else // defaults already stored: read back for the active settings below
+		{
+			ZD_DEF_ListenerVolume = MonoSingleton<ZDatabase>.instance.ReadEncFloat("ZD_DEF_ListenerVolume", 1);
+			ZD_DEF_GraphicIndex = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_GraphicIndex", 0);
+			ZD_DEF_ScreenIndex = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_ScreenIndex", 0);
+			ZD_DEF_ScreenWindowed = MonoSingleton<ZDatabase>.instance.ReadEncBool("ZD_DEF_ScreenWindowed", ZD_DEF_ScreenWindowed);
+			ZD_DEF_VertSync = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_VertSync", ZD_DEF_VertSync);
+		}
 					
 		ZD_SET_NomSetting = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_SET_NomSetting");
 		// Missing active settings are seeded from the default fields.

@@ -176,6 +176,7 @@ public class Menu_Load : UnityEngine.MonoBehaviour
         }
         else
         {
+            selected = false;
             mode_return_NOT_load = false;
             lancer_fondu_allume = false;
             fondu_depart = UnityEngine.Time.time;

@@ -294,6 +294,7 @@ public class Menu_Options : MonoBehaviour
         }
         else
         {
+            selected = false;
             lancer_fondu_allume = false;
             fondu_depart = Time.time;
             lancer_fondu_rubriques = true;
@@ -395,7 +396,7 @@ public class Menu_Options : MonoBehaviour
         }
         else
         {
-            index_Screen = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_SET_ScreenIndex", 0);
+            index_Screen = Mathf.Min(MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_SET_ScreenIndex", 0), index_Screen_total);
             Windowed = MonoSingleton<ZDatabase>.instance.ReadEncBool("ZD_SET_ScreenWindowed", true);
         }
         if (ZD_SET_NomSetting == "Settings")
@@ -504,7 +505,7 @@ public class Menu_Options : MonoBehaviour
         lecture_slider_difference_On = false;
         valeur_Audio = 1;
         index_Graphic = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_GraphicIndex", 0);
-        index_Screen = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_ScreenIndex", 0);
+        index_Screen = Mathf.Min(MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_ScreenIndex", 0), index_Screen_total);
         valeur_VertSync = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_DEF_VertSync", 1);
         Windowed = MonoSingleton<ZDatabase>.instance.ReadEncBool("ZD_DEF_ScreenWindowed", true);
         valeur_Audio_prec = valeur_Audio;

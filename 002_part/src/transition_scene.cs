@@ -17,7 +17,7 @@ public class transition_scene: MonoBehaviour {
     } 
     void OnGUI() {
 	GUI.color = Color.white;
-            float a = Mathf.Lerp(1f, 0, Time.time-startTime);  
+            float a = Mathf.Lerp(1f, 0, (Time.time-startTime) / fadeTime);  
             Color alphaTemp = GUI.color;
             alphaTemp.a = a;
             GUI.color = alphaTemp;
