@@ -13,6 +13,8 @@ public class DescentTests : SceneTest
     Material blank = new Material { name = "vierge" }, marked = new Material { name = "marque" }, shadows = new Material { name = "ombres" };
     readonly AudioClip intro = Host.Clip("intro", 2f), alarm3 = Host.Clip("3 sons", 1f), alarm2 = Host.Clip("2 sons", 1f), reactorSound = Host.Clip("reacteur", 30f);
 
+    bool withoutAlarmAndShutter;
+
     void Build(bool newGame, params int[] savedFlags)
     {
         Store.WriteEnc("ZD_SET_NomSetting", "Settings");
@@ -64,6 +66,8 @@ public class DescentTests : SceneTest
             (altimeter.gameObject, "Collider_Bouclier", shield, shutter, Make("Bouclier_Fixe", typeof(Renderer)), shieldSound.gameObject, Host.Clip("bouclier", 1f));
         (descent.Menus_NOT_NewGame, descent.GestVisu_Objet, descent.Interieur_Allume_Nom, descent.Interieur_Eteind_Nom, descent.Gestion_Niveau_Objet, descent.Menu_Objet_Nom) =
             (!newGame, visu, "Interieur_Allume", "Interieur_Eteind", level.gameObject, "Menu");
+        if (withoutAlarmAndShutter)
+            (descent.Alarme_ONOFF_Objet, descent.Alarme_Son_Objet, descent.Bouclier_LEM_Obturateur_Objet) = (null, null, null);
         Host.Frame();
         Application.LoadLevel(level.Index_Niveau);
         Host.Frame();
@@ -148,6 +152,25 @@ public class DescentTests : SceneTest
         Assert.True(beacon.GetComponent<Light>().enabled);
         Assert.NotEqual(angle, beacon.transform.localEulerAngles.y);
         Assert.Equal(5f, player.GetComponent<MouseLook_Dorberex>().sensitivityX);
+        Assert.Equal((0f, 0.1f), (appoint.intensity, sun.intensity));
+    }
+
+    [Fact]
+    public void ANewGameWithoutTheOptionalAlarmAndShutterLandsShowsTheMenuAndReturns()
+    {
+        withoutAlarmAndShutter = true;
+        Build(newGame: true);
+        Host.Send(lem, "OnTriggerExit", shieldTrigger.collider);
+        Host.Send(lem, "OnTriggerExit", balconyTrigger.collider);
+        Host.Run(3.2f);
+        Assert.True(menu.FirstPerson.enabled);
+        Assert.False(alarmSound.isPlaying);
+
+        Host.Key(KeyCode.Escape);
+        for (int i = 0; i < 300 && !menu.Plane.renderer.enabled; i++) Host.Frame();
+        Assert.True(menu.Plane.renderer.enabled);
+        Host.Click(menu.Return);
+        Host.Run(3.5f);
         Assert.Equal((0f, 0.1f), (appoint.intensity, sun.intensity));
     }
 

@@ -88,6 +88,16 @@ public class PlayerZonesTests : SceneTest
         Host.Click(outside.Menu.Return);
         Host.Run(3.5f);
         Assert.False(zones.Validation_Var);
+
+        // Running long enough starts the panting; the chain descent then plays its sound once.
+        (controller.isGrounded, controller.velocity, zones.Temps_Haletement) = (true, new Vector3(16, 0, 0), 0.1f);
+        Host.Run(0.2f);
+        Assert.True(outside.Respiration.audio.isPlaying);
+        controller.velocity = Vector3.zero;
+        Host.Frame();
+        Enter(zones.Nom_Collider3);
+        Host.Run(3.5f);
+        Assert.False(outside.Respiration.audio.isPlaying);
     }
 
     [Fact]

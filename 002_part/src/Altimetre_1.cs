@@ -84,7 +84,7 @@ public class Altimetre_1 : MonoBehaviour
 		fond_size_y =  (int) (Screen.height / Fond_HauteurCoeff);
 
 		decalage_x	=  (int) (Screen.width / Alti_DecalageCoeff_X);
-		decalage_y	=  (int) (Screen.width / Alti_DecalageCoeff_Y);
+		decalage_y	=  (int) (Screen.height / Alti_DecalageCoeff_Y);
 
 		alti_x		= fond_x + decalage_x;
 		alti_y		= fond_y + decalage_y;

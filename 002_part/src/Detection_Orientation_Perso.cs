@@ -62,6 +62,7 @@ public class Detection_Orientation_Perso : MonoBehaviour
             }
             
         	if(orientation_detectee == false){
+				Orientation_OK = false ;
 				enter = false ;
 				exit = false ;
 				entree_OK = false ;

@@ -263,7 +263,8 @@ public class descent_colliders_Menus : MonoBehaviour {
 			// Descente inactive et fixe a 70 cm de plus que la position de depart LEM
 			descente_new_game_Not_menu = true; // Frustration
 			fnc_Init_descente_newgame ();
-			Bouclier_LEM_Obturateur_Objet.renderer.enabled = true;
+			if (Bouclier_LEM_Obturateur_Objet != null)
+				Bouclier_LEM_Obturateur_Objet.renderer.enabled = true;
 			// La descente à la place de CharacterController
 			// Attention gestion Exception and debug si Rigidbody is not set !!!!
 			if (Bouclier_LEM_Objet != null) {
@@ -351,7 +352,8 @@ public class descent_colliders_Menus : MonoBehaviour {
 			if (Altimetre_Objet != null)
 				scrip_Altimetre_1.Lancer_Alti = true;
 			Bouclier_LEM_Objet.renderer.enabled = true;
-			((AudioSource)Bouclier_Son_Objet.GetComponent (typeof(AudioSource))).enabled = true;
+			if (Bouclier_Son_Objet != null)
+				((AudioSource)Bouclier_Son_Objet.GetComponent (typeof(AudioSource))).enabled = true;
 		} else if (nom == nom_collider5) {  // Bouclier
 			// Frustration - Camera menu tourne avec deplacement souris en position de Camera Menu
 			// Artemis - Position fixe
@@ -380,7 +382,8 @@ public class descent_colliders_Menus : MonoBehaviour {
 				Bouclier_Son_Objet.audio.clip = Bouclier_Son;
 				Bouclier_Son_Objet.audio.Play();
 			}
-			Bouclier_LEM_Obturateur_Objet.renderer.enabled = false;
+			if (Bouclier_LEM_Obturateur_Objet != null)
+				Bouclier_LEM_Obturateur_Objet.renderer.enabled = false;
 			((Rigidbody)Bouclier_LEM_Objet.GetComponent (typeof(Rigidbody))).constantForce.force = 
 				new Vector3 (Bouclier_LEM_ForceX, 0, Bouclier_LEM_ForceZ);
 			((Rigidbody)Bouclier_LEM_Objet.GetComponent (typeof(Rigidbody))).AddTorque (Bouclier_LEM_TorqueX, 0, Bouclier_LEM_TorqueZ);
@@ -398,7 +401,7 @@ public class descent_colliders_Menus : MonoBehaviour {
 				while (script_CrossFade_1.PAS_FIN_FadeOut)
 					yield return 0;
 				}
-			if (vent_son_objet.audio.isPlaying == true) {
+			if (vent_son_objet != null && vent_son_objet.audio.isPlaying == true) {
 				StartCoroutine(script_CrossFade_1.FadeOutSound1 (fin_seconde_vent,
 				                                                 (AudioSource)vent_son_objet.GetComponent (typeof(AudioSource))));
 				while (script_CrossFade_1.PAS_FIN_FadeOut)
@@ -425,19 +428,21 @@ public class descent_colliders_Menus : MonoBehaviour {
 				lumiere_appoint_light.intensity = 0;  // Obscurité de l'interieur du LEM au depart
 				soleil_light.intensity = Soleil_Int_Intensite;
 				FrstPers_Objet.transform.localPosition = FrstPersoObjet_localposition_depart; // Remonter la camera FrstPers a sa position de depart
-				Alarme_Son_Objet.audio.clip = Alarme_3Sons; // Alarme par defaut
-				if (script_Gestion_Niveau_1.ZD_ENC_Enigme [0] == true) 
-					Alarme_Son_Objet.audio.clip = Alarme_2Sons; // Alarme avec ordinateur detruit
-				if (script_Gestion_Niveau_1.ZD_ENC_Enigme [1] == true) 
-					Alarme_Son_Objet.audio.clip = Alarme_1Son; // Pas d'alarme comeback de Marcel
-				if (script_Gestion_Niveau_1.ZD_ENC_Enigme [2] == true) 
-					script_Alarme_Inter.Alarme_Active = false; // Alarme neutralisee du poste de pilotage
-				else {
-					script_Alarme_Inter.Alarme_Active = true;  // Alarme en route
-					Alarme_Son_Objet.audio.Play ();
+				if (Alarme_Son_Objet != null) {
+					Alarme_Son_Objet.audio.clip = Alarme_3Sons; // Alarme par defaut
+					if (script_Gestion_Niveau_1.ZD_ENC_Enigme [0] == true) 
+						Alarme_Son_Objet.audio.clip = Alarme_2Sons; // Alarme avec ordinateur detruit
+					if (script_Gestion_Niveau_1.ZD_ENC_Enigme [1] == true) 
+						Alarme_Son_Objet.audio.clip = Alarme_1Son; // Pas d'alarme comeback de Marcel
+					if (script_Gestion_Niveau_1.ZD_ENC_Enigme [2] == true) 
+						script_Alarme_Inter.Alarme_Active = false; // Alarme neutralisee du poste de pilotage
+					else {
+						script_Alarme_Inter.Alarme_Active = true;  // Alarme en route
+						Alarme_Son_Objet.audio.Play ();
+					}
+					// Mettre le camera menu a la position sol et Fermer le rideau avant le fondu
+					script_Alarme_Inter.Alarme_Fin_Descente = true; // Alarme ne doit avoir aucuns soucis avec le Fade !!!
 				}
-				// Mettre le camera menu a la position sol et Fermer le rideau avant le fondu
-				script_Alarme_Inter.Alarme_Fin_Descente = true; // Alarme ne doit avoir aucuns soucis avec le Fade !!!
 				// Debut Fade
 				script_CrossFade_1.LancerFade = false;
 				fade_inprogress = true;
@@ -504,9 +509,12 @@ public class descent_colliders_Menus : MonoBehaviour {
 			vent_son_objet.audio.clip = vent_son;
 			vent_son_objet.audio.Play ();
 		}
-		script_Alarme_Inter.Alarme_Active = false;
-		Alarme_Son_Objet.audio.Stop ();
-		Bouclier_LEM_Obturateur_Objet.renderer.enabled = true;
+		if (Alarme_Son_Objet != null) {
+			script_Alarme_Inter.Alarme_Active = false;
+			Alarme_Son_Objet.audio.Stop ();
+		}
+		if (Bouclier_LEM_Obturateur_Objet != null)
+			Bouclier_LEM_Obturateur_Objet.renderer.enabled = true;
 		script_camera_menu_mouseLook_Mic_0.enabled = false; // Frustration
 		script_camera_menu_mouseLook_Mic_1.enabled = false;
 		// Position camera menu bouclier LEM
@@ -531,8 +539,10 @@ public class descent_colliders_Menus : MonoBehaviour {
 		if (Camera_Alarmes_Objet != null)
 		if (camera_alarmes.depth >= 1)
 			camera_alarmes.depth = 0;
-		script_Alarme_Inter.Alarme_Active = false;
-		((AudioSource)Bouclier_Son_Objet.GetComponent (typeof(AudioSource))).enabled = false;
+		if (Alarme_Son_Objet != null)
+			script_Alarme_Inter.Alarme_Active = false;
+		if (Bouclier_Son_Objet != null)
+			((AudioSource)Bouclier_Son_Objet.GetComponent (typeof(AudioSource))).enabled = false;
 		// Debut Fondu
 		script_CrossFade_1.LancerFade = false; // SetUp pour Starter
 		fade_inprogress = true;
@@ -561,7 +571,8 @@ public class descent_colliders_Menus : MonoBehaviour {
 	
 	
 	public void Sauve_Avant_Menu () {
-		valeur_Alarme_Active = script_Alarme_Inter.Alarme_Active;
+		if (Alarme_Son_Objet != null)
+			valeur_Alarme_Active = script_Alarme_Inter.Alarme_Active;
 		valeur_Pas_Musique_Fond_Boucle = Pas_Musique_Fond_Boucle;
 	}
 	
@@ -572,7 +583,8 @@ public class descent_colliders_Menus : MonoBehaviour {
 		script_FirstPerso_MouseLook.sensitivityY = FirstPerso_sensitivityY;
 		script_camera_frstpers_MouseLook.sensitivityX = CamFrstperso_sensitivityX;
 		script_camera_frstpers_MouseLook.sensitivityY = CamFrstperso_sensitivityY;
-		script_Alarme_Inter.Alarme_Active = valeur_Alarme_Active; // Reactiver l'alarme si activee
+		if (Alarme_Son_Objet != null)
+			script_Alarme_Inter.Alarme_Active = valeur_Alarme_Active; // Reactiver l'alarme si activee
 		Pas_Musique_Fond_Boucle = valeur_Pas_Musique_Fond_Boucle;
 		this.gameObject.audio.Stop ();
 		if (Gyro != null) {

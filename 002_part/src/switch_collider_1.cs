@@ -458,6 +458,7 @@ public class switch_collider_1 : MonoBehaviour
 			valide_son_marche = false;
 			audio.Stop();
 			chute_chaine_deja_passe = false;
+			respiration_audiosource.loop = false;
 			if (descente_chaine_son_existe == oui) respiration_audiosource.Play();
 			premier_passage_descente = true;
 			descente_lancer_1 = true;
