@@ -47,12 +47,12 @@ public class Gestion_Niveau_1 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if ((UnityEngine.Object)ZD_ENT_LocalPosition_Objet != (UnityEngine.Object)null)
+		if (ZD_ENT_LocalPosition_Objet != null)
 		{
 			ZD_ENT_LocalPosition = ZD_ENT_LocalPosition_Objet.transform.localPosition;
 			ZD_ENT_LocalRotation = ZD_ENT_LocalPosition_Objet.transform.eulerAngles;
 		}
-		if ((UnityEngine.Object)ZD_SOR_LocalPosition_Objet != (UnityEngine.Object)null)
+		if (ZD_SOR_LocalPosition_Objet != null)
 		{
 			ZD_SOR_LocalPosition = ZD_SOR_LocalPosition_Objet.transform.localPosition;
 			ZD_SOR_LocalRotation = ZD_SOR_LocalPosition_Objet.transform.eulerAngles;
@@ -105,7 +105,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_Niveau", ZD_ENC_Niveau);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_LocalPosition", ZD_ENC_LocalPosition);
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_LocalRotation", ZD_ENC_LocalRotation);
-		if ((UnityEngine.Object)ZD_ENC_PhotoSav != (UnityEngine.Object)null)
+		if (ZD_ENC_PhotoSav != null)
 		{
 			MonoSingleton<ZDatabase>.instance.Write("ZD_SAV_PhotoSav", ZD_ENC_PhotoSav);
 		}

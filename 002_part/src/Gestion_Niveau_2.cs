@@ -60,11 +60,11 @@ public class Gestion_Niveau_2 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if ((UnityEngine.Object)ZD_ENT_2_Position_Objet != (UnityEngine.Object)null)
+		if (ZD_ENT_2_Position_Objet != null)
 		{
 			ZD_ENT_2_Position = ZD_ENT_2_Position_Objet.transform.position;
 		}
-		if ((UnityEngine.Object)ZD_SOR_2_Position_Objet != (UnityEngine.Object)null)
+		if (ZD_SOR_2_Position_Objet != null)
 		{
 			ZD_SOR_2_Position = ZD_SOR_2_Position_Objet.transform.position;
 		}

@@ -140,31 +140,27 @@ public class Inters_Gestion_1 : MonoBehaviour
     }
     public void Start ()
     {
-        bool z = true;
         telescope_vue_objet = GameObject.Find(Telescope_Vue_Objet_Nom);
         telescope_vue_astronaute_objet = GameObject.Find(Telescope_Vue_Astronaute_Objet_Nom);
         // Hides the astronaut view by pushing it 10 units further along local z; the solved branch
         // of Update puts it back.
         ecran_astronaute_z = telescope_vue_astronaute_objet.transform.localPosition.z;
-        int a;
-        float b = ecran_astronaute_z + 10;
         Vector3 g = telescope_vue_astronaute_objet.transform.localPosition;
-        g.z = b;
+        g.z = ecran_astronaute_z + 10;
         telescope_vue_astronaute_objet.transform.localPosition = g;
         Tel_Voyant_Rouge_Objet.renderer.material.color = Color.red;
         Tel_Voyant_Vert_Objet.renderer.material.color = Color.black;
         nb_alarmes = 3;
         // A later flag overrides an earlier one, so [true,true,false] gives nb_alarmes=1 and
         // [false,false,false] keeps 3.
-        if (script_Gestion_Niveau_1.ZD_ENC_Enigme[0] == z) nb_alarmes = 2;
-        if (script_Gestion_Niveau_1.ZD_ENC_Enigme[1] == z) nb_alarmes = 1;
-        if (script_Gestion_Niveau_1.ZD_ENC_Enigme[2] == z) nb_alarmes = 0;
-        a = nb_alarmes;
+        if (script_Gestion_Niveau_1.ZD_ENC_Enigme[0] == true) nb_alarmes = 2;
+        if (script_Gestion_Niveau_1.ZD_ENC_Enigme[1] == true) nb_alarmes = 1;
+        if (script_Gestion_Niveau_1.ZD_ENC_Enigme[2] == true) nb_alarmes = 0;
         // Saved stages resume one switch short of the group end, with Inter_Nom_Clique preset to
         // that switch's name. The first Update after loading therefore replays the stage-end
         // branch: with nb_alarmes=1, counter 6 and Inter6_Nom step to 7, load Alarme_1son and
         // enable switches 7–9.
-        if (a == 0)
+        if (nb_alarmes == 0)
         {
             // Already solved: counter 9 with Inter9_Nom replays the final branch. That branch sets
             // switches 1–3, referenced here, back to Inter_Erreur=true and restores the telescope
@@ -176,7 +172,7 @@ public class Inters_Gestion_1 : MonoBehaviour
             inter_nom_precedent = "xxx";
             Inter_Nom_Clique = Inter9_Nom;
         }
-        else if (a == 1)
+        else if (nb_alarmes == 1)
         {
             Inter_compteur = 6;
             inter_nom_precedent = "xxx";
@@ -188,7 +184,7 @@ public class Inters_Gestion_1 : MonoBehaviour
             script_2_inter_Action_1.Inter_Erreur = false;
             script_3_inter_Action_1.Inter_Erreur = false;
         }
-        else if (a == 2)
+        else if (nb_alarmes == 2)
         {
             Inter_compteur = 3;
             inter_nom_precedent = "xxx";
@@ -200,7 +196,7 @@ public class Inters_Gestion_1 : MonoBehaviour
             script_2_inter_Action_1.Inter_Erreur = false;
             script_3_inter_Action_1.Inter_Erreur = false;
         }
-        else if (a == 3)
+        else if (nb_alarmes == 3)
         {
             Inter_compteur = 1;
             inter_nom_precedent = "xxx";
@@ -229,26 +225,24 @@ public class Inters_Gestion_1 : MonoBehaviour
     }
     public void Update ()
     {
-        bool x = true;
-        if (script_Gestion_Niveau_1.Niveau_Charge == x && !niveau_charge) niveau_charge = true;
-        if (script_Alarme_Inter.Alarme_Fin_Descente == x && !fin_descente) fin_descente = true;
+        if (script_Gestion_Niveau_1.Niveau_Charge == true && !niveau_charge) niveau_charge = true;
+        if (script_Alarme_Inter.Alarme_Fin_Descente == true && !fin_descente) fin_descente = true;
         // Restarts the beacon clip whenever it has stopped while the alarm is active, the descent
         // has ended and the level is loaded. This loops the alarm until a stage end clears
         // Alarme_Active.
-        if (Gyro_Objet.audio.isPlaying != x && script_Alarme_Inter.Alarme_Active == x && fin_descente == x && niveau_charge == x && Inter_compteur <= 9) Gyro_Objet.audio.Play();
+        if (Gyro_Objet.audio.isPlaying != true && script_Alarme_Inter.Alarme_Active == true && fin_descente == true && niveau_charge == true && Inter_compteur <= 9) Gyro_Objet.audio.Play();
         // No switch is evaluated before the level is loaded or after the puzzle is solved. A click
         // on any name other than the expected one leaves the counter unchanged.
         if (inter_nom_precedent == Inter_Nom_Clique || Inter_compteur >= 10 || !niveau_charge) return;
-        int a = Inter_compteur;
-        if (a == 1)
+        if (Inter_compteur == 1)
         {
             if (Inter1_Nom == Inter_Nom_Clique) Inter_compteur++;
         }
-        else if (a == 2)
+        else if (Inter_compteur == 2)
         {
             if (Inter2_Nom == Inter_Nom_Clique) Inter_compteur++;
         }
-        else if (a == 3)
+        else if (Inter_compteur == 3)
         {
             if (Inter3_Nom == Inter_Nom_Clique) Inter_compteur++;
             if (Inter_compteur == 4)
@@ -256,9 +250,9 @@ public class Inters_Gestion_1 : MonoBehaviour
                 // Clearing Alarme_Active first stops the loop above from restarting the old clip,
                 // so the wait below ends when the current play finishes.
                 script_Alarme_Inter.Alarme_Active = false;
-                if (alarme_2sons_existe == x)
+                if (alarme_2sons_existe == true)
                 {
-                    if (Gyro_Objet.audio.isPlaying == x)
+                    if (Gyro_Objet.audio.isPlaying == true)
                     {
                         // Rewinding to 3 and returning retries on the next frame: Inter_Nom_Clique
                         // still holds Inter3_Nom, so the counter steps to 4 again until the clip
@@ -289,23 +283,23 @@ public class Inters_Gestion_1 : MonoBehaviour
                 script_3_inter_Action_1.Inter_Erreur = false;
             }
         }
-        else if (a == 4)
+        else if (Inter_compteur == 4)
         {
             if (Inter4_Nom == Inter_Nom_Clique) Inter_compteur++;
         }
-        else if (a == 5)
+        else if (Inter_compteur == 5)
         {
             if (Inter5_Nom == Inter_Nom_Clique) Inter_compteur++;
         }
-        else if (a == 6)
+        else if (Inter_compteur == 6)
         {
             if (Inter6_Nom == Inter_Nom_Clique) Inter_compteur++;
             if (Inter_compteur == 7)
             {
                 script_Alarme_Inter.Alarme_Active = false;
-                if (alarme_1son_existe == x)
+                if (alarme_1son_existe == true)
                 {
-                    if (Gyro_Objet.audio.isPlaying == x)
+                    if (Gyro_Objet.audio.isPlaying == true)
                     {
                         // Same wait as the first stage end, retried with Inter6_Nom.
                         Inter_compteur = 6;
@@ -330,15 +324,15 @@ public class Inters_Gestion_1 : MonoBehaviour
                 script_3_inter_Action_1.Inter_Erreur = false;
             }
         }
-        else if (a == 7)
+        else if (Inter_compteur == 7)
         {
             if (Inter7_Nom == Inter_Nom_Clique) Inter_compteur++;
         }
-        else if (a == 8)
+        else if (Inter_compteur == 8)
         {
             if (Inter8_Nom == Inter_Nom_Clique) Inter_compteur++;
         }
-        else if (a == 9)
+        else if (Inter_compteur == 9)
         {
             if (Inter9_Nom == Inter_Nom_Clique) Inter_compteur++;
             if (Inter_compteur == 10)
@@ -355,7 +349,7 @@ public class Inters_Gestion_1 : MonoBehaviour
                 script_Alarme_Inter.Alarme_Active = false;
                 // While the clip plays, the counter goes back to 9 and this branch reruns each
                 // frame; because Alarme_Active is already false, the sound is not restarted.
-                if (Gyro_Objet.audio.isPlaying == x) Inter_compteur = 9;
+                if (Gyro_Objet.audio.isPlaying == true) Inter_compteur = 9;
                 else
                 {
                     Gyro_Objet.audio.Stop();
@@ -364,9 +358,8 @@ public class Inters_Gestion_1 : MonoBehaviour
                     // Swapping the screen material, moving the astronaut view back to its saved z
                     // and then setting Vue_Astronaute_OK opens the telescope view.
                     telescope_vue_objet.renderer.material = Ecran_PWd_Mat;
-                    float b = ecran_astronaute_z;
                     Vector3 g = telescope_vue_astronaute_objet.transform.localPosition;
-                    g.z = b;
+                    g.z = ecran_astronaute_z;
                     telescope_vue_astronaute_objet.transform.localPosition = g;
                     script_vues_telescope_1.Vue_Astronaute_OK = true;
                 }

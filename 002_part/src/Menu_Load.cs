@@ -105,7 +105,7 @@ public class Menu_Load : UnityEngine.MonoBehaviour
         cam0_telescope_vue_objet = UnityEngine.GameObject.Find(Cam0_telescope_vue_Objet_Nom);
         cam0_telescope_vue_astronaute_objet = UnityEngine.GameObject.Find(Cam0_telescope_vue_astronaute_Objet_Nom);
         script_Musique_Menus = (Musique_Menus)load_musique_objet.GetComponent(typeof(Musique_Menus));
-        if ((UnityEngine.Object)(script_Musique_Menus) == (UnityEngine.Object)(null)) script_descent_colliders_Menus = (descent_colliders_Menus)load_musique_objet.GetComponent(typeof(descent_colliders_Menus));
+        if (script_Musique_Menus == null) script_descent_colliders_Menus = (descent_colliders_Menus)load_musique_objet.GetComponent(typeof(descent_colliders_Menus));
     }
 
     public virtual void Start()
@@ -347,7 +347,7 @@ public class Menu_Load : UnityEngine.MonoBehaviour
         couleur.a = 0;
         cam0_ecran_logo_fade_objet.renderer.material.color = couleur;
         cam0_ecran_logo_fade_objet.renderer.enabled = true;
-        if ((UnityEngine.Object)(script_Musique_Menus) == (UnityEngine.Object)(null)) script_descent_colliders_Menus.Pas_Musique_Fond_Boucle = true;
+        if (script_Musique_Menus == null) script_descent_colliders_Menus.Pas_Musique_Fond_Boucle = true;
         else script_Musique_Menus.Pas_Musique_Fond_Boucle = true;
         script_CrossFade_1.PAS_FIN_FadeOut = true;
         StartCoroutine_Auto(script_CrossFade_1.FadeOutSound1(1f, (UnityEngine.AudioSource)load_musique_objet.GetComponent(typeof(UnityEngine.AudioSource))));

@@ -59,9 +59,8 @@ public virtual void OnMouseExit(){
 }
 
 public virtual void OnMouseDown(){
-var a = true;
  			script_Curseur_Gestion_1.fnc_curseur_main_fermee();
- 			if (bouton_ON == a) 			{
+ 			if (bouton_ON == true) 			{
  			bouton_ON = false;
  		switch(HandBook)
  		{
@@ -74,7 +73,7 @@ var a = true;
  		}
 				Tableau_Manuel_Objet.renderer.material.SetTexture("_Illum",TabText_sur_eteind);
  				Ecran_Objet.renderer.enabled = false;
-	  			if (son_OFF_existe == a) 					{
+	  			if (son_OFF_existe == true) 					{
  					Audio_Source_Objet.audio.clip = son_OFF;
  					Audio_Source_Objet.audio.Play();
 					}
@@ -92,7 +91,7 @@ var a = true;
  		}
 				Tableau_Manuel_Objet.renderer.material.SetTexture("_Illum",TabText_sur_allume);
  				Ecran_Objet.renderer.enabled = true;
-	  			if (son_ON_existe == a) 					{
+	  			if (son_ON_existe == true) 					{
  					Audio_Source_Objet.audio.clip = son_ON;
  					Audio_Source_Objet.audio.Play();
  					}

@@ -74,9 +74,8 @@ public virtual void Awake(){
 }
 
 public virtual void Start(){
-var a = true;
 	Password_OK = script_Gestion_Niveau_1.ZD_ENC_Enigme[3];
-	if (Password_OK == a) 		{
+	if (Password_OK == true) 		{
 		son_porte_existe = false;
 		activer_porte = true;
 	}
@@ -91,11 +90,10 @@ public virtual void OnMouseExit(){
 }
 
 public virtual void OnMouseDown(){
-var a = true;
  			script_Curseur_Gestion_1.fnc_curseur_main_fermee();
- 			if (bouton_ON == a) 			{
+ 			if (bouton_ON == true) 			{
  				bouton_ON = false;
-	  			if (son_OFF_existe == a) 				{
+	  			if (son_OFF_existe == true) 				{
  					Audio_Source_Objet.audio.clip = son_OFF;
  					Audio_Source_Objet.audio.Play();
 				}
@@ -104,7 +102,7 @@ var a = true;
  			else
  			{
  			bouton_ON = true;
-	  			if (son_ON_existe == a) 					{
+	  			if (son_ON_existe == true) 					{
  					Audio_Source_Objet.audio.clip = son_ON;
  					Audio_Source_Objet.audio.Play();
 				}
@@ -114,7 +112,7 @@ var a = true;
  					script_Gestion_Niveau_1.ZD_ENC_Enigme[3] = true;
   					activer_porte = true;
 				}
- 				if (Password_OK == a) 					{
+ 				if (Password_OK == true) 					{
 					Tableau_Objet.renderer.material.mainTexture = TabText_OPEN;
 					}
 					else
@@ -125,11 +123,10 @@ var a = true;
 }
 
 public virtual void Update(){
-var a = true;
-  		if (activer_porte == a) 		{
+  		if (activer_porte == true) 		{
  			if (script_porte_LEM_1.Activer == false &&  script_porte_LEM_1.EnPlace== false)
  			{
- 	  		if (son_porte_existe == a) 
+ 	  		if (son_porte_existe == true) 
   				{
  				Porte_Son_Objet.audio.clip = Porte_Son;
  				Porte_Son_Objet.audio.Play();
@@ -139,12 +136,12 @@ var a = true;
  				porte_2_activee = false;
  				script_porte_LEM_1.Activer = true;
 			}
-			if (script_porte_LEM_1.EnPlace == a && script_porte_LEM_2.EnPlace == false && porte_2_activee == false)
+			if (script_porte_LEM_1.EnPlace == true && script_porte_LEM_2.EnPlace == false && porte_2_activee == false)
 			{
 				porte_2_activee = true;
 				script_porte_LEM_2.Activer = true;
 			}
-			if (script_porte_LEM_2.EnPlace == a) activer_porte = false;
+			if (script_porte_LEM_2.EnPlace == true) activer_porte = false;
 		}
 }
 

@@ -22,9 +22,8 @@ public virtual void Start(){
 }
 
 public virtual void Update(){
-var a = true;
 	if (precedente_valeur != Roseaux_Fond_Visible)  		{
-		if (Roseaux_Fond_Visible == a) 			{
+		if (Roseaux_Fond_Visible == true) 			{
 			transform.renderer.enabled = true;
 			precedente_valeur = Roseaux_Fond_Visible;
 		}

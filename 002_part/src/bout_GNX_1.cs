@@ -55,20 +55,20 @@ public class bout_GNX_1 : MonoBehaviour
 
     public virtual void Awake()
     {
-        this.Script_ON_OFF = (ON_OFF_1)(object)this.ON_OFF_Objet.GetComponent("ON_OFF_1")            ;
-        this.Script_pg_droite = (pge_droite_1)(object)this.bouton_pg_droite_Objet.GetComponent("pge_droite_1")            ;
-        this.Script_pg_gauche = (pge_gauche_1)(object)this.bouton_pg_gauche_Objet.GetComponent("pge_gauche_1")            ;
-        this.script_FirstPerso_MouseLook_Dorberex = (MouseLook_Dorberex)(object)this.rst_Pers_Objet.GetComponent(typeof(MouseLook_Dorberex))            ;
-        this.script_camera_frstpers_MouseLook_Dorberex = (MouseLook_Dorberex)(object)this.rst_Pers_Cam_Objet.GetComponent(typeof(MouseLook_Dorberex))            ;
+        this.Script_ON_OFF = (ON_OFF_1)this.ON_OFF_Objet.GetComponent("ON_OFF_1");
+        this.Script_pg_droite = (pge_droite_1)this.bouton_pg_droite_Objet.GetComponent("pge_droite_1");
+        this.Script_pg_gauche = (pge_gauche_1)this.bouton_pg_gauche_Objet.GetComponent("pge_gauche_1");
+        this.script_FirstPerso_MouseLook_Dorberex = (MouseLook_Dorberex)this.rst_Pers_Objet.GetComponent(typeof(MouseLook_Dorberex));
+        this.script_camera_frstpers_MouseLook_Dorberex = (MouseLook_Dorberex)this.rst_Pers_Cam_Objet.GetComponent(typeof(MouseLook_Dorberex));
         this.curseur_objet = GameObject.Find(this.Curseur_Objet_Nom);
-        this.script_Curseur_Gestion_1 = (Curseur_Gestion_1)(object)this.curseur_objet.GetComponent(typeof(Curseur_Gestion_1))            ;
+        this.script_Curseur_Gestion_1 = (Curseur_Gestion_1)this.curseur_objet.GetComponent(typeof(Curseur_Gestion_1));
         this.son_ON_existe = true;
-        if ((UnityEngine.Object)this.son_ON == (UnityEngine.Object)null)
+        if (this.son_ON == null)
         {
             this.son_ON_existe = false;
         }
 
-        this.Camera_FirstPerson = (Camera)(object)this.rst_Pers_Cam_Objet.GetComponent(typeof(Camera))        ;
+        this.Camera_FirstPerson = (Camera)this.rst_Pers_Cam_Objet.GetComponent(typeof(Camera));
         return;
     }
 
@@ -95,7 +95,6 @@ public class bout_GNX_1 : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        bool a = true;
         this.script_Curseur_Gestion_1.fnc_curseur_main_fermee();
         this.Script_ON_OFF.HandBook = this.HandBook_EnCours;
         this.Script_pg_droite.HandBook = this.HandBook_EnCours;
@@ -104,7 +103,7 @@ public class bout_GNX_1 : MonoBehaviour
         this.Script_pg_gauche.HandBook = this.HandBook_EnCours;
         this.Script_pg_gauche.NumMax_pge = this.NumMax_pge_Encours;
         this.Script_pg_gauche.Num_Page_Encours = 0;
-        if (this.Ecran_Objet.renderer.enabled == a)
+        if (this.Ecran_Objet.renderer.enabled == true)
         {
             this.Tableau_Manuel_Objet.renderer.material.mainTexture = this.TabText_GNX_al;
             this.Tableau_Manuel_Objet.renderer.material.SetTexture("_Illum", this.TabText_sur_GNX_al);
@@ -116,7 +115,7 @@ public class bout_GNX_1 : MonoBehaviour
         }
 
         this.Ecran_Objet.renderer.material.mainTexture = this.Ecran_Text_GNX0;
-        if (this.son_ON_existe == a)
+        if (this.son_ON_existe == true)
         {
             this.Audio_Source_Objet.audio.clip = this.son_ON;
             this.Audio_Source_Objet.audio.Play();

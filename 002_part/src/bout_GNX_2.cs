@@ -14,7 +14,7 @@ public class bout_GNX_2 : MonoBehaviour
 
     public virtual void Awake()
     {
-        this.script_bout_GNX_1 = (bout_GNX_1)(object)this.Bouton_Principal_Objet.GetComponent(typeof(bout_GNX_1))        ;
+        this.script_bout_GNX_1 = (bout_GNX_1)this.Bouton_Principal_Objet.GetComponent(typeof(bout_GNX_1));
         return;
     }
 

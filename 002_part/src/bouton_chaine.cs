@@ -78,19 +78,19 @@ public class bouton_chaine : MonoBehaviour
 
     public virtual void Awake()
     {
-        this.script_Gestion_Niveau_1 = (Gestion_Niveau_1)(object)this.Gestion_Niveau_2_Objet.GetComponent(typeof(Gestion_Niveau_1));
+        this.script_Gestion_Niveau_1 = (Gestion_Niveau_1)this.Gestion_Niveau_2_Objet.GetComponent(typeof(Gestion_Niveau_1));
         this.curseur_objet = GameObject.Find(this.Curseur_Objet_Nom);
-        this.script_Curseur_Gestion_1 = (Curseur_Gestion_1)(object)this.curseur_objet.GetComponent(typeof(Curseur_Gestion_1))        ;
-        this.script_Rot_simple1 = (Rot_simple1)(object)this.Regard_Fonte_Objet.GetComponent(typeof(Rot_simple1))        ;
-        this.script_Rope2 = (Rope2)(object)this.chaine_cachee.transform.GetComponent(typeof(Rope2))        ;
+        this.script_Curseur_Gestion_1 = (Curseur_Gestion_1)this.curseur_objet.GetComponent(typeof(Curseur_Gestion_1));
+        this.script_Rot_simple1 = (Rot_simple1)this.Regard_Fonte_Objet.GetComponent(typeof(Rot_simple1));
+        this.script_Rope2 = (Rope2)this.chaine_cachee.transform.GetComponent(typeof(Rope2));
         this.pas_son_molette = false;
-        if ((UnityEngine.Object)this.molette_son == (UnityEngine.Object)null)
+        if (this.molette_son == null)
         {
             this.pas_son_molette = true;
         }
 
         this.pas_son_chaine = false;
-        if ((UnityEngine.Object)this.chaine_son == (UnityEngine.Object)null)
+        if (this.chaine_son == null)
         {
             this.pas_son_chaine = true;
         }
@@ -110,9 +110,8 @@ public class bouton_chaine : MonoBehaviour
 
     public virtual void Start()
     {
-        bool a = true;
         this.Chaine_Sortie = this.script_Gestion_Niveau_1.ZD_ENC_Enigme[0];
-        if (this.Chaine_Sortie == a)
+        if (this.Chaine_Sortie == true)
         {
             this.Barriere_Balcon.collider.isTrigger = true;
         }
@@ -152,65 +151,63 @@ public class bouton_chaine : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        bool b = true;
         this.script_Curseur_Gestion_1.fnc_curseur_main_fermee();
-        if (this.Chaine_Sortie == b)
+        if (this.Chaine_Sortie == true)
         {
             return;
         }
 
         this.voyants_ok = true;
         this.position_depart_levier = false;
-        if (((UnityEngine.Object)this.voyant_1.renderer.material).name.Replace(" (Instance)", string.Empty) != ((UnityEngine.Object)this.material_rouge).name || ((UnityEngine.Object)this.voyant_2.renderer.material).name.Replace(" (Instance)", string.Empty) != ((UnityEngine.Object)this.material_rouge).name)
+        if (this.voyant_1.renderer.material.name.Replace(" (Instance)", string.Empty) != this.material_rouge.name || this.voyant_2.renderer.material.name.Replace(" (Instance)", string.Empty) != this.material_rouge.name)
         {
             this.voyants_ok = false;
         }
         else
         {
             this.euler = this.levier.localEulerAngles;
-            string a = this.axe_rotation_levier;
-            if (a == "X")
+            if (this.axe_rotation_levier == "X")
             {
                 if (this.euler.x == this.angle_depart_levier)
                 {
                     this.position_depart_levier = true;
                 }
             }
-            else if (a == "x")
+            else if (this.axe_rotation_levier == "x")
             {
                 if (this.euler.x == this.angle_depart_levier)
                 {
                     this.position_depart_levier = true;
                 }
             }
-            else if (a == "Y")
+            else if (this.axe_rotation_levier == "Y")
             {
                 if (!(this.euler.y < this.angle_depart_levier))
                 {
                     this.position_depart_levier = true;
                 }
             }
-            else if (a == "y")
+            else if (this.axe_rotation_levier == "y")
             {
                 if (!(this.euler.y < this.angle_depart_levier))
                 {
                     this.position_depart_levier = true;
                 }
             }
-            else if (a == "Z")
+            else if (this.axe_rotation_levier == "Z")
             {
                 if (this.euler.z == this.angle_depart_levier)
                 {
                     this.position_depart_levier = true;
                 }
             }
-            else if (a == "z" && this.euler.z == this.angle_depart_levier)
+            else if (this.axe_rotation_levier == "z" && this.euler.z == this.angle_depart_levier)
             {
                 this.position_depart_levier = true;
             }
         }
 
-        if (this.voyants_ok == b && this.position_depart_levier == b)
+        if (this.voyants_ok == true && this.position_depart_levier == true)
         {
             this.pas_d_action = false;
         }
@@ -226,8 +223,7 @@ public class bouton_chaine : MonoBehaviour
 
     public virtual void Update()
     {
-        bool a = true;
-        if (this.pas_d_action == a || this.Chaine_Sortie == a)
+        if (this.pas_d_action == true || this.Chaine_Sortie == true)
         {
             return;
         }
@@ -257,7 +253,7 @@ public class bouton_chaine : MonoBehaviour
             }
         }
 
-        if (this.molette_butee == a && !this.blocage_chaine_butee)
+        if (this.molette_butee == true && !this.blocage_chaine_butee)
         {
             if (this.Blocage_Chaine_Objet.transform.localPosition != this.blocage_chaine_butee_pos)
             {
@@ -275,7 +271,7 @@ public class bouton_chaine : MonoBehaviour
             }
         }
 
-        if (this.blocage_chaine_butee == a && !this.maillons_butee)
+        if (this.blocage_chaine_butee == true && !this.maillons_butee)
         {
             if (!this.pas_son_chaine)
             {
@@ -310,7 +306,7 @@ public class bouton_chaine : MonoBehaviour
             }
         }
 
-        if (this.molette_butee == a && this.blocage_chaine_butee == a && this.maillons_butee == a)
+        if (this.molette_butee == true && this.blocage_chaine_butee == true && this.maillons_butee == true)
         {
             this.Chaine_Sortie = true;
             this.script_Gestion_Niveau_1.ZD_ENC_Enigme[0] = true;

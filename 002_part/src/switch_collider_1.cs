@@ -247,7 +247,6 @@ public class switch_collider_1 : MonoBehaviour
 	public virtual void Update()
 	{
 		
-		bool oui = true;
 
 		
 		
@@ -270,19 +269,19 @@ public class switch_collider_1 : MonoBehaviour
 				StartCoroutine(Retour_Menu());
 			}
 		}
-		if (script_Menu_Return.Retour_Menu == oui)
+		if (script_Menu_Return.Retour_Menu == true)
 		{
 			script_Menu_Return.Retour_Menu = false;
 			Restitue_Apres_Menu();
 		}
 				
-		if (script_trou_d_eau_sous_l_eau.Below == oui)
+		if (script_trou_d_eau_sous_l_eau.Below == true)
 		{
 			start_course = false;
 			respiration_en_cours = false;
 			start_course_time = 0;
 			respiration_audiosource.Stop();
-			if ((audio.isPlaying == oui)&&(sous_l_eau_OK == false)) audio.Stop();
+			if ((audio.isPlaying == true)&&(sous_l_eau_OK == false)) audio.Stop();
 			if (audio.isPlaying == false)
 			{
 				audio.clip = Sous_L_Eau_Son;
@@ -295,14 +294,14 @@ public class switch_collider_1 : MonoBehaviour
 		}
 		else
 			{
-				if(valide_son_marche == oui)
+				if(valide_son_marche == true)
 				{
 					vitesse_horizontale = new Vector3(controller.velocity.x, 0, controller.velocity.z);
 					if ((controller.isGrounded)&&(vitesse_horizontale.magnitude >= Vitesse_Min))
 					{
 		 				if (marche_dans_l_eau == false)
 						{
-							if ((audio.isPlaying == oui)&&(marche_sur_sable_OK == false)) audio.Stop();
+							if ((audio.isPlaying == true)&&(marche_sur_sable_OK == false)) audio.Stop();
 							if (audio.isPlaying == false)
 							{
 								start_course_time = Time.time;
@@ -319,7 +318,7 @@ public class switch_collider_1 : MonoBehaviour
 						}
 						else
 						{
-			 				if ((audio.isPlaying == oui)&&(marche_dans_l_eau_OK == false)) audio.Stop();
+			 				if ((audio.isPlaying == true)&&(marche_dans_l_eau_OK == false)) audio.Stop();
 							if (audio.isPlaying == false)
 							{
 								audio.clip = Marche_Dans_Eau_Son;
@@ -334,7 +333,7 @@ public class switch_collider_1 : MonoBehaviour
 					}
 					else
 					{
-						if ((sous_l_eau_OK == oui)||(marche_sur_sable_OK == oui)||(marche_dans_l_eau_OK == oui))
+						if ((sous_l_eau_OK == true)||(marche_sur_sable_OK == true)||(marche_dans_l_eau_OK == true))
 						{
 							audio.Stop();
 							audio.loop = false;
@@ -348,7 +347,7 @@ public class switch_collider_1 : MonoBehaviour
 						}
 					}
 				}
-				if ((start_course == oui)&&(respiration_en_cours == false))
+				if ((start_course == true)&&(respiration_en_cours == false))
 				{
 					if (Time.time - start_course_time >= Temps_Haletement)
 					{
@@ -359,9 +358,9 @@ public class switch_collider_1 : MonoBehaviour
 				}	
 			}
 		
-		if (descente_lancer_1 == oui)
+		if (descente_lancer_1 == true)
 		{
-			if (premier_passage_descente == oui)
+			if (premier_passage_descente == true)
 			{
 				start_time = Time.time;
 				premier_passage_descente = false;
@@ -377,9 +376,9 @@ public class switch_collider_1 : MonoBehaviour
 			}
 		}
 
-		if ((controller.isGrounded)&&(teste_chute == oui)&&(Time.time - time_dernier_saut >= Minimum_Temps_Saut))
+		if ((controller.isGrounded)&&(teste_chute == true)&&(Time.time - time_dernier_saut >= Minimum_Temps_Saut))
 		{
-			if (etait_en_l_air == oui)
+			if (etait_en_l_air == true)
 			{
 				hauteur_en_cours = transform.localPosition.y;
 				if (Mathf.Abs(hauteur_depart - hauteur_en_cours) >= Hauteur_ChuteForte)
@@ -391,7 +390,7 @@ public class switch_collider_1 : MonoBehaviour
 					audio.volume = 0.2f;	
 				}
 				if (hauteur_en_cours <= Hauteur_Detection_Sol) hauteur_forte = true;
-				if ((hauteur_forte == oui)&&(premiere_hauteur_forte == oui))
+				if ((hauteur_forte == true)&&(premiere_hauteur_forte == true))
 				{
 					premiere_hauteur_forte = false;
 					musique_desert_en_cours = true;
@@ -414,7 +413,7 @@ public class switch_collider_1 : MonoBehaviour
 		}
 		else if (Mathf.Abs(hauteur_depart - transform.localPosition.y) >= Minimum_Hauteur_Chute) etait_en_l_air = true;
 		
-		if ((musique_desert_en_cours == oui)&&(audio.isPlaying == false))
+		if ((musique_desert_en_cours == true)&&(audio.isPlaying == false))
 		{
 			valide_son_marche = true;
 			respiration_en_cours = false;
@@ -425,11 +424,10 @@ public class switch_collider_1 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider detection)
 	{
-		bool oui = true;
 		string nom_collider = detection.gameObject.name;
 		if (nom_collider == Nom_Collider1a)
 		{
-			if((direction_oK == oui) && (script_bouton_chaine.Chaine_Sortie == false))
+			if((direction_oK == true) && (script_bouton_chaine.Chaine_Sortie == false))
 			{
 				script_CrossFade_1.Camera_A_Utiliser(((Camera)Camera_Regard_Fonte_Objet.GetComponent(typeof(Camera))).name);
 				Devalide_Souris_Perso(Regard_AngleX, Regard_AngleY);
@@ -439,7 +437,7 @@ public class switch_collider_1 : MonoBehaviour
 		}
 		if (nom_collider == Nom_Collider1b)
 		{
-			if((direction_oK == oui) && (script_bouton_chaine.Chaine_Sortie == false))
+			if((direction_oK == true) && (script_bouton_chaine.Chaine_Sortie == false))
 			{
 				script_CrossFade_1.Camera_A_Utiliser(((Camera)Camera_Regard_Fonte_Objet.GetComponent(typeof(Camera))).name);
 				Devalide_Souris_Perso(Regard_AngleX, Regard_AngleY);
@@ -459,14 +457,14 @@ public class switch_collider_1 : MonoBehaviour
 			audio.Stop();
 			chute_chaine_deja_passe = false;
 			respiration_audiosource.loop = false;
-			if (descente_chaine_son_existe == oui) respiration_audiosource.Play();
+			if (descente_chaine_son_existe == true) respiration_audiosource.Play();
 			premier_passage_descente = true;
 			descente_lancer_1 = true;
 			return;
 		}
 		if (nom_collider == Nom_Collider4)
 		{
-			if (chute_chaine_deja_passe == oui) return;
+			if (chute_chaine_deja_passe == true) return;
 			audio.clip = Chute_Chaine_Son;
 			audio.Play();
 			Valide_Souris_Perso();
@@ -654,7 +652,6 @@ public class switch_collider_1 : MonoBehaviour
 
 	public virtual IEnumerator Retour_Menu()
 	{
-		bool oui = true;
 		script_Gestion_Niveau_1.ZD_ENC_LocalPosition = FirstPerson_Controller_1_Objet.transform.localPosition;
 		if (transform.localPosition.y <= Hauteur_Detection_Sol) script_Gestion_Niveau_1.ZD_ENC_LocalPosition.y = script_Gestion_Niveau_1.ZD_ENC_LocalPosition.y + Hauteur_ChuteForte;
 		script_Gestion_Niveau_1.ZD_ENC_LocalRotation = FirstPerson_Controller_1_Objet.transform.eulerAngles;
@@ -665,7 +662,7 @@ public class switch_collider_1 : MonoBehaviour
 		script_CrossFade_1.camera1 = camera_frstpers;
 		script_CrossFade_1.camera2 = camera_menu;
 		script_CrossFade_1.LancerFade = true;
-		while (fade_inprogress == oui)
+		while (fade_inprogress == true)
 		{
 			yield return null;
 			fade_inprogress = script_CrossFade_1.InProgress;

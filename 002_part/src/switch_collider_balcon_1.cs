@@ -229,7 +229,6 @@ public class switch_collider_balcon_1 : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool vrai = true;
 		if (!script_bouton_chaine.Chaine_Sortie && !Validation_Var)
 		{
 			v3FromCamera = A_Pointer_Objet.position - Camera_FrstPers_Objet.transform.position;
@@ -251,13 +250,13 @@ public class switch_collider_balcon_1 : MonoBehaviour
 				StartCoroutine(Retour_Menu());
 			}
 		}
-		if (script_Menu_Return.Retour_Menu == vrai) {
+		if (script_Menu_Return.Retour_Menu == true) {
 			script_Menu_Return.Retour_Menu = false;
 			Restitue_Apres_Menu();
 		}
-		if (descente_lancer_1 == vrai)
+		if (descente_lancer_1 == true)
 		{
-			if (premier_passage_descente == vrai)
+			if (premier_passage_descente == true)
 			{
 				start_time = Time.time;
 				premier_passage_descente = false;
@@ -273,9 +272,9 @@ public class switch_collider_balcon_1 : MonoBehaviour
 				premier_passage_descente = true;
 			}
 		}
-		if (controller.isGrounded == vrai)
+		if (controller.isGrounded == true)
 		{
-			if (valide_son_marche == vrai)
+			if (valide_son_marche == true)
 			{
 				vitesse_horizontale = new Vector3(controller.velocity.x, 0, controller.velocity.z);
 				if (!(vitesse_horizontale.magnitude < Vitesse_Min))
@@ -292,7 +291,7 @@ public class switch_collider_balcon_1 : MonoBehaviour
 					}
 					audio.volume = pitch_val;
 					audio.pitch = pitch_val;
-					if (audio.isPlaying == vrai && !son_marche_chemin_de_ronde_OK)
+					if (audio.isPlaying == true && !son_marche_chemin_de_ronde_OK)
 					{
 						audio.Stop();
 					}
@@ -303,17 +302,17 @@ public class switch_collider_balcon_1 : MonoBehaviour
 						audio.Play();
 					}
 				}
-				else if (son_marche_chemin_de_ronde_OK == vrai)
+				else if (son_marche_chemin_de_ronde_OK == true)
 				{
 					audio.Stop();
 					audio.loop = false;
 					son_marche_chemin_de_ronde_OK = false;
 				}
 			}
-			if (valide_test_chute == vrai && etait_en_l_air == vrai)
+			if (valide_test_chute == true && etait_en_l_air == true)
 			{
 				hauteur_en_cours = transform.localPosition.y;
-				if (audio.isPlaying == vrai && !son_space_saut_en_cours_OK)
+				if (audio.isPlaying == true && !son_space_saut_en_cours_OK)
 				{
 					audio.Stop();
 				}
@@ -336,7 +335,7 @@ public class switch_collider_balcon_1 : MonoBehaviour
 			hauteur_depart = transform.localPosition.y;
 			etait_en_l_air = true;
 		}
-		if (son_space_saut_en_cours_OK == vrai && !audio.isPlaying)
+		if (son_space_saut_en_cours_OK == true && !audio.isPlaying)
 		{
 			son_space_saut_en_cours_OK = false;
 			valide_test_chute = true;
@@ -351,11 +350,10 @@ public class switch_collider_balcon_1 : MonoBehaviour
 	}
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider detection)
 	{
-		bool vrai = true;
 		string nom_objet = detection.gameObject.name;
 		if (nom_objet == Nom_Collider1a)
 		{
-			if (direction_oK == vrai && !script_bouton_chaine.Chaine_Sortie)
+			if (direction_oK == true && !script_bouton_chaine.Chaine_Sortie)
 			{
 				script_CrossFade_1.Camera_A_Utiliser(((Camera)Camera_Regard_Fonte_Objet.GetComponent(typeof(Camera))).name);
 				Devalide_Sensibilite_FrstPerso_FrsCam();
@@ -364,7 +362,7 @@ public class switch_collider_balcon_1 : MonoBehaviour
 		}
 		else if (nom_objet == Nom_Collider1b)
 		{
-			if (direction_oK == vrai && !script_bouton_chaine.Chaine_Sortie)
+			if (direction_oK == true && !script_bouton_chaine.Chaine_Sortie)
 			{
 				script_CrossFade_1.Camera_A_Utiliser(((Camera)Camera_Regard_Fonte_Objet.GetComponent(typeof(Camera))).name);
 				Devalide_Sensibilite_FrstPerso_FrsCam();
@@ -378,7 +376,7 @@ public class switch_collider_balcon_1 : MonoBehaviour
 			valide_son_marche = false;
 			audio.Stop();
 			chute_chaine_deja_passe = false;
-			if (descente_chaine_son_existe == vrai)
+			if (descente_chaine_son_existe == true)
 			{
 				respiration_audiosource.Play();
 			}
@@ -388,7 +386,7 @@ public class switch_collider_balcon_1 : MonoBehaviour
 		else if (nom_objet == Nom_Collider3)
 		{
 			valide_test_chute = false;
-			if (chute_chaine_deja_passe == vrai)
+			if (chute_chaine_deja_passe == true)
 			{
 				yield break;
 			}
@@ -406,13 +404,13 @@ public class switch_collider_balcon_1 : MonoBehaviour
 			script_CrossFade_1.camera1 = camera_frstpers;
 			script_CrossFade_1.camera2 = camera_zero;
 			script_CrossFade_1.LancerFade = true;
-			while (fade_inprogress == vrai)
+			while (fade_inprogress == true)
 			{
 				yield return null;
 				fade_inprogress = script_CrossFade_1.InProgress;
 			}
 			script_CrossFade_1.Ecouteur_Actif(camera_zero.name);
-			if (Debug_SOR == vrai)
+			if (Debug_SOR == true)
 			{
 				MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_MODE", "SOR");
 			}
@@ -485,7 +483,6 @@ public class switch_collider_balcon_1 : MonoBehaviour
 	}
 	public virtual System.Collections.IEnumerator Retour_Menu()
 	{
-		bool vrai = true;
 		script_Gestion_Niveau_1.ZD_ENC_LocalPosition = FirstPerson_Controller_1_Objet.transform.localPosition;
 		script_Gestion_Niveau_1.ZD_ENC_LocalRotation = FirstPerson_Controller_1_Objet.transform.eulerAngles;
 		script_Gestion_Niveau_1.Sauvegarde_ZD(camera_frstpers.name);
@@ -495,7 +492,7 @@ public class switch_collider_balcon_1 : MonoBehaviour
 		script_CrossFade_1.camera1 = camera_frstpers;
 		script_CrossFade_1.camera2 = camera_menu;
 		script_CrossFade_1.LancerFade = true;
-		while (fade_inprogress == vrai)
+		while (fade_inprogress == true)
 		{
 			yield return null;
 			fade_inprogress = script_CrossFade_1.InProgress;

@@ -298,7 +298,6 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool bs = true;
 		if ((!retour_menu_encours) && (!musique_desert_en_cours))
 		{
 			if ((Input.GetKeyDown(KeyCode.Escape)) || (Input.GetKeyDown(KeyCode.F2)))
@@ -307,26 +306,26 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				StartCoroutine(Retour_Menu());
 			}
 		}
-		if (script_Menu_Return.Retour_Menu == bs)
+		if (script_Menu_Return.Retour_Menu == true)
 		{
 			script_Menu_Return.Retour_Menu = false;
 			Restitue_Apres_Menu();
 		}
-		if (controller.isGrounded == bs)
+		if (controller.isGrounded == true)
 		{
-			if (valide_test_au_sol == bs)
+			if (valide_test_au_sol == true)
 			{
 				hauteur_en_cours = transform.localPosition.y;
 				if ((hauteur_en_cours <= hauteur_detection_sol) || (dernier_collider_hit_nom == Terrain_Nom))
 				{
-					if (premiere_fois_au_sol == bs)
+					if (premiere_fois_au_sol == true)
 					{
 						valide_test_chute = false;
 						valide_son_marche = false;
 						valide_test_sous_l_eau = false;
 						etait_en_l_air = false;
 						valide_son_respiration = false;
-						if (respiration_audiosource.isPlaying == bs)
+						if (respiration_audiosource.isPlaying == true)
 						{
 							respiration_audiosource.Stop();
 							son_respiration_OK = false;
@@ -347,16 +346,16 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						dome_size_objet.transform.localScale = dome_Size_origine;
 					}
 				}
-				else if ((est_DEJA_au_sol == bs) && (!(hauteur_en_cours < Hauteur_Detection_Chemin_De_Ronde)))
+				else if ((est_DEJA_au_sol == true) && (!(hauteur_en_cours < Hauteur_Detection_Chemin_De_Ronde)))
 				{
 					est_DEJA_au_sol = false;
 					script_GestVisu_Allume_1.Zone_Nom = Zone_Chemin_Arrivee_Allume_Nom;
 					script_GestVisu_Eteind_1.Zone_Nom = Zone_Chemin_Arrivee_Eteind_Nom;
 				}
 			}
-			if (valide_test_sous_l_eau == bs)
+			if (valide_test_sous_l_eau == true)
 			{
-				if (script_trou_d_eau_sous_l_eau.Below == bs)
+				if (script_trou_d_eau_sous_l_eau.Below == true)
 				{
 					if (!son_sous_l_eau_OK)
 					{
@@ -366,12 +365,12 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						etait_en_l_air = false;
 						son_space_saut_en_cours_OK = true;
 						valide_son_respiration = false;
-						if (respiration_audiosource.isPlaying == bs)
+						if (respiration_audiosource.isPlaying == true)
 						{
 							respiration_audiosource.Stop();
 							son_respiration_OK = false;
 						}
-						if (audio.isPlaying == bs)
+						if (audio.isPlaying == true)
 						{
 							audio.Stop();
 						}
@@ -384,7 +383,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				}
 				else
 				{
-					if (son_sous_l_eau_OK == bs)
+					if (son_sous_l_eau_OK == true)
 					{
 						son_sous_l_eau_OK = false;
 						audio.Stop();
@@ -395,7 +394,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 					valide_test_sous_l_eau = true;
 				}
 			}
-			if (valide_son_marche == bs)
+			if (valide_son_marche == true)
 			{
 				vitesse_horizontale = new Vector3(controller.velocity.x, 0, controller.velocity.z);
 				if (!(vitesse_horizontale.magnitude < Vitesse_Min))
@@ -417,7 +416,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						}
 						audio.volume = pitch_val;
 						audio.pitch = pitch_val;
-						if ((audio.isPlaying == bs) && (!son_marche_chemin_de_ronde_OK))
+						if ((audio.isPlaying == true) && (!son_marche_chemin_de_ronde_OK))
 						{
 							audio.Stop();
 						}
@@ -426,7 +425,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						son_marche_dans_l_eau_OK = false;
 						if (!audio.isPlaying)
 						{
-							if (course_NOT_marche == bs)
+							if (course_NOT_marche == true)
 							{
 								depart_respiration_time = Time.time;
 								son_respiration_OK = false;
@@ -442,7 +441,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						audio.clip = Marche_Dans_Eau_Son;
 						audio.volume = pitch_val;
 						audio.pitch = pitch_val;
-						if ((audio.isPlaying == bs) && (!son_marche_dans_l_eau_OK))
+						if ((audio.isPlaying == true) && (!son_marche_dans_l_eau_OK))
 						{
 							audio.Stop();
 						}
@@ -474,7 +473,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						}
 						audio.volume = pitch_val;
 						audio.pitch = pitch_val;
-						if ((audio.isPlaying == bs) && (!son_marche_sur_sable_OK))
+						if ((audio.isPlaying == true) && (!son_marche_sur_sable_OK))
 						{
 							audio.Stop();
 						}
@@ -483,7 +482,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						son_marche_dans_l_eau_OK = false;
 						if (!audio.isPlaying)
 						{
-							if (course_NOT_marche == bs)
+							if (course_NOT_marche == true)
 							{
 								depart_respiration_time = Time.time;
 								son_respiration_OK = false;
@@ -496,7 +495,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				}
 				else
 				{
-					if ((son_marche_chemin_de_ronde_OK == bs) || (son_marche_sur_sable_OK == bs) || (son_marche_dans_l_eau_OK == bs))
+					if ((son_marche_chemin_de_ronde_OK == true) || (son_marche_sur_sable_OK == true) || (son_marche_dans_l_eau_OK == true))
 					{
 						audio.Stop();
 						audio.loop = false;
@@ -505,14 +504,14 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 						son_marche_dans_l_eau_OK = false;
 					}
 					valide_son_respiration = false;
-					if (respiration_audiosource.isPlaying == bs)
+					if (respiration_audiosource.isPlaying == true)
 					{
 						respiration_audiosource.Stop();
 						son_respiration_OK = false;
 					}
 				}
 			}
-			if (valide_son_respiration == bs)
+			if (valide_son_respiration == true)
 			{
 				if ((!(Time.time - depart_respiration_time < Temps_Haletement)) && (!son_respiration_OK))
 				{
@@ -521,7 +520,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 					son_respiration_OK = true;
 				}
 			}
-			if ((valide_test_chute == bs) && (etait_en_l_air == bs))
+			if ((valide_test_chute == true) && (etait_en_l_air == true))
 			{
 				hauteur_en_cours = transform.localPosition.y;
 				if (!marche_dans_l_eau)
@@ -532,7 +531,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				{
 					audio.clip = Chute_Son_Eau;
 				}
-				if ((audio.isPlaying == bs) && (!son_space_saut_en_cours_OK))
+				if ((audio.isPlaying == true) && (!son_space_saut_en_cours_OK))
 				{
 					audio.Stop();
 				}
@@ -568,7 +567,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				etait_en_l_air = true;
 			}
 		}
-		if (musique_desert_en_cours == bs)
+		if (musique_desert_en_cours == true)
 		{
 			if (!audio.isPlaying)
 			{
@@ -582,7 +581,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				son_space_saut_en_cours_OK = false;
 			}
 		}
-		if (son_space_saut_en_cours_OK == bs)
+		if (son_space_saut_en_cours_OK == true)
 		{
 			if (!audio.isPlaying)
 			{
@@ -599,7 +598,6 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 	
 	public virtual IEnumerator OnTriggerEnter(Collider detection)
 	{
-		bool b = true;
 		string dummy0 = detection.gameObject.name;
 		if (dummy0 == Nom_Collider1)
 		{
@@ -627,7 +625,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 			audio.pitch = 1f;
 			audio.loop = false;
 			audio.clip = TelepSound;
-			if (audio.isPlaying == b)
+			if (audio.isPlaying == true)
 			{
 				audio.Stop();
 			}
@@ -667,12 +665,12 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 		}
 		else if (dummy0 == Nom_Collider15b)
 		{
-			if (retour_telep_1_OK == b)
+			if (retour_telep_1_OK == true)
 			{
 				audiosource_Shield15b.loop = false;
 				audiosource_Shield15b.audio.clip = Clip_Shield_Inactif;
 			}
-			if ((sorti_du_son == b) || (retour_telep_1_OK == b))
+			if ((sorti_du_son == true) || (retour_telep_1_OK == true))
 			{
 				audiosource_Shield15b.Play();
 			}
@@ -776,7 +774,6 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 	
 	public virtual IEnumerator Retour_Menu()
 	{
-		bool b = true;
 		script_Gestion_Niveau_1.ZD_ENC_LocalPosition = FirstPerson_Controller_1_Objet.transform.localPosition;
 		if (!(transform.localPosition.y > Hauteur_Detection_Chemin_De_Ronde))
 		{
@@ -795,7 +792,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 		script_CrossFade_1.camera1 = camera_frstpers;
 		script_CrossFade_1.camera2 = camera_menu;
 		script_CrossFade_1.LancerFade = true;
-		while (fade_inprogress == b)
+		while (fade_inprogress == true)
 		{
 			yield return null;
 			fade_inprogress = script_CrossFade_1.InProgress;
