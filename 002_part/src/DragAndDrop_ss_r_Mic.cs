@@ -54,7 +54,6 @@ public class DragAndDrop_ss_r_Mic : MonoBehaviour
 
     public virtual void OnMouseDown ()
     {
-		var true_bool = true;
 
         screenSpace = Camera.main.WorldToScreenPoint(transform.position);
 		
@@ -68,13 +67,13 @@ public class DragAndDrop_ss_r_Mic : MonoBehaviour
 		offset = transform.position - Camera.main.ScreenToWorldPoint(new Vector3(X_pos, Y_pos, Z_pos));
 		if (keep_freeze == false)	myRigidbody.constraints = RigidbodyConstraints.None;
 		
-		if (keep_freeze == false && freeze_pos_X == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionX;	
-		if (keep_freeze == false && freeze_pos_Y == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionY;
-		if (keep_freeze == false && freeze_pos_Z == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
+		if (keep_freeze == false && freeze_pos_X == true) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionX;	
+		if (keep_freeze == false && freeze_pos_Y == true) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionY;
+		if (keep_freeze == false && freeze_pos_Z == true) myRigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
 		
-		if (keep_freeze == false && freeze_rot_X == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationX;	
-		if (keep_freeze == false && freeze_rot_Y == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationY;	
-		if (keep_freeze == false && freeze_rot_Z == true_bool) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationZ;	
+		if (keep_freeze == false && freeze_rot_X == true) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationX;	
+		if (keep_freeze == false && freeze_rot_Y == true) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationY;	
+		if (keep_freeze == false && freeze_rot_Z == true) myRigidbody.constraints |= RigidbodyConstraints.FreezeRotationZ;	
 		
 	
 		MouseDrag = true;
@@ -93,11 +92,10 @@ public class DragAndDrop_ss_r_Mic : MonoBehaviour
 
     public virtual void OnMouseDrag ()
     {
-		var true_bool = true;
 		
 		// Collision callbacks run in the physics step and Update clears the flags later in the
 		// frame, so only a collision from the current frame blocks the drag.
-		if (EnterCollision == true_bool || ExitCollision == true_bool)
+		if (EnterCollision == true || ExitCollision == true)
 		{
 			Debug.Log("blocage");
 			if (freeze_pos_X == false)

@@ -144,10 +144,9 @@ public class Fondu_Accueil_1 : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		var true_bool = true;
-		if(fin_fondu != true_bool)
+		if(fin_fondu != true)
 		{	
-			if(premier_passage == true_bool)
+			if(premier_passage == true)
 			{
 				start_time = Time.time;
 				premier_passage = false;

@@ -64,9 +64,8 @@ public class Gestion_Niveau_0 : MonoBehaviour
 		this.ZD_ENT_0_LogoScene = this.ZD_ENC_0_LogoScene;
 		this.ZD_SOR_0_LogoScene = this.ZD_ENC_0_LogoScene;
 		ZDatabase.instance.WriteEnc("ZD_Niveau_EnCours", "Niveau_" + this.ZD_ENC_0_Niveau);
-		string str = ZDatabase.instance.ReadEncString("ZD_MODE");
-		string str2 = str;
-		if (str2 == "ENT")
+		string mode = ZDatabase.instance.ReadEncString("ZD_MODE");
+		if (mode == "ENT")
 		{
 			this.ZD_ENC_0_Niveau = this.ZD_ENT_0_Niveau;
 			this.ZD_ENC_0_Position = this.ZD_ENT_0_Position;
@@ -75,7 +74,7 @@ public class Gestion_Niveau_0 : MonoBehaviour
 		}
 		else
 		{
-			if (str2 == "SOR")
+			if (mode == "SOR")
 			{
 				this.ZD_ENC_0_Niveau = this.ZD_SOR_0_Niveau;
 				this.ZD_ENC_0_Position = this.ZD_SOR_0_Position;
@@ -84,7 +83,7 @@ public class Gestion_Niveau_0 : MonoBehaviour
 			}
 			else
 			{
-				if (str2 == "SAV")
+				if (mode == "SAV")
 				{
 					this.ZD_ENC_0_Niveau = ZDatabase.instance.ReadEncInt("ZD_SAV_0_Niveau", this.ZD_ENC_0_Niveau);
 					this.ZD_ENC_0_Position = ZDatabase.instance.ReadEncVector3("ZD_SAV_0_Position");

@@ -58,10 +58,10 @@ public class Gestion_Niveau_1 : MonoBehaviour
 			ZD_SOR_LocalRotation = ZD_SOR_LocalPosition_Objet.transform.eulerAngles;
 		}
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_Niveau_EnCours", Boo.Lang.Runtime.RuntimeServices.op_Addition("Niveau_", ZD_ENC_Niveau));
-		string text = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_MODE");
-		if (text != null)
+		string mode = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_MODE");
+		if (mode != null)
 		{
-			if (text == "ENT")
+			if (mode == "ENT")
 			{
 				ZD_ENC_LocalPosition = ZD_ENT_LocalPosition;
 				ZD_ENC_LocalRotation = ZD_ENT_LocalRotation;
@@ -71,7 +71,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 				}
 				return;
 			}
-			if (text == "SOR")
+			if (mode == "SOR")
 			{
 				ZD_ENC_LocalPosition = ZD_SOR_LocalPosition;
 				ZD_ENC_LocalRotation = ZD_SOR_LocalRotation;
@@ -81,7 +81,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 				}
 				return;
 			}
-			if (text == "SAV")
+			if (mode == "SAV")
 			{
 				ZD_ENC_LocalPosition = MonoSingleton<ZDatabase>.instance.ReadEncVector3("ZD_SAV_LocalPosition");
 				ZD_ENC_LocalRotation = MonoSingleton<ZDatabase>.instance.ReadEncVector3("ZD_SAV_LocalRotation");

@@ -71,10 +71,10 @@ public class Gestion_Niveau_2 : MonoBehaviour
 		ZD_ENT_2_LogoScene = ZD_ENC_2_LogoScene;
 		ZD_SOR_2_LogoScene = ZD_ENC_2_LogoScene;
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_Niveau_EnCours", Boo.Lang.Runtime.RuntimeServices.op_Addition("Niveau_", ZD_ENC_2_Niveau));
-		string text = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_MODE");
-		if (text != null)
+		string mode = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_MODE");
+		if (mode != null)
 		{
-			if (text == "ENT")
+			if (mode == "ENT")
 			{
 				ZD_ENC_2_Niveau = ZD_ENT_2_Niveau;
 				ZD_ENC_2_Position = ZD_ENT_2_Position;
@@ -83,7 +83,7 @@ public class Gestion_Niveau_2 : MonoBehaviour
 				ZD_ENC_2_Enigme_1 = ZD_ENT_2_Enigme_1;
 				return;
 			}
-			if (text == "SOR")
+			if (mode == "SOR")
 			{
 				ZD_ENC_2_Niveau = ZD_SOR_2_Niveau;
 				ZD_ENC_2_Position = ZD_SOR_2_Position;
@@ -92,7 +92,7 @@ public class Gestion_Niveau_2 : MonoBehaviour
 				ZD_ENC_2_Enigme_1 = ZD_SOR_2_Enigme_1;
 				return;
 			}
-			if (text == "SAV")
+			if (mode == "SAV")
 			{
 				ZD_ENC_2_Niveau = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_SAV_2_Niveau", ZD_ENC_2_Niveau);
 				ZD_ENC_2_Position = MonoSingleton<ZDatabase>.instance.ReadEncVector3("ZD_SAV_2_Position");

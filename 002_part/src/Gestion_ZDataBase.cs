@@ -66,10 +66,10 @@ public class Gestion_ZDataBase : MonoBehaviour
 
 	public virtual void Application_Mode_ZD()
 	{
-		string text = MonoSingleton<ZDatabase>.instance.ReadString("ZD_MODE");
-		if (text != null)
+		string mode = MonoSingleton<ZDatabase>.instance.ReadString("ZD_MODE");
+		if (mode != null)
 		{
-			if (text == "ENT")
+			if (mode == "ENT")
 			{
 				ZD_ENC_1_Niveau = ZD_ENT_1_Niveau;
 				ZD_ENC_1_Position = ZD_ENT_1_Position;
@@ -78,7 +78,7 @@ public class Gestion_ZDataBase : MonoBehaviour
 				ZD_ENC_1_ChaineSortie = ZD_ENT_1_ChaineSortie;
 				return;
 			}
-			if (text == "SOR")
+			if (mode == "SOR")
 			{
 				ZD_ENC_1_Niveau = ZD_SOR_1_Niveau;
 				ZD_ENC_1_Position = ZD_SOR_1_Position;
@@ -87,7 +87,7 @@ public class Gestion_ZDataBase : MonoBehaviour
 				ZD_ENC_1_ChaineSortie = ZD_SOR_1_ChaineSortie;
 				return;
 			}
-			if (text == "SAV")
+			if (mode == "SAV")
 			{
 				ZD_ENC_1_Niveau = MonoSingleton<ZDatabase>.instance.ReadEncInt("ZD_SAV_1_Niveau", ZD_ENC_1_Niveau);
 				ZD_ENC_1_Position = MonoSingleton<ZDatabase>.instance.ReadEncVector3("ZD_SAV_1_Position");

@@ -202,42 +202,40 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
         Texture valeurTex = null;
         string typeVar = "xxx";
         int index = 0;
-        index = 0;
         while (index <= this.num_max_var)
         {
             typeVar = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCoursType_0_" + index);
-            string type = typeVar;
-            if (type == "str")
+            if (typeVar == "str")
             {
                 valeurStr = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCours_0_" + index);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, valeurStr);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
-            else if (type == "boo")
+            else if (typeVar == "boo")
             {
                 valeurBool = MonoSingleton<ZDatabase>.instance.ReadBool("ZDEnCours_0_" + index, true);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, valeurBool);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
-            else if (type == "int")
+            else if (typeVar == "int")
             {
                 valeurInt = MonoSingleton<ZDatabase>.instance.ReadInt("ZDEnCours_0_" + index, 0);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, valeurInt);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
-            else if (type == "flo")
+            else if (typeVar == "flo")
             {
                 valeurFloat = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDEnCours_0_" + index, (float)0);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, valeurFloat);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
-            else if (type == "v3")
+            else if (typeVar == "v3")
             {
                 valeurV3 = MonoSingleton<ZDatabase>.instance.ReadVector3("ZDEnCours_0_" + index);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, valeurV3);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
-            else if (type == "tex")
+            else if (typeVar == "tex")
             {
                 valeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDEnCours_0_" + index);
                 MonoSingleton<ZDatabase>.instance.Write("ZDSave_" + num_save + "_" + index, valeurTex as Texture2D);
@@ -257,42 +255,40 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
         Texture valeurTex = null;
         string typeVar = "xxx";
         int index = 0;
-        index = 0;
         while (index <= this.num_max_var)
         {
             typeVar = MonoSingleton<ZDatabase>.instance.ReadString("ZDSaveType_" + num_save + "_" + index);
-            string type = typeVar;
-            if (type == "str")
+            if (typeVar == "str")
             {
                 valeurStr = MonoSingleton<ZDatabase>.instance.ReadString("ZDSave_" + num_save + "_" + index);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, valeurStr);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }
-            else if (type == "boo")
+            else if (typeVar == "boo")
             {
                 valeurBool = MonoSingleton<ZDatabase>.instance.ReadBool("ZDSave_" + num_save + "_" + index, true);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, valeurBool);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }
-            else if (type == "int")
+            else if (typeVar == "int")
             {
                 valeurInt = MonoSingleton<ZDatabase>.instance.ReadInt("ZDSave_" + num_save + "_" + index, 0);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, valeurInt);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }
-            else if (type == "flo")
+            else if (typeVar == "flo")
             {
                 valeurFloat = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDSave_" + num_save + "_" + index, (float)0);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, valeurFloat);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }
-            else if (type == "v3")
+            else if (typeVar == "v3")
             {
                 valeurV3 = MonoSingleton<ZDatabase>.instance.ReadVector3("ZDSave_" + num_save + "_" + index);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, valeurV3);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }
-            else if (type == "tex")
+            else if (typeVar == "tex")
             {
                 valeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDSave_" + num_save + "_" + index);
                 MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_" + index, valeurTex as Texture2D);

@@ -136,41 +136,41 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 		Texture _ValeurTex = null;
 		string _Type = "xxx";
 		
-		int _xxx = 0;
-		for (_xxx = 0; _xxx <= num_max_var; _xxx++)
+		int index = 0;
+		for (index = 0; index <= num_max_var; index++)
 		{
-			_Type = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCoursType_1_" + _xxx);
+			_Type = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCoursType_1_" + index);
 			switch(_Type)
 			{
 				case "str" :
-					_ValeurStr = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCours_1_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + _xxx, _ValeurStr);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
+					_ValeurStr = MonoSingleton<ZDatabase>.instance.ReadString("ZDEnCours_1_" + index);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, _ValeurStr);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, _Type);
 					break;
 				case "boo" :
-					_ValeurBoo = MonoSingleton<ZDatabase>.instance.ReadBool("ZDEnCours_1_" + _xxx, true);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + _xxx, _ValeurBoo);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
+					_ValeurBoo = MonoSingleton<ZDatabase>.instance.ReadBool("ZDEnCours_1_" + index, true);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, _ValeurBoo);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, _Type);
 					break;
 				case "int" :
-					_ValeurInt = MonoSingleton<ZDatabase>.instance.ReadInt("ZDEnCours_1_" + _xxx, 0);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + _xxx, _ValeurInt);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
+					_ValeurInt = MonoSingleton<ZDatabase>.instance.ReadInt("ZDEnCours_1_" + index, 0);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, _ValeurInt);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, _Type);
 					break;
 				case "flo" :
-					_ValeurFlo = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDEnCours_1_" + _xxx, 0.00F);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + _xxx, _ValeurFlo);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
+					_ValeurFlo = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDEnCours_1_" + index, 0.00F);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, _ValeurFlo);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, _Type);
 					break;
 				case "v3" :
-					_ValeurPos = MonoSingleton<ZDatabase>.instance.ReadVector3("ZDEnCours_1_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + _xxx, _ValeurPos);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
+					_ValeurPos = MonoSingleton<ZDatabase>.instance.ReadVector3("ZDEnCours_1_" + index);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, _ValeurPos);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, _Type);
 					break;
 				case "tex" :
-					_ValeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDEnCours_1_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.Write("ZDSave_" + num_save + "_" + _xxx, _ValeurTex as Texture2D);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + _xxx, _Type);
+					_ValeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDEnCours_1_" + index);
+					MonoSingleton<ZDatabase>.instance.Write("ZDSave_" + num_save + "_" + index, _ValeurTex as Texture2D);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, _Type);
 					break;
 				default :
 				break;
@@ -188,41 +188,41 @@ public class Gestion_ZDataBase_1 : MonoBehaviour
 		Texture _ValeurTex = null;
 		string _Type = "xxx";
 		
-		int _xxx = 0;
-		for (_xxx = 0; _xxx <= num_max_var; _xxx++)
+		int index = 0;
+		for (index = 0; index <= num_max_var; index++)
 		{
-			_Type = MonoSingleton<ZDatabase>.instance.ReadString("ZDSaveType_" + num_save + "_" + _xxx);
+			_Type = MonoSingleton<ZDatabase>.instance.ReadString("ZDSaveType_" + num_save + "_" + index);
        		switch(_Type)
 			{
 				case "str" :
-					_ValeurStr = MonoSingleton<ZDatabase>.instance.ReadString("ZDSave_" + num_save + "_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + _xxx, _ValeurStr);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
+					_ValeurStr = MonoSingleton<ZDatabase>.instance.ReadString("ZDSave_" + num_save + "_" + index);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, _ValeurStr);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, _Type);
 					break;		
 				case "boo" :
-					_ValeurBoo = MonoSingleton<ZDatabase>.instance.ReadBool("ZDSave_" + num_save + "_" + _xxx, true);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + _xxx, _ValeurBoo);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
+					_ValeurBoo = MonoSingleton<ZDatabase>.instance.ReadBool("ZDSave_" + num_save + "_" + index, true);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, _ValeurBoo);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, _Type);
 					break;
 				case "int" :
-					_ValeurInt = MonoSingleton<ZDatabase>.instance.ReadInt("ZDSave_" + num_save + "_" + _xxx, 0);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + _xxx, _ValeurInt);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
+					_ValeurInt = MonoSingleton<ZDatabase>.instance.ReadInt("ZDSave_" + num_save + "_" + index, 0);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, _ValeurInt);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, _Type);
 					break;
 				case "flo" :
-					_ValeurFlo = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDSave_" + num_save + "_" + _xxx, 0.00F);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + _xxx, _ValeurFlo);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
+					_ValeurFlo = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDSave_" + num_save + "_" + index, 0.00F);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, _ValeurFlo);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, _Type);
 					break;
 				case "v3" :
-					_ValeurPos = MonoSingleton<ZDatabase>.instance.ReadVector3("ZDSave_" + num_save + "_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + _xxx, _ValeurPos);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
+					_ValeurPos = MonoSingleton<ZDatabase>.instance.ReadVector3("ZDSave_" + num_save + "_" + index);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, _ValeurPos);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, _Type);
 					break;
 				case "tex" :
-					_ValeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDSave_" + num_save + "_" + _xxx);
-					MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_" + _xxx, _ValeurTex as Texture2D);
-					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + _xxx, _Type);
+					_ValeurTex = MonoSingleton<ZDatabase>.instance.ReadTexture2D("ZDSave_" + num_save + "_" + index);
+					MonoSingleton<ZDatabase>.instance.Write("ZDLoad_1_" + index, _ValeurTex as Texture2D);
+					MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, _Type);
 					break;
 				default :
 				break;

@@ -16,14 +16,12 @@ public class Incrustation_Tile_1 : MonoBehaviour {
 	//################################
 
 	public virtual void Awake () {
-	float x = Offset_X;
 	Vector2 offset_x = renderer.material.mainTextureOffset;
-	offset_x.x = x;
+	offset_x.x = Offset_X;
 	renderer.material.mainTextureOffset = offset_x;
 
-	float y = Offset_Y;
 	Vector2 offset_y = renderer.material.mainTextureOffset;
-	offset_y.y = y;
+	offset_y.y = Offset_Y;
 	renderer.material.mainTextureOffset = offset_y;
 	}
 

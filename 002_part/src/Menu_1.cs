@@ -134,15 +134,14 @@ virtual public void Start (){
 
 virtual public void Update (){
 			
-			bool affiche_TRUE = true ;
-			if (menu_a_afficher == affiche_TRUE){
+			if (menu_a_afficher == true){
 				
 			
 				GetComponent < Transform > ().rotation = Quaternion.Slerp((GetComponent < Transform > ().rotation), menu_rotation_arrivee, (Time.deltaTime * Menu_Vitesse));
 				if (GetComponent < Transform > ().rotation == menu_rotation_arrivee)
 					menu_a_afficher = false ;
 			
-				if ((menu_a_afficher == false) && (lancer_Menu_Options == affiche_TRUE)){
+				if ((menu_a_afficher == false) && (lancer_Menu_Options == true)){
 					lancer_Menu_Options = false ;
 					StartCoroutine(((Menu_Options)script_Menu_Options).OnMouseDown());
 				}
@@ -153,95 +152,82 @@ virtual public void fnc_position_enter (string btn_nom){
 			
 			if (selection_efface_autre == false) {
 				
-				float apha ;
 				Color coul ;
 				
 				switch ( btn_nom ) {
 				
 				case "load" :
 					
-					apha = Apha_Enter ;
 					coul = Load_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Load_Enter.renderer.material.color = coul ;
 				
 					break ;
 				
 				case "save" :
 				
-					apha = Apha_Enter ;
 					coul = Save_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Save_Enter.renderer.material.color = coul ;
 				
 					break ;
 				
 				case "options" :
 				
-					apha = Apha_Enter ;
 					coul = Options_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Options_Enter.renderer.material.color = coul ;
 				
 					break ;
 				
 				case "credits" :
 				
-					apha = Apha_Enter ;
 					coul = Credits_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Credits_Enter.renderer.material.color = coul ;
 				
 					break ;
 				
 				case "return" :
 				
-					apha = Apha_Enter ;
 					coul = Return_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Return_Enter.renderer.material.color = coul ;
 				
 					break ;
 				
 				case "quit" :
 				
-					apha = Apha_Enter ;
 					coul = Quit_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Quit_Enter.renderer.material.color = coul ;
 				
 					break ;
 				
 				case "tous" :
 				
-					apha = Apha_Enter ;
 					coul = Load_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Load_Enter.renderer.material.color = coul ;
 				
-					apha = Apha_Enter ;
 					coul = Save_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Save_Enter.renderer.material.color = coul ;
 					
-					apha = Apha_Enter ;
 					coul = Options_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Options_Enter.renderer.material.color = coul ;
 					
-					apha = Apha_Enter ;
 					coul = Credits_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Credits_Enter.renderer.material.color = coul ;
 					
-					apha = Apha_Enter ;
 					coul = Return_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Return_Enter.renderer.material.color = coul ;
 					
-					apha = Apha_Enter ;
 					coul = Quit_Enter.renderer.material.color ;
-					coul.a = apha ;
+					coul.a = Apha_Enter ;
 					Quit_Enter.renderer.material.color = coul ;
 				
 					break ;
@@ -253,34 +239,28 @@ virtual public void fnc_position_exit (){
 			
 			if (selection_efface_autre == false) {
 			
-				float apha = Apha_Exit ;
 				Color coul = Load_Enter.renderer.material.color ;
-				coul.a = apha ;
+				coul.a = Apha_Exit ;
 				Load_Enter.renderer.material.color = coul ;
 			
-				apha = Apha_Exit ;
 				coul = Save_Enter.renderer.material.color ;
-				coul.a = apha ;
+				coul.a = Apha_Exit ;
 				Save_Enter.renderer.material.color = coul ;
 				
-				apha = Apha_Exit ;
 				coul = Options_Enter.renderer.material.color ;
-				coul.a = apha ;
+				coul.a = Apha_Exit ;
 				Options_Enter.renderer.material.color = coul ;
 				
-				apha = Apha_Exit ;
 				coul = Credits_Enter.renderer.material.color ;
-				coul.a = apha ;
+				coul.a = Apha_Exit ;
 				Credits_Enter.renderer.material.color = coul ;
 				
-				apha = Apha_Exit ;
 				coul = Return_Enter.renderer.material.color ;
-				coul.a = apha ;
+				coul.a = Apha_Exit ;
 				Return_Enter.renderer.material.color = coul ;
 				
-				apha = Apha_Exit ;
 				coul = Quit_Enter.renderer.material.color ;
-				coul.a = apha ;
+				coul.a = Apha_Exit ;
 				Quit_Enter.renderer.material.color = coul ;
 			}
 		}

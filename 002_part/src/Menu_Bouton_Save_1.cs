@@ -43,22 +43,18 @@ virtual public void Awake (){
 
 virtual public void Update (){
 			
-			bool affiche_TRUE = true ;
-			bool affiche_FALSE = false ;
 			
-			if (charge_niveau_encours == affiche_TRUE){
-				if(Time.time - timer_doubleclic >= Temps_Sec_DoubleClic) charge_niveau_encours = affiche_FALSE ;
+			if (charge_niveau_encours == true){
+				if(Time.time - timer_doubleclic >= Temps_Sec_DoubleClic) charge_niveau_encours = false ;
 			}
 		}
 
 virtual public void OnMouseDown (){
 			
-			bool affiche_TRUE = true ;
-			bool affiche_FALSE = false ;
 			
-			if (charge_niveau_encours == affiche_TRUE) return ;
+			if (charge_niveau_encours == true) return ;
 			
-			if (Mode_Load_NOT_Save == affiche_TRUE){
+			if (Mode_Load_NOT_Save == true){
 				
 				niveau_bouton = ZDatabase.instance.ReadEncInt("ZD_SAV_" + Num_Bouton + "_Niveau" , 0) ;
 				if (niveau_bouton == 0) return ;
@@ -67,7 +63,7 @@ virtual public void OnMouseDown (){
 				// devient vide plus de module audio ...
 				ZDatabase.instance.WriteEnc("ZD_SAV_Niveau" , 0) ;
 				
-				charge_niveau_encours = affiche_TRUE ;
+				charge_niveau_encours = true ;
 				
 				timer_doubleclic = Time.time ;
 				

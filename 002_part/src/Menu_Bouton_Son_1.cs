@@ -40,10 +40,8 @@ virtual public void Start (){
 
 virtual public void OnMouseDown (){
 			
-			bool affiche_TRUE = true ;
-			bool affiche_FALSE = false ;
 			
-			if (menu_musique_audiosource.isPlaying == affiche_TRUE)
+			if (menu_musique_audiosource.isPlaying == true)
 			{
 				((Component)menu_musique_audiosource).audio.Stop() ;
 				bouton_renderer.material.mainTexture = Barre_Rouge_Texture ;
@@ -65,9 +63,8 @@ virtual public void OnMouseExit (){
 
 virtual public void Icone_Son_Play (bool On_NOT_Off){
 			
-			bool affiche_TRUE = true ;
 			
-			if (On_NOT_Off == affiche_TRUE)
+			if (On_NOT_Off == true)
 				bouton_renderer.material.mainTexture = Bouton_HP_Texture ;
 			else
 				bouton_renderer.material.mainTexture = Barre_Rouge_Texture ;

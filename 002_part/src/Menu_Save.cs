@@ -67,8 +67,7 @@ public class Menu_Save : MonoBehaviour
 		menu_depart_pos = transform.localPosition;
 		menu_destination_pos = Menu_Destination.localPosition;
 		save_texture_originale = ((Renderer)gameObject.GetComponentInChildren(typeof(Renderer))).material.mainTexture as Texture2D;
-		string str = Menu_Correction_Sens;
-			if (str == "X") menu_destination_pos.x = menu_destination_pos.x + Menu_Correction; else if (str == "x") menu_destination_pos.x = menu_destination_pos.x + Menu_Correction; else if (str == "Y") menu_destination_pos.y = menu_destination_pos.y + Menu_Correction; else if (str == "y") menu_destination_pos.y = menu_destination_pos.y + Menu_Correction; else if (str == "Z") menu_destination_pos.z = menu_destination_pos.z + Menu_Correction; else if (str == "z") menu_destination_pos.z = menu_destination_pos.z + Menu_Correction; else menu_destination_pos.z = menu_destination_pos.z + Menu_Correction;
+			if (Menu_Correction_Sens == "X") menu_destination_pos.x = menu_destination_pos.x + Menu_Correction; else if (Menu_Correction_Sens == "x") menu_destination_pos.x = menu_destination_pos.x + Menu_Correction; else if (Menu_Correction_Sens == "Y") menu_destination_pos.y = menu_destination_pos.y + Menu_Correction; else if (Menu_Correction_Sens == "y") menu_destination_pos.y = menu_destination_pos.y + Menu_Correction; else if (Menu_Correction_Sens == "Z") menu_destination_pos.z = menu_destination_pos.z + Menu_Correction; else if (Menu_Correction_Sens == "z") menu_destination_pos.z = menu_destination_pos.z + Menu_Correction; else menu_destination_pos.z = menu_destination_pos.z + Menu_Correction;
 		script_Menu_1.fnc_position_exit();
 		Efface_Icones_Save();
 		Lecture_Sauvegardes();

@@ -245,8 +245,7 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        const bool b = true;
-        if (fin == b)
+        if (fin == true)
         {
             return;
         }
@@ -328,8 +327,7 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
     public virtual void OnMouseDrag()
     {
-        const bool b = true;
-        if (fin == b)
+        if (fin == true)
         {
             return;
         }
@@ -368,7 +366,6 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
     public virtual void Update()
     {
-        const bool b = true;
         // Nothing moves unless a stage is being dragged.
         if (!dragging_levier && !dragging_parent)
         {
@@ -380,14 +377,14 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
         Rotation();
 
 
-        if (dragging_levier == b)
+        if (dragging_levier == true)
         {
             position_max_levier = position_max;
             transform.localEulerAngles = euler;
 
             // Lever at its limit: right light green, left light red. Otherwise both lights are
             // neutral.
-            if (position_max_levier == b)
+            if (position_max_levier == true)
             {
                 voyant_droit.renderer.material = voyant_vert;
                 voyant_gauche.renderer.material = voyant_rouge;
@@ -413,7 +410,7 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
             translate_z = 0;
 
             // Parent at its limit reverses the colours: right light red, left light green.
-            if (position_max_parent == b)
+            if (position_max_parent == true)
             {
                 voyant_droit.renderer.material = voyant_rouge;
                 voyant_gauche.renderer.material = voyant_vert;
@@ -432,7 +429,6 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
     public virtual void Init_Levier()
     {
-        const bool b = true;
         euler = transform.localEulerAngles;
         euler_start = euler;
 
@@ -519,12 +515,11 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
         // Alternates the two mouse axes across the four quarter turns, starting with Mouse X when
         // true and with Mouse Y when false.
-        bool g = Z_axe_souris_X_depart_levier;
-        if (g == b)
+        if (Z_axe_souris_X_depart_levier == true)
         {
             Z_axe_souris = new[] {"Mouse X", "Mouse Y", "Mouse X", "Mouse Y"};
         }
-        else if (!g)
+        else if (!Z_axe_souris_X_depart_levier)
         {
             Z_axe_souris = new[] {"Mouse Y", "Mouse X", "Mouse Y", "Mouse X"};
         }
@@ -533,7 +528,6 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
     public virtual void Init_Parent()
     {
-        const bool b = true;
         // Starts from the parent's current rotation, so only the chosen axis component changes
         // while it turns.
         euler = Objet_Parent.transform.localEulerAngles;
@@ -659,12 +653,11 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
         sensibilite = sensibilite_parent;
         angle_depart = angle_depart_parent;
 
-        bool g = Z_axe_souris_X_depart_parent;
-        if (g == b)
+        if (Z_axe_souris_X_depart_parent == true)
         {
             Z_axe_souris = new[] {"Mouse X", "Mouse Y", "Mouse X", "Mouse Y"};
         }
-        else if (!g)
+        else if (!Z_axe_souris_X_depart_parent)
         {
             Z_axe_souris = new[] {"Mouse Y", "Mouse X", "Mouse Y", "Mouse X"};
         }
@@ -677,24 +670,23 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
     /// </summary>
     public virtual void Rotation()
     {
-        const bool b = true;
 
         // X rotation follows vertical mouse motion, and Y rotation follows horizontal motion with
         // the opposite sign; sens_souris false flips both.
-        if (sens_souris == b)
+        if (sens_souris == true)
         {
-            if (rot_X == b)
+            if (rot_X == true)
             {
                 angle_en_cours += Input.GetAxis("Mouse Y") * sensibilite;
             }
-            if (rot_Y == b)
+            if (rot_Y == true)
             {
                 angle_en_cours -= Input.GetAxis("Mouse X") * sensibilite;
             }
             // For Z, the axis and sign depend on the quarter turn the angle is in. For example,
             // 120 lies in 85..175 and adds Z_axe_souris[1], while 200 lies in 175..265 and
             // subtracts Z_axe_souris[2].
-            if (rot_Z == b)
+            if (rot_Z == true)
             {
                 if (!(angle_en_cours > 85))
                 {
@@ -720,15 +712,15 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
         }
         else
         {
-            if (rot_X == b)
+            if (rot_X == true)
             {
                 angle_en_cours -= Input.GetAxis("Mouse Y") * sensibilite;
             }
-            if (rot_Y == b)
+            if (rot_Y == true)
             {
                 angle_en_cours += Input.GetAxis("Mouse X") * sensibilite;
             }
-            if (rot_Z == b)
+            if (rot_Z == true)
             {
                 if (!(angle_en_cours > 85))
                 {
@@ -756,7 +748,7 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
 
         // On the first frame the mouse motion is discarded: the angle starts at angle_depart
         // without clamping, and angle_precedent matches it, so the rack step is zero.
-        if (premier_passage == b)
+        if (premier_passage == true)
         {
             angle_en_cours = angle_depart;
             angle_precedent = angle_en_cours;
@@ -766,15 +758,15 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
             angle_en_cours = Mathf.Clamp(angle_en_cours, limite_Dn, limite_Up);
         }
 
-        if (rot_X == b)
+        if (rot_X == true)
         {
             euler.x = angle_en_cours;
         }
-        if (rot_Y == b)
+        if (rot_Y == true)
         {
             euler.y = angle_en_cours;
         }
-        if (rot_Z == b)
+        if (rot_Z == true)
         {
             euler.z = angle_en_cours;
         }
@@ -783,21 +775,21 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
         // Rack step from the clamped change. For example, 40 to 43 degrees with
         // sensibilite_angulaire -0.1 gives -0.3. At a limit the angle stops changing, so the rack
         // stops too.
-        if (dragging_parent == b)
+        if (dragging_parent == true)
         {
-            if (trans_X == b)
+            if (trans_X == true)
             {
                 translate_x = (angle_en_cours - angle_precedent) * sensibilite_angulaire;
                 translate_y = 0;
                 translate_z = 0;
             }
-            if (trans_Y == b)
+            if (trans_Y == true)
             {
                 translate_y = (angle_en_cours - angle_precedent) * sensibilite_angulaire;
                 translate_x = 0;
                 translate_z = 0;
             }
-            if (trans_Z == b)
+            if (trans_Z == true)
             {
                 translate_z = (angle_en_cours - angle_precedent) * sensibilite_angulaire;
                 translate_x = 0;
@@ -810,7 +802,7 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
         // The movement sound starts only when the AudioSource is idle, a clip exists, the sound is
         // armed and the angle lies inside the sound band; son_repeat decides whether it stays
         // armed.
-        if (!audio.isPlaying && son_deplacement_ok == b && son_deplacement_a_jouer == b &&
+        if (!audio.isPlaying && son_deplacement_ok == true && son_deplacement_a_jouer == true &&
             !(angle_en_cours < limite_son_Dn) && !(angle_en_cours > limite_son_Up))
         {
             audio.clip = son_deplacement;
@@ -826,7 +818,7 @@ public class Rot_objet_avec_levier1 : MonoBehaviour
             position_max = true;
         }
 
-        if (position_max == b && son_max_ok == b && son_max_a_jouer == b)
+        if (position_max == true && son_max_ok == true && son_max_a_jouer == true)
         {
             audio.PlayOneShot(son_max);
             son_max_a_jouer = false;

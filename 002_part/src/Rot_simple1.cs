@@ -193,8 +193,7 @@ public class Rot_simple1 : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        const bool b = true;
-        if (script_bouton_chaine.Chaine_Sortie == b)
+        if (script_bouton_chaine.Chaine_Sortie == true)
         {
             return;
         }
@@ -204,7 +203,7 @@ public class Rot_simple1 : MonoBehaviour
         }
         else
         {
-            if (position_max == b && bloquage_au_max == b)
+            if (position_max == true && bloquage_au_max == true)
             {
                 return;
             }
@@ -212,9 +211,9 @@ public class Rot_simple1 : MonoBehaviour
             // A press at the limit with tombe_du_max plays the fall sound and makes the first
             // Update set the angle to angle_depart. Any other press continues from the current
             // angle.
-            if (position_max == b && tombe_du_max == b)
+            if (position_max == true && tombe_du_max == true)
             {
-                if (son_chute_ok == b)
+                if (son_chute_ok == true)
                 {
                     audio.PlayOneShot(son_chute);
                 }
@@ -232,8 +231,7 @@ public class Rot_simple1 : MonoBehaviour
 
     public virtual void OnMouseDrag()
     {
-        const bool b = true;
-        if (script_bouton_chaine.Chaine_Sortie == b)
+        if (script_bouton_chaine.Chaine_Sortie == true)
         {
             return;
         }
@@ -243,7 +241,7 @@ public class Rot_simple1 : MonoBehaviour
         }
         else
         {
-            if (position_max == b && bloquage_au_max == b)
+            if (position_max == true && bloquage_au_max == true)
             {
                 return;
             }
@@ -254,8 +252,7 @@ public class Rot_simple1 : MonoBehaviour
 
     public virtual void OnMouseUp()
     {
-        const bool b = true;
-        if (script_bouton_chaine.Chaine_Sortie == b)
+        if (script_bouton_chaine.Chaine_Sortie == true)
         {
             return;
         }
@@ -270,12 +267,12 @@ public class Rot_simple1 : MonoBehaviour
             dragging = false;
             // Released below the upper limit with tombe_pas_max set: the rotation, euler and angle
             // return to their start values and the fall sound plays.
-            if (!position_max && tombe_pas_max == b)
+            if (!position_max && tombe_pas_max == true)
             {
                 transform.localEulerAngles = euler_start;
                 euler = euler_start;
                 angle_en_cours = angle_start;
-                if (son_chute_ok == b)
+                if (son_chute_ok == true)
                 {
                     audio.PlayOneShot(son_chute);
                 }
@@ -286,22 +283,21 @@ public class Rot_simple1 : MonoBehaviour
     //-----------
     public virtual void Update()
     {
-        const bool b = true;
         if (!dragging)
         {
             return;
         }
-        if (sens_souris == b)
+        if (sens_souris == true)
         {
-            if (rot_X == b)
+            if (rot_X == true)
             {
                 angle_en_cours += Input.GetAxis("Mouse Y")*sensibilite;
             }
-            if (rot_Y == b)
+            if (rot_Y == true)
             {
                 angle_en_cours -= Input.GetAxis("Mouse X")*sensibilite;
             }
-            if (rot_Z == b)
+            if (rot_Z == true)
             {
                 // Z rotation follows horizontal mouse motion here, whatever the current angle.
                 angle_en_cours += Input.GetAxis("Mouse X")*sensibilite;
@@ -309,22 +305,22 @@ public class Rot_simple1 : MonoBehaviour
         }
         else
         {
-            if (rot_X == b)
+            if (rot_X == true)
             {
                 angle_en_cours -= Input.GetAxis("Mouse Y")*sensibilite;
             }
-            if (rot_Y == b)
+            if (rot_Y == true)
             {
                 angle_en_cours += Input.GetAxis("Mouse X")*sensibilite;
             }
-            if (rot_Z == b)
+            if (rot_Z == true)
             {
                 angle_en_cours -= Input.GetAxis("Mouse X")*sensibilite;
             }
         }
         // First frame after a restart from the limit: mouse motion is discarded and the angle
         // starts at angle_depart without clamping.
-        if (premier_passage == b)
+        if (premier_passage == true)
         {
             angle_en_cours = angle_depart;
         }
@@ -332,15 +328,15 @@ public class Rot_simple1 : MonoBehaviour
         {
             angle_en_cours = Mathf.Clamp(angle_en_cours, limite_Dn, limite_Up);
         }
-        if (rot_X == b)
+        if (rot_X == true)
         {
             euler.x = angle_en_cours;
         }
-        if (rot_Y == b)
+        if (rot_Y == true)
         {
             euler.y = angle_en_cours;
         }
-        if (rot_Z == b)
+        if (rot_Z == true)
         {
             euler.z = angle_en_cours;
         }
@@ -352,7 +348,7 @@ public class Rot_simple1 : MonoBehaviour
         }
         // PlayOneShot plays the sound even over other sounds; clearing the flag keeps it to once
         // per press.
-        if (son_deplacement_ok == b && son_deplacement_a_jouer == b && !(angle_en_cours < limite_son_Dn) &&
+        if (son_deplacement_ok == true && son_deplacement_a_jouer == true && !(angle_en_cours < limite_son_Dn) &&
             !(angle_en_cours > limite_son_Up))
         {
             audio.PlayOneShot(son_deplacement);
@@ -365,14 +361,13 @@ public class Rot_simple1 : MonoBehaviour
 
     public virtual void Ferme_Regard()
     {
-        const bool b = true;
         // Restores the rotation read in Awake, with its angle, and plays the fall sound when a clip
         // exists.
         transform.localEulerAngles = euler_start;
         euler = euler_start;
         angle_en_cours = angle_start;
         position_max = false;
-        if (son_chute_ok == b)
+        if (son_chute_ok == true)
         {
             audio.PlayOneShot(son_chute);
         }

@@ -399,8 +399,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 				vitesse_horizontale = new Vector3(controller.velocity.x, 0, controller.velocity.z);
 				if (!(vitesse_horizontale.magnitude < Vitesse_Min))
 				{
-					string dummy0 = marche_type;
-					if (dummy0 == "chemin_de_ronde")
+					if (marche_type == "chemin_de_ronde")
 					{
 						if (!(vitesse_horizontale.magnitude < Vitesse_Min_Course))
 						{
@@ -435,7 +434,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 							audio.Play();
 						}
 					}
-					else if (dummy0 == "eau")
+					else if (marche_type == "eau")
 					{
 						pitch_val = Mathf.Clamp((vitesse_horizontale.magnitude / Vitesse_Max), Min_Pitch, 1f);
 						audio.clip = Marche_Dans_Eau_Son;
@@ -457,7 +456,7 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 							audio.Play();
 						}
 					}
-					else if (dummy0 == "sable")
+					else if (marche_type == "sable")
 					{
 						if (!(vitesse_horizontale.magnitude < Vitesse_Min_Course))
 						{
@@ -598,8 +597,8 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 	
 	public virtual IEnumerator OnTriggerEnter(Collider detection)
 	{
-		string dummy0 = detection.gameObject.name;
-		if (dummy0 == Nom_Collider1)
+		string nom_collider = detection.gameObject.name;
+		if (nom_collider == Nom_Collider1)
 		{
 			if (!musique_desert_en_cours)
 			{
@@ -611,12 +610,12 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 			valide_test_sous_l_eau = false;
 			valide_son_respiration = false;
 		}
-		else if (dummy0 == Nom_Collider2)
+		else if (nom_collider == Nom_Collider2)
 		{
 			marche_dans_l_eau = true;
 			marche_type = "eau";
 		}
-		else if (dummy0 == Nom_Collider3)
+		else if (nom_collider == Nom_Collider3)
 		{
 			col_shield_a_devalider.enabled = false;
 			retour_telep_1_OK = true;
@@ -634,36 +633,36 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 			marche_type = "chemin_de_ronde";
 			yield return new WaitForSeconds(1.5f);
 		}
-		else if (dummy0 == Nom_Collider4)
+		else if (nom_collider == Nom_Collider4)
 		{
 			col_shield_a_devalider.enabled = false;
 			sorti_du_son = false;
 		}
-		else if (dummy0 == Nom_Collider10)
+		else if (nom_collider == Nom_Collider10)
 		{
 			audiosource_Shield10.Play();
 		}
-		else if (dummy0 == Nom_Collider11)
+		else if (nom_collider == Nom_Collider11)
 		{
 			audiosource_Shield11.Play();
 		}
-		else if (dummy0 == Nom_Collider12)
+		else if (nom_collider == Nom_Collider12)
 		{
 			audiosource_Shield12.Play();
 		}
-		else if (dummy0 == Nom_Collider13)
+		else if (nom_collider == Nom_Collider13)
 		{
 			audiosource_Shield13.Play();
 		}
-		else if (dummy0 == Nom_Collider14)
+		else if (nom_collider == Nom_Collider14)
 		{
 			audiosource_Shield14.Play();
 		}
-		else if (dummy0 == Nom_Collider15a)
+		else if (nom_collider == Nom_Collider15a)
 		{
 			audiosource_Shield15a.Play();
 		}
-		else if (dummy0 == Nom_Collider15b)
+		else if (nom_collider == Nom_Collider15b)
 		{
 			if (retour_telep_1_OK == true)
 			{
@@ -676,11 +675,11 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 			}
 			retour_telep_1_OK = false;
 		}
-		else if (dummy0 == Nom_Collider16)
+		else if (nom_collider == Nom_Collider16)
 		{
 			audiosource_Shield16.Play();
 		}
-		else if (dummy0 == Nom_Collider17)
+		else if (nom_collider == Nom_Collider17)
 		{
 			audiosource_Shield17.Play();
 		}
@@ -688,8 +687,8 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 	
 	public virtual void OnTriggerExit(Collider detection)
 	{
-		string dummy1 = detection.gameObject.name;
-		if (dummy1 == Nom_Collider1)
+		string nom_collider = detection.gameObject.name;
+		if (nom_collider == Nom_Collider1)
 		{
 			valide_test_au_sol = true;
 			valide_test_chute = true;
@@ -697,48 +696,48 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 			valide_test_sous_l_eau = true;
 			valide_son_respiration = false;
 		}
-		else if (dummy1 == Nom_Collider2)
+		else if (nom_collider == Nom_Collider2)
 		{
 			marche_dans_l_eau = false;
 			marche_type = "sable";
 		}
-		else if (dummy1 == Nom_Collider3)
+		else if (nom_collider == Nom_Collider3)
 		{
 			script_GestVisu_Allume_1.Zone_Nom = Zone_Chemin_Arrivee_Allume_Nom;
 			script_GestVisu_Eteind_1.Zone_Nom = Zone_Chemin_Arrivee_Eteind_Nom;
 			dome_size_objet.transform.localScale = new Vector3(Dome_Size_Valeur, Dome_Size_Valeur, Dome_Size_Valeur);
 		}
-		else if (dummy1 == Nom_Collider4)
+		else if (nom_collider == Nom_Collider4)
 		{
 			col_shield_a_devalider.enabled = false;
 			sorti_du_son = false;
 		}
-		else if (dummy1 == Nom_Collider10)
+		else if (nom_collider == Nom_Collider10)
 		{
 			audiosource_Shield10.Stop();
 		}
-		else if (dummy1 == Nom_Collider11)
+		else if (nom_collider == Nom_Collider11)
 		{
 			audiosource_Shield11.Stop();
 		}
-		else if (dummy1 == Nom_Collider12)
+		else if (nom_collider == Nom_Collider12)
 		{
 			audiosource_Shield12.Stop();
 		}
-		else if (dummy1 == Nom_Collider13)
+		else if (nom_collider == Nom_Collider13)
 		{
 			audiosource_Shield13.Stop();
 		}
-		else if (dummy1 == Nom_Collider14)
+		else if (nom_collider == Nom_Collider14)
 		{
 			audiosource_Shield14.Stop();
 		}
-		else if (dummy1 == Nom_Collider15a)
+		else if (nom_collider == Nom_Collider15a)
 		{
 			sorti_du_son = true;
 			audiosource_Shield15a.Stop();
 		}
-		else if (dummy1 == Nom_Collider15b)
+		else if (nom_collider == Nom_Collider15b)
 		{
 			audiosource_Shield15b.Stop();
 			col_shield_a_devalider.enabled = true;
@@ -746,11 +745,11 @@ public class switch_collider_chemin_de_ronde_1 : MonoBehaviour
 			audiosource_Shield15b.audio.clip = Clip_Shield_Actif;
 			sorti_du_son = true;
 		}
-		else if (dummy1 == Nom_Collider16)
+		else if (nom_collider == Nom_Collider16)
 		{
 			audiosource_Shield16.Stop();
 		}
-		else if (dummy1 == Nom_Collider17)
+		else if (nom_collider == Nom_Collider17)
 		{
 			audiosource_Shield17.Stop();
 		}
