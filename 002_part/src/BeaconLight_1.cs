@@ -20,7 +20,7 @@ public class BeaconLight_1 : MonoBehaviour
 
 	public void Awake()
 	{
-		reflektor = ((Transform)transform.Find("reflektor")).gameObject;
+		reflektor = transform.Find("reflektor").gameObject;
 		angle = 0;
 		reflektor_light = (Light)reflektor.GetComponentInChildren(typeof(Light));
 	}

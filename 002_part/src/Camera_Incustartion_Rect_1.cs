@@ -18,8 +18,8 @@ using System;
 	public void Awake()
 	{
 		// NE PAS MODIFIER CES VALEURS
-		largeur_coef_base = ((Transform)transform).camera.rect.width;
-		hauteur_coef_base = ((Transform)transform).camera.rect.height;
+		largeur_coef_base = transform.camera.rect.width;
+		hauteur_coef_base = transform.camera.rect.height;
 		
 		largeur_ecran = Screen.width;
 		hauteur_ecran = Screen.height;
@@ -30,12 +30,12 @@ using System;
 		largeur_coef = (largeur_coef_base * rapport_L_sur_H_ecran_base) / rapport_L_sur_H_ecran;
 		
 		// Ne fonctionne QU'APRES le LOAD,  il donne la dimension ramenée a celle de l'écran
-		Rect rect_camera = ((Component)transform).camera.rect;
+		Rect rect_camera = transform.camera.rect;
 		rect_camera.width = largeur_coef;
-		((Component)transform).camera.rect = rect_camera;
-		rect_camera = ((Component)transform).camera.rect;
+		transform.camera.rect = rect_camera;
+		rect_camera = transform.camera.rect;
 		rect_camera.height = hauteur_coef_base;
-		((Component)transform).camera.rect = rect_camera;
+		transform.camera.rect = rect_camera;
 		
 	}
 // rect

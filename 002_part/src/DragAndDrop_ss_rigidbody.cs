@@ -20,7 +20,6 @@ public class DragAndDrop_ss_rigidbody : MonoBehaviour
 	public virtual void OnMouseDrag ()
 	{
 		Vector3 curScreenSpace = new Vector3(Input.mousePosition.x, Input.mousePosition.y, ((Vector3)screenSpace).z);
-		object curPosition = Camera.main.ScreenToWorldPoint(curScreenSpace) + (Vector3)offset;
-		transform.position = (Vector3)(curPosition);
+		transform.position = Camera.main.ScreenToWorldPoint(curScreenSpace) + (Vector3)offset;
 	}
 }

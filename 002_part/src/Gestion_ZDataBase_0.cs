@@ -67,7 +67,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
     public Gestion_ZDataBase_0()
     {
         this.EnCoursType_0_0 = "int";
-        this.EnCours_0_1 = new Vector3((float)0, (float)0, (float)0);
+        this.EnCours_0_1 = new Vector3(0f, 0f, 0f);
         this.EnCoursType_0_1 = "v3";
         this.EnCours_0_2 = "xxx";
         this.EnCoursType_0_2 = "str";
@@ -79,7 +79,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
         this.num_max_var = 5;
         this.EnCours_1_0 = 1;
         this.EnCoursType_1_0 = "int";
-        this.EnCours_1_1 = new Vector3((float)0, (float)0, (float)0);
+        this.EnCours_1_1 = new Vector3(0f, 0f, 0f);
         this.EnCoursType_1_1 = "v3";
         this.EnCours_1_2 = "xxx";
         this.EnCoursType_1_2 = "str";
@@ -109,7 +109,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
     public virtual void fcn_EnCoursDefaut_ZDLoad()
     {
         this.EnCours_0_0 = 0;
-        this.EnCours_0_1 = new Vector3((float)0, (float)0, (float)0);
+        this.EnCours_0_1 = new Vector3(0f, 0f, 0f);
         this.EnCours_0_2 = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
         this.EnCours_0_4 = 3;
         this.EnCours_0_5 = false;
@@ -225,7 +225,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
             }
             else if (typeVar == "flo")
             {
-                valeurFloat = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDEnCours_0_" + index, (float)0);
+                valeurFloat = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDEnCours_0_" + index, 0f);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSave_" + num_save + "_" + index, valeurFloat);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDSaveType_" + num_save + "_" + index, typeVar);
             }
@@ -278,7 +278,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
             }
             else if (typeVar == "flo")
             {
-                valeurFloat = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDSave_" + num_save + "_" + index, (float)0);
+                valeurFloat = MonoSingleton<ZDatabase>.instance.ReadFloat("ZDSave_" + num_save + "_" + index, 0f);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoad_1_" + index, valeurFloat);
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZDLoadType_1_" + index, typeVar);
             }

@@ -14,10 +14,10 @@ public class Lumiere_Init_1 : MonoBehaviour
     private Light soleil_light;
     public void Awake ()
     {
-        soleil_light = ((Light) ((Component) ((Component) this).transform).GetComponent(typeof(Light)));
+        soleil_light = ((Light) transform.GetComponent(typeof(Light)));
         Lumiere_Intensite_Originale = soleil_light.intensity;
         if (soleil_light.shadows == LightShadows.Soft) Ombres_Soft_NOT_Hard = true;
          else Ombres_Soft_NOT_Hard = false;
-        RuntimeServices.SetProperty(((Component) gameObject.GetComponent("Halo")), "enabled", true);
+        RuntimeServices.SetProperty(gameObject.GetComponent("Halo"), "enabled", true);
     }
 }

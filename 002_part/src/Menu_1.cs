@@ -143,7 +143,7 @@ virtual public void Update (){
 			
 				if ((menu_a_afficher == false) && (lancer_Menu_Options == true)){
 					lancer_Menu_Options = false ;
-					StartCoroutine(((Menu_Options)script_Menu_Options).OnMouseDown());
+					StartCoroutine(script_Menu_Options.OnMouseDown());
 				}
 			}
 		}
@@ -410,12 +410,12 @@ virtual public void Affichage_Colliders_Menu (){
 
 			fnc_position_exit() ;
 			
-			((Collider)Load_Enter.transform.parent.collider).enabled = true ;
-			((Collider)Save_Enter.transform.parent.collider).enabled = true ;
-			((Collider)Options_Enter.transform.parent.collider).enabled = true ;
-			((Collider)Credits_Enter.transform.parent.collider).enabled = true ;
-			((Collider)Return_Enter.transform.parent.collider).enabled = true ;
-			((Collider)Quit_Enter.transform.parent.collider).enabled = true ;
+			Load_Enter.transform.parent.collider.enabled = true ;
+			Save_Enter.transform.parent.collider.enabled = true ;
+			Options_Enter.transform.parent.collider.enabled = true ;
+			Credits_Enter.transform.parent.collider.enabled = true ;
+			Return_Enter.transform.parent.collider.enabled = true ;
+			Quit_Enter.transform.parent.collider.enabled = true ;
 		}
 
 virtual public void MenuCache (){

@@ -67,7 +67,7 @@ virtual public void OnMouseDown (){
 				
 				timer_doubleclic = Time.time ;
 				
-				StartCoroutine(((Menu_Load)script_Menu_Load).Charge_Niveau(Num_Bouton));
+				StartCoroutine(script_Menu_Load.Charge_Niveau(Num_Bouton));
 			}
 			else {
 				script_Menu_Save.Sauvegarde_Icone(Num_Bouton) ;

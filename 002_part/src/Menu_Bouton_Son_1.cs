@@ -43,12 +43,12 @@ virtual public void OnMouseDown (){
 			
 			if (menu_musique_audiosource.isPlaying == true)
 			{
-				((Component)menu_musique_audiosource).audio.Stop() ;
+				menu_musique_audiosource.audio.Stop() ;
 				bouton_renderer.material.mainTexture = Barre_Rouge_Texture ;
 			}
 			else
 			{
-				((Component)menu_musique_audiosource).audio.Play() ;
+				menu_musique_audiosource.audio.Play() ;
 				bouton_renderer.material.mainTexture = Bouton_HP_Texture ;
 			}
 		}

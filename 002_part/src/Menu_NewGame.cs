@@ -173,7 +173,7 @@ cam0_ecran_logo_fade_objet.renderer.enabled=true;
 if (script_Musique_Menus==null) script_descent_colliders_Menus.Pas_Musique_Fond_Boucle=true;
 if (script_Musique_Menus!=null) script_Musique_Menus.Pas_Musique_Fond_Boucle=true;
 script_CrossFade_1.PAS_FIN_FadeOut=true;
-StartCoroutine_Auto(script_CrossFade_1.FadeOutSound1((float)1,(AudioSource)musique_objet.GetComponent(typeof(AudioSource))));
+StartCoroutine_Auto(script_CrossFade_1.FadeOutSound1(1f,(AudioSource)musique_objet.GetComponent(typeof(AudioSource))));
 while (script_CrossFade_1.PAS_FIN_FadeOut)yield return null;
 script_CrossFade_1.InProgress=true;
 script_CrossFade_1.LancerFade=false;

@@ -111,9 +111,9 @@ public class Menu_Options : MonoBehaviour
     public virtual void Awake()
     {
         script_Menu_1 = (Menu_1)Menu_Objet.GetComponent(typeof(Menu_1));
-        curseur_gestion_objet = (GameObject)GameObject.Find(Curseur_Gestion_Objet_Nom);
+        curseur_gestion_objet = GameObject.Find(Curseur_Gestion_Objet_Nom);
         script_Curseur_Gestion_1 = (Curseur_Gestion_1)curseur_gestion_objet.GetComponent(typeof(Curseur_Gestion_1));
-        camera_menu = (Camera)((GameObject)GameObject.Find(Camera_Menu_Nom)).GetComponent(typeof(Camera));
+        camera_menu = (Camera)GameObject.Find(Camera_Menu_Nom).GetComponent(typeof(Camera));
         screenRef_aspect_ratio = (float)(ScreenRef_Largeur + 0) / ScreenRef_Hauteur;
         lecture_slider_difference_On = true;
     }

@@ -68,7 +68,7 @@ public class Menu_Quit_Quit : MonoBehaviour
 		
 		cam0_ecran_noir_fade_objet = GameObject.Find(Cam0_Ecran_Noir_Fade_Objet_Nom);
 		cam0_ecran_logo_fade_objet = GameObject.Find(Cam0_Ecran_Logo_Fade_Objet_Nom);		
-		Fondu_Alpha_4 foncsript_fondu_alpha = (Fondu_Alpha_4)cam0_ecran_logo_fade_objet.GetComponent(typeof(Fondu_Alpha_4));
+		Fondu_Alpha_4 script_logo_Fondu_Alpha_4 = (Fondu_Alpha_4)cam0_ecran_logo_fade_objet.GetComponent(typeof(Fondu_Alpha_4));
 		cam0_telescope_vue_objet = GameObject.Find(Cam0_telescope_vue_Objet_Nom);
 		cam0_telescope_vue_astronaute_objet = GameObject.Find(Cam0_telescope_vue_astronaute_Objet_Nom);
 		

@@ -87,7 +87,7 @@ public class Menu_Save : MonoBehaviour
 		if (lancer_fondu_icones)
 		{
 			if (lancer_fondu_allume) lerp = Offset_Alpha_Depart + ((Time.time - fondu_depart) * Vitesse_Fondu_Icones); else lerp = 1 - ((Time.time - fondu_depart) * Vitesse_Fondu_Icones);
-			alpha = Mathf.Lerp((float)0, 1f, lerp);
+			alpha = Mathf.Lerp(0f, 1f, lerp);
 			Color color = MouseRight_Del.renderer.material.color;
 			color.a = alpha;
 			MouseRight_Del.renderer.material.color = color;
@@ -188,14 +188,14 @@ public class Menu_Save : MonoBehaviour
 	}
 	public virtual void Efface_Icones_Save()
 	{
-		((Component)Icone_Save_1.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_2.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_3.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_4.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_5.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_6.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_7.transform.parent).collider.enabled = false;
-		((Component)Icone_Save_8.transform.parent).collider.enabled = false;
+		Icone_Save_1.transform.parent.collider.enabled = false;
+		Icone_Save_2.transform.parent.collider.enabled = false;
+		Icone_Save_3.transform.parent.collider.enabled = false;
+		Icone_Save_4.transform.parent.collider.enabled = false;
+		Icone_Save_5.transform.parent.collider.enabled = false;
+		Icone_Save_6.transform.parent.collider.enabled = false;
+		Icone_Save_7.transform.parent.collider.enabled = false;
+		Icone_Save_8.transform.parent.collider.enabled = false;
 		MouseRight_Del.renderer.enabled = false;
 		Icone_Save_1.renderer.enabled = false;
 		Icone_Save_2.renderer.enabled = false;
@@ -216,14 +216,14 @@ public class Menu_Save : MonoBehaviour
 	}
 	public virtual void Affiche_Icones_Save()
 	{
-		((Component)Icone_Save_1.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_2.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_3.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_4.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_5.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_6.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_7.transform.parent).collider.enabled = true;
-		((Component)Icone_Save_8.transform.parent).collider.enabled = true;
+		Icone_Save_1.transform.parent.collider.enabled = true;
+		Icone_Save_2.transform.parent.collider.enabled = true;
+		Icone_Save_3.transform.parent.collider.enabled = true;
+		Icone_Save_4.transform.parent.collider.enabled = true;
+		Icone_Save_5.transform.parent.collider.enabled = true;
+		Icone_Save_6.transform.parent.collider.enabled = true;
+		Icone_Save_7.transform.parent.collider.enabled = true;
+		Icone_Save_8.transform.parent.collider.enabled = true;
 		Color color = MouseRight_Del.renderer.material.color;
 		color.a = 0;
 		MouseRight_Del.renderer.material.color = color;
@@ -341,13 +341,13 @@ public class Menu_Save : MonoBehaviour
     }
     public virtual void Icone_Mode_Save()
     {
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_1.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_2.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_3.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_4.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_5.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_6.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_7.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
-        ((Menu_Bouton_Save_1)((Component)Icone_Save_8.transform.parent).GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_1.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_2.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_3.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_4.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_5.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_6.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_7.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
+        ((Menu_Bouton_Save_1)Icone_Save_8.transform.parent.GetComponent(typeof(Menu_Bouton_Save_1))).Mode_Load_NOT_Save = false;
     }
 }
