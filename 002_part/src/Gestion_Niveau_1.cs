@@ -57,7 +57,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 			ZD_SOR_LocalPosition = ZD_SOR_LocalPosition_Objet.transform.localPosition;
 			ZD_SOR_LocalRotation = ZD_SOR_LocalPosition_Objet.transform.eulerAngles;
 		}
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_Niveau_EnCours", Boo.Lang.Runtime.RuntimeServices.op_Addition("Niveau_", ZD_ENC_Niveau));
+		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_Niveau_EnCours", "Niveau_" + ZD_ENC_Niveau);
 		string mode = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_MODE");
 		if (mode != null)
 		{
@@ -87,7 +87,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 				ZD_ENC_LocalRotation = MonoSingleton<ZDatabase>.instance.ReadEncVector3("ZD_SAV_LocalRotation");
 				for (int_i = 0; int_i <= ZD_ENC_Nb_Enigmes - 1; int_i++)
 				{
-					ZD_ENC_Enigme[int_i] = MonoSingleton<ZDatabase>.instance.ReadEncBool(Boo.Lang.Runtime.RuntimeServices.op_Addition("ZD_SAV_Enigme_", int_i), false);
+					ZD_ENC_Enigme[int_i] = MonoSingleton<ZDatabase>.instance.ReadEncBool("ZD_SAV_Enigme_" + int_i, false);
 				}
 				return;
 			}
@@ -113,7 +113,7 @@ public class Gestion_Niveau_1 : MonoBehaviour
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_Nb_Enigmes", ZD_ENC_Nb_Enigmes);
 		for (int_i = 0; int_i <= ZD_ENC_Nb_Enigmes - 1; int_i++)
 		{
-			MonoSingleton<ZDatabase>.instance.WriteEnc(Boo.Lang.Runtime.RuntimeServices.op_Addition("ZD_SAV_Enigme_", int_i), ZD_ENC_Enigme[int_i]);
+			MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_Enigme_" + int_i, ZD_ENC_Enigme[int_i]);
 		}
 		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SAV_Camera_Retour_Nom", Camera_Retour_Nom);
 	}

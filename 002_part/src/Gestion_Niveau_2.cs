@@ -70,7 +70,7 @@ public class Gestion_Niveau_2 : MonoBehaviour
 		}
 		ZD_ENT_2_LogoScene = ZD_ENC_2_LogoScene;
 		ZD_SOR_2_LogoScene = ZD_ENC_2_LogoScene;
-		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_Niveau_EnCours", Boo.Lang.Runtime.RuntimeServices.op_Addition("Niveau_", ZD_ENC_2_Niveau));
+		MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_Niveau_EnCours", "Niveau_" + ZD_ENC_2_Niveau);
 		string mode = MonoSingleton<ZDatabase>.instance.ReadEncString("ZD_MODE");
 		if (mode != null)
 		{

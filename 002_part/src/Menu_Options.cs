@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -453,11 +452,11 @@ public class Menu_Options : MonoBehaviour
 
     public virtual void Lecture_Valeurs()
     {
-        ((TextMesh)Zone_GraphiqueQ.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("  ", QualitySettings.names[index_Graphic]);
+        ((TextMesh)Zone_GraphiqueQ.GetComponent(typeof(TextMesh))).text = "  " + QualitySettings.names[index_Graphic];
         if (Windowed == true)
-            ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  ", Screen.resolutions[index_Screen].width), "x"), Screen.resolutions[index_Screen].height), "        Windowed: Yes");
+            ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = "  " + Screen.resolutions[index_Screen].width + "x" + Screen.resolutions[index_Screen].height + "        Windowed: Yes";
         else
-            ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  ", Screen.resolutions[index_Screen].width), "x"), Screen.resolutions[index_Screen].height), "        Windowed: No");
+            ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = "  " + Screen.resolutions[index_Screen].width + "x" + Screen.resolutions[index_Screen].height + "        Windowed: No";
     }
 
     public virtual void Lecture_Valeur(string Rubrique, string Valeur_Setting)
@@ -475,7 +474,7 @@ public class Menu_Options : MonoBehaviour
                 AudioListener.volume = valeur_Audio;
                 break;
             case "graphique":
-                ((TextMesh)Zone_GraphiqueQ.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("  ", QualitySettings.names[index_Graphic]);
+                ((TextMesh)Zone_GraphiqueQ.GetComponent(typeof(TextMesh))).text = "  " + QualitySettings.names[index_Graphic];
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SET_GraphicIndex", index_Graphic);
                 QualitySettings.SetQualityLevel(index_Graphic, true);
                 break;
@@ -488,12 +487,12 @@ public class Menu_Options : MonoBehaviour
                 MonoSingleton<ZDatabase>.instance.WriteEnc("ZD_SET_ScreenWindowed", Windowed);
                 if (Windowed == true)
                 {
-                    ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  ", Screen.resolutions[index_Screen].width), "x"), Screen.resolutions[index_Screen].height), "        Windowed: Yes");
+                    ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = "  " + Screen.resolutions[index_Screen].width + "x" + Screen.resolutions[index_Screen].height + "        Windowed: Yes";
                     Screen.SetResolution(Screen.resolutions[index_Screen].width, Screen.resolutions[index_Screen].height, false);
                 }
                 else
                 {
-                    ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  ", Screen.resolutions[index_Screen].width), "x"), Screen.resolutions[index_Screen].height), "        Windowed: No");
+                    ((TextMesh)Zone_ScreenR.GetComponent(typeof(TextMesh))).text = "  " + Screen.resolutions[index_Screen].width + "x" + Screen.resolutions[index_Screen].height + "        Windowed: No";
                     Screen.SetResolution(Screen.resolutions[index_Screen].width, Screen.resolutions[index_Screen].height, true);
                 }
                 break;

@@ -121,7 +121,7 @@ public class descent_colliders_Menus : MonoBehaviour {
 	private Alarme_Inter script_Alarme_Inter;
 	private bool valeur_Alarme_Active;
 	private bool valeur_Pas_Musique_Fond_Boucle;
-	private Altimetre_1 scrip_Altimetre_1;
+	private Altimetre_1 script_Altimetre_1;
 	private GestVisu_Eteind_1 script_GestVisu_Eteind_1;
 	private GestVisu_Allume_1 script_GestVisu_Allume_1;
 	private Vector3 bouclier_hauteur;
@@ -253,8 +253,8 @@ public class descent_colliders_Menus : MonoBehaviour {
 		audiolistener_temp = (AudioListener)camera_1rstPers.GetComponent (typeof(AudioListener));
 		audiolistener_temp.enabled = false;
 		if (Altimetre_Objet != null) {
-			scrip_Altimetre_1 = (Altimetre_1)Altimetre_Objet.GetComponent (typeof(Altimetre_1));
-			scrip_Altimetre_1.Lancer_Alti = false;
+			script_Altimetre_1 = (Altimetre_1)Altimetre_Objet.GetComponent (typeof(Altimetre_1));
+			script_Altimetre_1.Lancer_Alti = false;
 		}
 		// Debut du Jeu !!
 		if (Menus_NOT_NewGame == true) {
@@ -350,7 +350,7 @@ public class descent_colliders_Menus : MonoBehaviour {
 			// Changement icone GestVisu Descente_Allume
 			script_GestVisu_Allume_1.Zone_Nom = Descente_Allume_Nom; // Nom "xxx" si descente_eteind_objet ou comme sur Artemis avec pas de camera bouclier
 			if (Altimetre_Objet != null)
-				scrip_Altimetre_1.Lancer_Alti = true;
+				script_Altimetre_1.Lancer_Alti = true;
 			Bouclier_LEM_Objet.renderer.enabled = true;
 			if (Bouclier_Son_Objet != null)
 				((AudioSource)Bouclier_Son_Objet.GetComponent (typeof(AudioSource))).enabled = true;
@@ -424,7 +424,7 @@ public class descent_colliders_Menus : MonoBehaviour {
 					audiosource_Dust_Storm_Sound.audio.volume = Dust_Storm_Sound_Volume_LEM_Int;
 				yield return StartCoroutine (newgame_atterro());  // le temps de l'atterrissage
 				if (Altimetre_Objet != null)
-					scrip_Altimetre_1.Lancer_Alti = false;
+					script_Altimetre_1.Lancer_Alti = false;
 				lumiere_appoint_light.intensity = 0;  // Obscurité de l'interieur du LEM au depart
 				soleil_light.intensity = Soleil_Int_Intensite;
 				FrstPers_Objet.transform.localPosition = FrstPersoObjet_localposition_depart; // Remonter la camera FrstPers a sa position de depart
