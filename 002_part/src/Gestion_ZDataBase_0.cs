@@ -1,6 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
 
 using UnityEngine;
 
@@ -96,10 +95,7 @@ public class Gestion_ZDataBase_0 : MonoBehaviour
             System.Collections.IEnumerator enumerateur = GameObject.FindGameObjectsWithTag("Niveau_" + niveau).GetEnumerator();
             while (enumerateur.MoveNext())
             {
-                object courant = enumerateur.Current;
-                if (!(courant is GameObject))
-                    courant = RuntimeServices.Coerce(courant, typeof(GameObject));
-                objet = (GameObject)courant;
+                objet = (GameObject)enumerateur.Current;
                 UnityEngine.Object.Destroy(objet);
             }
             niveau++;

@@ -145,9 +145,9 @@ public class Inters_Gestion_1 : MonoBehaviour
         // Hides the astronaut view by pushing it 10 units further along local z; the solved branch
         // of Update puts it back.
         ecran_astronaute_z = telescope_vue_astronaute_objet.transform.localPosition.z;
-        Vector3 g = telescope_vue_astronaute_objet.transform.localPosition;
-        g.z = ecran_astronaute_z + 10;
-        telescope_vue_astronaute_objet.transform.localPosition = g;
+        Vector3 position = telescope_vue_astronaute_objet.transform.localPosition;
+        position.z = ecran_astronaute_z + 10;
+        telescope_vue_astronaute_objet.transform.localPosition = position;
         Tel_Voyant_Rouge_Objet.renderer.material.color = Color.red;
         Tel_Voyant_Vert_Objet.renderer.material.color = Color.black;
         nb_alarmes = 3;
@@ -358,9 +358,9 @@ public class Inters_Gestion_1 : MonoBehaviour
                     // Swapping the screen material, moving the astronaut view back to its saved z
                     // and then setting Vue_Astronaute_OK opens the telescope view.
                     telescope_vue_objet.renderer.material = Ecran_PWd_Mat;
-                    Vector3 g = telescope_vue_astronaute_objet.transform.localPosition;
-                    g.z = ecran_astronaute_z;
-                    telescope_vue_astronaute_objet.transform.localPosition = g;
+                    Vector3 position = telescope_vue_astronaute_objet.transform.localPosition;
+                    position.z = ecran_astronaute_z;
+                    telescope_vue_astronaute_objet.transform.localPosition = position;
                     script_vues_telescope_1.Vue_Astronaute_OK = true;
                 }
             }
