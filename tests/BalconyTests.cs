@@ -1,5 +1,5 @@
-// The balcony: J23 (Rot_simple1), J24 (bouton_chaine with Rope2), J25 (porte_balcon_1) and J26's
-// switch_collider_balcon_1.
+// The balcony: the manhole (Rot_simple1), the chain exit (bouton_chaine with Rope2), the door
+// (porte_balcon_1) and the zone script switch_collider_balcon_1.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J16: descent and landing (descent_colliders_Menus, Altimetre_1, BeaconLight_1, Cible_Couleur_Alt, Cible_Objet).
+// The descent and landing (descent_colliders_Menus, Altimetre_1, BeaconLight_1, Cible_Couleur_Alt, Cible_Objet).
 using UnityEngine;
 using Xunit;
 

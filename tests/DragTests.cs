@@ -1,4 +1,4 @@
-// J28: drag and drop (DragAndDrop_ss_rigidbody, DragAndDrop_ss_r_Mic, dragNdrop_col_hits_1, dragNdrop_col_hits_1_Mic).
+// Drag and drop (DragAndDrop_ss_rigidbody, DragAndDrop_ss_r_Mic, dragNdrop_col_hits_1, dragNdrop_col_hits_1_Mic).
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J27: leaving the level (Detection_Orientation_Perso, Detection_Sortie).
+// Leaving the level (Detection_Orientation_Perso, Detection_Sortie).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J2 (fades), J3 (scrolling credits) and J15 (camera cross-fades).
+// Fades, scrolling credits and camera cross-fades.
 using System.Linq;
 using UnityEngine;
 using Xunit;

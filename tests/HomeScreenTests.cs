@@ -1,4 +1,4 @@
-// J1: the home screen (Fondu_Accueil_1, Fondu_Alpha_3, Barre_Defilante_1, Generique_1, CrossFade_1).
+// The home screen (Fondu_Accueil_1, Fondu_Alpha_3, Barre_Defilante_1, Generique_1, CrossFade_1).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J18: the door keypad (touches_pwd, touches_pwd_clear, touches_pwd_inactives, ON_OFF_pwd,
+// The door keypad (touches_pwd, touches_pwd_clear, touches_pwd_inactives, ON_OFF_pwd,
 // porte_LEM_1, porte_LEM_2, Num_Chiffre, num_chiffre_script).
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Inside the LEM: J17 (alarm switches), J19 (close-ups), J20 (handbook), J21 (telescope).
+// Inside the LEM: alarm switches, close-ups, handbook and telescope.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J13 (level loader) and J14 (level state: Gestion_Niveau_0, _1, _2, Gestion_Niveau_R_1).
+// The level loader and the level state (Gestion_Niveau_0, _1, _2, Gestion_Niveau_R_1).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J4 (main menu), J5 (new game), J8 (options), J9 (credits page), J10 (quit), J12 (music and sound button).
+// The main menu, new game, options, credits page, quit, and the music and sound button.
 using UnityEngine;
 using Xunit;
 

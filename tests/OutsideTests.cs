@@ -1,4 +1,4 @@
-// Outside: J22 (wheel, spot and creature paths), J23's small mechanisms, J24's strikers, J25's threshold.
+// Outside: the wheel, spot and creature paths, the small mechanisms, the strikers, the threshold.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J26: the player's zone scripts switch_collider_1 and switch_collider_chemin_de_ronde_1.
+// The player's zone scripts switch_collider_1 and switch_collider_chemin_de_ronde_1.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J6 (save), J7 (load), J11 (return to the game) and J14's Gestion_ZDataBase scripts.
+// Save, load, return to the game, and the Gestion_ZDataBase scripts.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J29 (small effects) and J30 (BitmapData, ByteArray).
+// Small effects, BitmapData and ByteArray.
 using UnityEngine;
 using Xunit;
 

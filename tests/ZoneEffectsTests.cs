@@ -1,4 +1,4 @@
-// J26's zone effects: GestVisu zones, water and fog, reeds, teleport pads, glass, airlock buttons.
+// The zone effects: GestVisu zones, water and fog, reeds, teleport pads, glass, airlock buttons.
 using UnityEngine;
 using Xunit;
 
