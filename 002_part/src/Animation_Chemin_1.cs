@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using UnityScript.Lang;
 
 [Serializable]
 public class Animation_Chemin_1 : MonoBehaviour
@@ -31,7 +30,7 @@ public class Animation_Chemin_1 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		nbPoints = Extensions.get_length(PathPoint);
+		nbPoints = PathPoint.Length;
 		int_i = 0;
 		while(int_i<nbPoints)
 		{

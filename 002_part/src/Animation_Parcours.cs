@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using UnityScript.Lang;
 
 [Serializable]
 public class Animation_Parcours : MonoBehaviour
@@ -91,7 +90,7 @@ public class Animation_Parcours : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		nbPoints = Extensions.get_length(PathPoint);
+		nbPoints = PathPoint.Length;
 		int_i = 1;
 		while(int_i<nbPoints)
 		{

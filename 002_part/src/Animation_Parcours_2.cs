@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using UnityScript.Lang;
 
 [Serializable]
 public class Animation_Parcours_2 : MonoBehaviour
@@ -69,7 +68,7 @@ public class Animation_Parcours_2 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		nbPoints = Extensions.get_length(PathPoint);
+		nbPoints = PathPoint.Length;
 		distance_points = new float[nbPoints];
 		int_i = 0;
 		while(int_i<nbPoints)

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using UnityScript.Lang;
 
 [Serializable]
 public class Animation_Parcours_3 : MonoBehaviour
@@ -202,7 +201,7 @@ public class Animation_Parcours_3 : MonoBehaviour
 							else return;
 							break;
 					}
-					nbPoints = Extensions.get_length(script_Animation_Chemin_1.PathPoint);
+					nbPoints = script_Animation_Chemin_1.PathPoint.Length;
 					arrivees = script_Animation_Chemin_1.PathPoint;
 					vitesse_points = script_Animation_Chemin_1.Vitesse_Au_Point;
 					animation_noms = script_Animation_Chemin_1.Animation_Nom_Au_Point;

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class bout_GNX_1 : MonoBehaviour
