@@ -33,11 +33,9 @@ public class Alarme_Inter : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnMouseDown()
 	{
-		bool BOOLEAN_1 = true;
 		this.script_Curseur_Gestion_1.fnc_curseur_main_fermee();
 		// A plain toggle: true becomes false and false becomes true.
-		bool isActive = this.Alarme_Active == BOOLEAN_1;
-		if (isActive)
+		if (this.Alarme_Active == true)
 		{
 			this.Alarme_Active = false;
 		}

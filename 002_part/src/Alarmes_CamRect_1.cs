@@ -32,15 +32,13 @@ public class Alarmes_CamRect_1 : UnityEngine.MonoBehaviour
 		// Example: the base ratio 1280 / 854 is about 1.499. On a 1920x1080 screen the ratio is
 		// 1.778, so the width is 0.55 × 1.499 / 1.778, about 0.464 of the screen.
 		this.largeur_coef = (this.Largeur_Coef_Base * this.base_aspect_ratio) / this.rapport_L_sur_H_ecran;
-		float largeur_coef = this.largeur_coef;
 		// Camera.rect is a struct, so a copy is edited and then assigned back. Changing only the
 		// copy would leave the camera's viewport as it was.
 		UnityEngine.Rect rect = this.transform.camera.rect;
-		rect.width = largeur_coef;
+		rect.width = this.largeur_coef;
 		this.transform.camera.rect = rect;
-		float Hauteur_valeur = Hauteur_Coef_Base;
 		UnityEngine.Rect rect_2 = this.transform.camera.rect;
-		rect_2.height = Hauteur_valeur;
+		rect_2.height = Hauteur_Coef_Base;
 		this.transform.camera.rect = rect_2;
 	}
 }

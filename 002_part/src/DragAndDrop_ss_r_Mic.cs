@@ -100,25 +100,22 @@ public class DragAndDrop_ss_r_Mic : MonoBehaviour
 			Debug.Log("blocage");
 			if (freeze_pos_X == false)
 			{			
-				float new_x = old_curPosition.x;		
 				Vector3 pos = transform.position;
-				pos.x = new_x;	
+				pos.x = old_curPosition.x;	
 				transform.position = pos;
 			}
 			
 			if (freeze_pos_Y == false)
 			{			
-				float new_y = old_curPosition.y;	
 				Vector3 pos = transform.position;
-				pos.y = new_y;	
+				pos.y = old_curPosition.y;	
 				transform.position = pos;
 			}			
 			
 			if (freeze_pos_Z == false)
 			{			
-				float new_z = old_curPosition.z;	
 				Vector3 pos = transform.position;
-				pos.z = new_z;	
+				pos.z = old_curPosition.z;	
 				transform.position = pos;
 			}
 		}
@@ -143,25 +140,22 @@ public class DragAndDrop_ss_r_Mic : MonoBehaviour
 			
 			if (freeze_pos_X == false)
 			{			
-				float new_x = curPosition.x;		
 				Vector3 pos = transform.position;
-				pos.x = new_x;	
+				pos.x = curPosition.x;	
 				transform.position = pos;
 			}
 			
 			if (freeze_pos_Y == false)
 			{			
-				float new_y = curPosition.y;	
 				Vector3 pos = transform.position;
-				pos.y = new_y;	
+				pos.y = curPosition.y;	
 				transform.position = pos;
 			}			
 			
 			if (freeze_pos_Z == false)
 			{			
-				float new_z = curPosition.z;	
 				Vector3 pos = transform.position;
-				pos.z = new_z;	
+				pos.z = curPosition.z;	
 				transform.position = pos;
 			}
 			

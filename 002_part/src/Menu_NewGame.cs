@@ -126,8 +126,7 @@ break ;
 }
 
 public virtual void  Update (){
-bool true_1=true;
-if (selected==true_1) {
+if (selected==true) {
 transform.localPosition=Vector3.Lerp(menu_depart_pos,Menu_Destination_pos,(Time.time-select_depart)/Menu_Deplacement_Temps);
 if (transform.localPosition==Menu_Destination_pos) {
 selected=false;
@@ -148,26 +147,22 @@ selected=true;
 }
 
 public virtual void  OnMouseEnter (){
-bool true_1=true;
 script_Curseur_Gestion_1.fnc_curseur_normal();
-if (autorise_Enter_Exit==true_1) script_Menu_Load.fnc_position_enter(@"new game");
+if (autorise_Enter_Exit==true) script_Menu_Load.fnc_position_enter(@"new game");
 }
 
 public virtual void  OnMouseExit (){
-bool true_1=true;
 script_Curseur_Gestion_1.fnc_curseur_main_ouverte();
-if (autorise_Enter_Exit==true_1) script_Menu_Load.fnc_position_exit();
+if (autorise_Enter_Exit==true) script_Menu_Load.fnc_position_exit();
 }
 
 public virtual IEnumerator  fcn_Lancement_NewGame (){
-bool true_1=true;
 cam0_telescope_vue_objet.renderer.enabled=false;
 cam0_telescope_vue_astronaute_objet.renderer.enabled=false;
 cam0_ecran_noir_fade_objet.renderer.enabled=true;
 Color temp_color;
-float temp_alpha=0;
 temp_color=cam0_ecran_logo_fade_objet.renderer.material.color;
-temp_color.a=temp_alpha;
+temp_color.a=0;
 cam0_ecran_logo_fade_objet.renderer.material.color=temp_color;
 cam0_ecran_logo_fade_objet.renderer.enabled=true;
 if (script_Musique_Menus==null) script_descent_colliders_Menus.Pas_Musique_Fond_Boucle=true;
@@ -182,12 +177,12 @@ script_CrossFade_1.camera2=camera_zero;
 script_CrossFade_1.LancerFade=true;
 while (script_CrossFade_1.InProgress)yield return null;
 script_CrossFade_1.Cameras_Toutes_Enabled();
-script_CrossFade_1.Camera_A_Utiliser((camera_zero as Object).name);
-script_CrossFade_1.Ecouteur_Actif((camera_zero as Object).name);
+script_CrossFade_1.Camera_A_Utiliser(camera_zero.name);
+script_CrossFade_1.Ecouteur_Actif(camera_zero.name);
 script_logo_Fondu_Alpha_4.Lancer_Fade_IN_OUT=true;
 while (script_logo_Fondu_Alpha_4.Lancer_Fade_IN_OUT)yield return null;
 script_Menu_1.MenuCache();
-if (Debug_SOR==true_1) {
+if (Debug_SOR==true) {
 ZDatabase.instance.WriteEnc("ZD_MODE","SOR");
 } else
 ZDatabase.instance.WriteEnc("ZD_MODE","ENT");

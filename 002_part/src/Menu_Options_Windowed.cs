@@ -20,8 +20,7 @@ public class Menu_Options_Windowed : MonoBehaviour
 	
 	// verrou n'est pas utilisé pour le module options !
 	public virtual void  OnMouseDown (){
-		bool VRAI = true;
-		if (script_Menu_Options.Windowed == VRAI)
+		if (script_Menu_Options.Windowed == true)
 			script_Menu_Options.Windowed = false;
 		else
 			script_Menu_Options.Windowed = true;

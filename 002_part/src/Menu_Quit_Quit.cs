@@ -101,9 +101,8 @@ public class Menu_Quit_Quit : MonoBehaviour
 			
 		cam0_ecran_noir_fade_objet.renderer.enabled = true;
 
-		float Valeur_alpha = 1.0f;
 		Color Ma_Couleur = cam0_ecran_logo_fade_objet.renderer.material.color;
-		Ma_Couleur.a = Valeur_alpha;
+		Ma_Couleur.a = 1.0f;
 		cam0_ecran_logo_fade_objet.renderer.material.color= Ma_Couleur;    	
 		cam0_ecran_logo_fade_objet.renderer.enabled = true;
  		

@@ -69,10 +69,7 @@ public class bouton_chaine : MonoBehaviour
         this.Curseur_Objet_Nom = "_o_Curseur_Gestion_0";
         this.voyants_ok = true;
         this.pas_d_action = true;
-        {
-            Vector3 euler_initial = default(Vector3);
-            this.euler = euler_initial;
-        }
+        this.euler = default(Vector3);
     }
 
     public virtual void Awake()

@@ -77,9 +77,8 @@ public class diaphragme_reset_1 : MonoBehaviour
 			  deplacement_Y_encours = Mathf.Clamp (deplacement_Y_encours + deplacement_Y_souris, position_Y_repos, Deplacement_Y_Max); 
 			  if (deplacement_Y_encours >= Deplacement_Y_Max)
 			  {
-				float tempfloat = script_diaphragme_rot_1.Axe_Angle_Y_Brivanex;
 				Vector3 vect = Axe_Objet.transform.localEulerAngles;
-				vect.y = tempfloat;
+				vect.y = script_diaphragme_rot_1.Axe_Angle_Y_Brivanex;
 				Axe_Objet.transform.localEulerAngles = vect;
 				// Writing Axe_Angle_Y_En_Cours keeps the wheel's own Update and the light that
 				// follows it in step with the snapped axis.

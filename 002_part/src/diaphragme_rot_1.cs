@@ -41,9 +41,8 @@ public class diaphragme_rot_1 : MonoBehaviour
     public bool Debug_On;
     public virtual void Awake()
     {
-        float tempfloat = Axe_Angle_Y_Brivanex;
         Vector3 vect = Parent_Objet.transform.localEulerAngles;
-        vect.y = tempfloat;
+        vect.y = Axe_Angle_Y_Brivanex;
         Parent_Objet.transform.localEulerAngles = vect;
 
         Axe_Angle_Y_En_Cours = Axe_Angle_Y_Brivanex;
@@ -122,9 +121,8 @@ public class diaphragme_rot_1 : MonoBehaviour
 			// one frame, and is not restarted while already playing.
 			if (audio.isPlaying == false && pas_de_son == false && (angle_X_souris >= Angle_X_Souris_Min))  //on ne joue le bruit que s'il y en a un
 					audio.Play();
-            float tempfloat = Axe_Angle_Y_En_Cours;
             Vector3 vect = Parent_Objet.transform.localEulerAngles;
-            vect.y = tempfloat;
+            vect.y = Axe_Angle_Y_En_Cours;
             Parent_Objet.transform.localEulerAngles = vect;
 		}
 	}

@@ -25,9 +25,8 @@ public class diaphragme_rot_lumiere_1 : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-        float tempfloat = Spot_Angle_Y_Brivanex;
         Vector3 vect = transform.localEulerAngles;
-        vect.y = tempfloat;
+        vect.y = Spot_Angle_Y_Brivanex;
         transform.localEulerAngles = vect;
 	}
 	public virtual void Update()
@@ -38,9 +37,8 @@ public class diaphragme_rot_lumiere_1 : MonoBehaviour
 		// the wheel's angle is exactly 0.
 		if (spot_angle_Y_precedent != spot_angle_Y_encours)
 		{
-            float tempfloat = spot_angle_Y_encours;
             Vector3 vect = transform.localEulerAngles;
-            vect.y = tempfloat;
+            vect.y = spot_angle_Y_encours;
             transform.localEulerAngles = vect;
 			spot_angle_Y_precedent = spot_angle_Y_encours;
 		}		

@@ -76,10 +76,9 @@ public class pge_droite_1 : MonoBehaviour
 			// 1 and redisplayed.
 			if (Num_Page_Encours > NumMax_pge) {Num_Page_Encours = NumMax_pge;}
 
-			string printMatch1 = HandBook;
 			 // GNRC and GNLC share the GNXC texture set. Any other name shows nothing, yet the
 			 // page number, sound and sync still happen.
-			 switch(printMatch1)
+			 switch(HandBook)
 					{
 			case "GND":
 			Affiche_Page_Manuel(Num_Page_Encours, script_GND);

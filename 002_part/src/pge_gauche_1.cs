@@ -69,10 +69,9 @@ public class pge_gauche_1 : MonoBehaviour
 			Num_Page_Encours--;
 			// From page 0 a click gives -1, which is clamped back to 0 and shows page 0 again.
 			if (Num_Page_Encours < 0 ){Num_Page_Encours = 0;}
-			string printMatch1 = HandBook;
 			 // GNRC and GNLC both read script_GNXC. An unknown HandBook skips the display but
 			 // still plays the sound and syncs.
-			 switch(printMatch1)
+			 switch(HandBook)
 					{
 			case "GND":
 			Affiche_Page_Manuel(Num_Page_Encours, script_GND);

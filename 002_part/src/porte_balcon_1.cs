@@ -109,14 +109,12 @@ switch_collider_balcon_1 script_switch_collider_balcon_1;
 			rotation_poignee_encours = Vector3.Lerp(startPoint_poignee_Angle, endPoint_poignee_Angle, (Time.time-startTime)/Duree_s);
 			
         	
-			float angle_porte = rotation_encours.y;
 			Vector3 angles_porte = porte_objet.transform.localEulerAngles;
-			angles_porte.y = angle_porte;
+			angles_porte.y = rotation_encours.y;
 			porte_objet.transform.localEulerAngles = angles_porte;
 			
-			float angle_poignee = rotation_poignee_encours.y;
 			Vector3 angles_poignee = poignee_objet.transform.localEulerAngles;
-			angles_poignee.y = angle_poignee;
+			angles_poignee.y = rotation_poignee_encours.y;
 			poignee_objet.transform.localEulerAngles = angles_poignee;
 			
 			
@@ -140,14 +138,12 @@ switch_collider_balcon_1 script_switch_collider_balcon_1;
 			rotation_poignee_encours = Vector3.Lerp(endPoint_poignee_Angle, startPoint_poignee_Angle, (Time.time-startTime)/Duree_s);
 			
 			
-			float angle_porte_2 = rotation_encours.y;
 			Vector3 angles_porte_2 = porte_objet.transform.localEulerAngles;
-			angles_porte_2.y = angle_porte_2;
+			angles_porte_2.y = rotation_encours.y;
 			porte_objet.transform.localEulerAngles = angles_porte_2;
 			
-			float angle_poignee_2 = rotation_poignee_encours.y;
 			Vector3 angles_poignee_2 = poignee_objet.transform.localEulerAngles;
-			angles_poignee_2.y = angle_poignee_2;
+			angles_poignee_2.y = rotation_poignee_encours.y;
 			poignee_objet.transform.localEulerAngles = angles_poignee_2;
 			
 			if(porte_objet.transform.localEulerAngles.y <= startPoint_Angle.y)
