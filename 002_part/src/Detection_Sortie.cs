@@ -103,14 +103,13 @@ public class Detection_Sortie : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter (Collider detection)
 	{
-		var bool_true = true;
 		string nom_objet = detection.gameObject.name;
 		
 		if (nom_objet == nom_detection_porte_objet)
 		{
 			// Only an exit-mode orientation script starts the sequence. Clearing
 			// Tester_Orientation stops orientation testing during the fade.
-			if(script_Detection_Orientation_Perso.SORTIE == bool_true) // on l'organise en sortie
+			if(script_Detection_Orientation_Perso.SORTIE == true) // on l'organise en sortie
 			{
 				script_Detection_Orientation_Perso.Tester_Orientation = false;
 				telescope_vue_objet.renderer.enabled = false;
@@ -140,7 +139,7 @@ public class Detection_Sortie : MonoBehaviour
 				// fade_inprogress was set true before InProgress is read. The loop therefore waits
 				// at least one frame, and a false left from before the start cannot end the wait
 				// early.
-				while (fade_inprogress == bool_true)
+				while (fade_inprogress == true)
 				{
 					yield return null; // attend la frame suivante
 					fade_inprogress = script_CrossFade_1.InProgress;
@@ -150,7 +149,7 @@ public class Detection_Sortie : MonoBehaviour
 				audiosource_Dust_Storm_Sound.audio.volume = 1;
 				
 				// Debug_SOR forces the stored mode to SOR; otherwise ENT is written.
-				if(Debug_SOR == bool_true) ZDatabase.instance.WriteEnc("ZD_MODE", "SOR");
+				if(Debug_SOR == true) ZDatabase.instance.WriteEnc("ZD_MODE", "SOR");
 				else ZDatabase.instance.WriteEnc("ZD_MODE", "ENT");
 				
 				// The level name and bar flag are set before Lancer_ChargerNiveau, the field that

@@ -61,13 +61,12 @@ public class Inter_Action_1 : MonoBehaviour {
 	}	
 	
 	public virtual void OnMouseDown () {
-	var son_on = true;
 	
 	script_Curseur_Gestion_1.fnc_curseur_main_fermee ();
 
 	if (Inter_Erreur == false) {
 		
-		if (son_OK_existe == son_on) {
+		if (son_OK_existe == true) {
 			Son_Objet.audio.clip = Son_Inter_OK;
 			Son_Objet.audio.Play();
 			}
@@ -76,7 +75,7 @@ public class Inter_Action_1 : MonoBehaviour {
 	}
 	
 	else {
-		if (son_Erreur_existe == son_on) {
+		if (son_Erreur_existe == true) {
 			Son_Objet.audio.clip = Son_Inter_Erreur;
 			Son_Objet.audio.Play();		
 			}

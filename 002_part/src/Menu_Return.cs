@@ -73,7 +73,6 @@ public class Menu_Return : MonoBehaviour
 	
  	public virtual  IEnumerator OnMouseDown (){
  	
- 		var VRAI = true;
 		int ZD_SAV_Niveau = ZDatabase.instance.ReadEncInt("ZD_SAV_Niveau", 0);
  
 		// on vérifie que la caméra principale du Mars Base a bien été activée par le Menu_1 avant de pouvoir revenir au Mars Base avec ce module
@@ -102,7 +101,7 @@ public class Menu_Return : MonoBehaviour
 		script_CrossFade_1.camera2 = camera_retour;		
 		script_CrossFade_1.LancerFade = true;
 		
-		while (fade_inprogress == VRAI)
+		while (fade_inprogress == true)
 		{
 			yield return null;
 			fade_inprogress = script_CrossFade_1.InProgress;
@@ -121,7 +120,7 @@ public class Menu_Return : MonoBehaviour
         script_Menu_1.MenuCache();		
 		
 		// true indique que ce module Menu_Return a été atteind et donc que l'on peut évantuellement accéder au Mars Base maintenant
- 		Retour_Menu = VRAI;
+ 		Retour_Menu = true;
 
 	}
 	

@@ -66,10 +66,9 @@ public class pge_droite_1 : MonoBehaviour
 	
 	public virtual void OnMouseDown() //A l'appui + 1
 	{
-		bool aVrai = true;
 		script_Curseur_Gestion_1.fnc_curseur_main_fermee();
 		// Clicks while the screen renderer is hidden do nothing, not even the sound.
-		if (Ecran_Objet.renderer.enabled == aVrai)
+		if (Ecran_Objet.renderer.enabled == true)
 		{
 			Num_Page_Encours++;
 			// With the default NumMax_pge of 1, a click on page 1 gives 2, which is pulled back to
@@ -101,7 +100,7 @@ public class pge_droite_1 : MonoBehaviour
 			break;
 					}
 
-			if (son_ON_existe == aVrai)
+			if (son_ON_existe == true)
 			{
 				Audio_Source_Objet.audio.clip = son_ON;
 				Audio_Source_Objet.audio.Play();

@@ -61,10 +61,9 @@ public class pge_gauche_1 : MonoBehaviour
 	
 	public virtual void OnMouseDown()
 	{	
-		bool aVrai = true;
 		script_Curseur_Gestion_1.fnc_curseur_main_fermee();
 		// A hidden screen renderer makes the click do nothing at all.
-		if (Ecran_Objet.renderer.enabled == aVrai)
+		if (Ecran_Objet.renderer.enabled == true)
 		{
 			Num_Page_Encours--;
 			// From page 0 a click gives -1, which is clamped back to 0 and shows page 0 again.
@@ -95,7 +94,7 @@ public class pge_gauche_1 : MonoBehaviour
 					}
 
 			
-			if (son_ON_existe == aVrai)
+			if (son_ON_existe == true)
 			{
 				Audio_Source_Objet.audio.clip = son_ON;
 				Audio_Source_Objet.audio.Play();

@@ -27,15 +27,14 @@ public class porte_LEM_1 : MonoBehaviour
 			
 	public virtual void Update () 
 	{
-        bool aVrai = true;
 
-        if (Activer == aVrai)
+        if (Activer == true)
         {
             if (EnPlace != true)
             {
                 Porte_Objet.transform.renderer.castShadows = CastShadows;
 
-                if (premier_passage == aVrai)
+                if (premier_passage == true)
                 {
                     // The start time and the two points are read when the move begins, so moving
                     // the marker objects mid-slide has no effect.
