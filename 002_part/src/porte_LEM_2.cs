@@ -27,15 +27,14 @@ public class porte_LEM_2 : MonoBehaviour
 			
 	public virtual void Update () 
 	{
-        bool aVrai = true;
 
-        if (Activer == aVrai)
+        if (Activer == true)
         {
             if (EnPlace != true)
             {
                 Porte_Objet.transform.renderer.castShadows = CastShadows;
 
-                if (premier_passage == aVrai)
+                if (premier_passage == true)
                 {
                     // The time and end points are captured on the first active frame only, so
                     // later changes to the markers don't affect a slide in progress.
