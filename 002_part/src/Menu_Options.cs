@@ -233,9 +233,9 @@ public class Menu_Options : MonoBehaviour
         {
             GUI.skin = Slider_Skin;
             valeur_Audio = GUI.HorizontalSlider(slider_Audio, valeur_Audio, 0f, 1f, "Slider1", "Slider1Thumb");
-            index_Graphic = (int)GUI.HorizontalSlider(slider_Graphic, (float)index_Graphic, 0f, (float)index_Graphic_total, "Slider1", "Slider1Thumb");
-            index_Screen = (int)GUI.HorizontalSlider(slider_Screen, (float)index_Screen, 0f, (float)index_Screen_total, "Slider1", "Slider1Thumb");
-            valeur_VertSync = (int)GUI.HorizontalSlider(slider_VertSync, (float)valeur_VertSync, 0f, 2f, "Slider1", "Slider1Thumb");
+            index_Graphic = (int)GUI.HorizontalSlider(slider_Graphic, index_Graphic, 0f, index_Graphic_total, "Slider1", "Slider1Thumb");
+            index_Screen = (int)GUI.HorizontalSlider(slider_Screen, index_Screen, 0f, index_Screen_total, "Slider1", "Slider1Thumb");
+            valeur_VertSync = (int)GUI.HorizontalSlider(slider_VertSync, valeur_VertSync, 0f, 2f, "Slider1", "Slider1Thumb");
             if (lecture_slider_difference_On == true)
             {
                 if (valeur_Audio != valeur_Audio_prec)
@@ -424,7 +424,7 @@ public class Menu_Options : MonoBehaviour
         largeur_base = (hauteur_base + 0) * screenRef_aspect_ratio;
         decalage_Y = 0;
         decalage_X = (Screen.width - largeur_base) / 2;
-        ratio_hauteur = (float)(hauteur_base + 0) / ScreenRef_Hauteur;
+        ratio_hauteur = (hauteur_base + 0) / ScreenRef_Hauteur;
         ratio_largeur = ratio_hauteur;
         slider_largeur = 400f * ratio_largeur;
         slider_hauteur = 16f * ratio_hauteur;
