@@ -85,8 +85,7 @@ public class Menu_Quit_Quit : MonoBehaviour
 	
 	public virtual void  Start (){
 	
-		Renderer R = GetComponentInChildren(typeof(Renderer)) as Renderer;
-		R.material.mainTexture = LEM_ss_flamme;
+		(GetComponentInChildren(typeof(Renderer)) as Renderer).material.mainTexture = LEM_ss_flamme;
 
 
 	}
@@ -131,14 +130,12 @@ public class Menu_Quit_Quit : MonoBehaviour
 	
 	public virtual void  OnMouseEnter (){
 		script_Curseur_Gestion_1.fnc_curseur_normal();
-		Renderer R = GetComponentInChildren(typeof(Renderer)) as Renderer;
-		R.material.mainTexture = LEM_avec_flammes;
+		(GetComponentInChildren(typeof(Renderer)) as Renderer).material.mainTexture = LEM_avec_flammes;
 	}
 	
 	public virtual void  OnMouseExit (){
 		script_Curseur_Gestion_1.fnc_curseur_main_ouverte();
-		Renderer R = GetComponentInChildren(typeof(Renderer)) as Renderer;			
-		R.material.mainTexture = LEM_ss_flamme;
+		(GetComponentInChildren(typeof(Renderer)) as Renderer).material.mainTexture = LEM_ss_flamme;
 	}
 	
 	public virtual void  Main (){}
